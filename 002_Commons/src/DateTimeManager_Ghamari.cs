@@ -85,11 +85,9 @@ namespace Commons
                 }
                 else
                 {
-                    // In the 8-character form the day is read from index 5 to 6, which overlaps
-                    // the month field taken from index 3 to 4.
                     yy = Convert.ToInt32(date.Substring(0, 2));
                     mm = Convert.ToInt32(date.Substring(3, 2));
-                    dd = Convert.ToInt32(date.Substring(5, 2));
+                    dd = Convert.ToInt32(date.Substring(6, 2));
                 }
             }
             catch

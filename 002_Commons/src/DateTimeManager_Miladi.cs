@@ -85,7 +85,7 @@ namespace Commons
                 {
                     y = Convert.ToInt32(date.Substring(0, 2));
                     m = Convert.ToInt32(date.Substring(3, 2));
-                    d = Convert.ToInt32(date.Substring(5, 2));
+                    d = Convert.ToInt32(date.Substring(6, 2));
                 }
             }
             catch

@@ -102,10 +102,10 @@ namespace Commons
                 else
                 {
                     // In the 8-character form the year comes from the first two characters only,
-                    // and month and day are read at offsets 3 and 5.
+                    // and month and day are read at offsets 3 and 6.
                     year = Convert.ToInt32(date.Substring(0, 2));
                     month = Convert.ToInt32(date.Substring(3, 2));
-                    day = Convert.ToInt32(date.Substring(5, 2));
+                    day = Convert.ToInt32(date.Substring(6, 2));
                 }
 
             }

@@ -1,6 +1,6 @@
 namespace Commons
 {
-    public class Functions
+    public partial class Functions
     {
         /// <summary>
         /// The app-wide calendar choice; it starts as Shamsi.

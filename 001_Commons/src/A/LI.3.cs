@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Commons;
 using Commons.Classes;
 using Commons.Forms;
-using Commons.Utils;
 
 namespace A
 {

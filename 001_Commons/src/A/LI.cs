@@ -10,7 +10,7 @@ namespace A
     /// Each method returns its SQL statements without running them. Existence checks run against
     /// the database at build time, so a list reflects the schema as it was when the list was built.
     /// </summary>
-    sealed class LI : Commons.Classes.DatabaseUpdater
+    sealed partial class LI : Commons.Classes.DatabaseUpdater
     {
         /// <summary>
         /// Builds the mosadmin_invoice changes. Each column is handled only if it exists, so a

@@ -1395,5 +1395,69 @@ namespace A {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+            
+        /// <summary>
+        ///   یک رشته محلی‌شده را جستجو می‌کند.
+        /// </summary>
+        internal static string str3 {
+            get {
+                return ResourceManager.GetString("str3", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   یک رشته محلی‌شده را جستجو می‌کند.
+        /// </summary>
+        internal static string str4 {
+            get {
+                return ResourceManager.GetString("str4", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   یک رشته محلی‌شده را جستجو می‌کند.
+        /// </summary>
+        internal static string str5 {
+            get {
+                return ResourceManager.GetString("str5", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   یک رشته محلی‌شده را جستجو می‌کند.
+        /// </summary>
+        internal static string SQLUserID {
+            get {
+                return ResourceManager.GetString("SQLUserID", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   یک رشته محلی‌شده را جستجو می‌کند.
+        /// </summary>
+        internal static string SQLPASword {
+            get {
+                return ResourceManager.GetString("SQLPASword", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   یک رشته محلی‌شده را جستجو می‌کند.
+        /// </summary>
+        internal static string SoftwareParts_ReportsManager {
+            get {
+                return ResourceManager.GetString("SoftwareParts_ReportsManager", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   یک منبع محلی‌شده از نوع System.Drawing.Bitmap را جستجو می‌کند.
+        /// </summary>
+        internal static System.Drawing.Bitmap htz_browse {
+            get {
+                object obj = ResourceManager.GetObject("htz_browse", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }

@@ -19,7 +19,7 @@ namespace Commons
     /// Static helpers and process-wide state shared by the application: grid column builders, web
     /// service calls with a progress window and timeout, and currency scale lookup.
     /// </summary>
-    public sealed class CommonsCF
+    public sealed partial class CommonsCF
     {
         public static Random Rand = new Random();
         public static int CommonsDllVersion = 18;

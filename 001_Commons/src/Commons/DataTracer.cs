@@ -37,7 +37,7 @@ namespace Commons
         {
             DatabaseUpdater updater = DatabaseUpdater.GetUpdater(GetConnectionString());
             DBAccess db = DBAccess.GetDB(GetConnectionString());
-            if (db.DatabaseType == DBAccess.DatabaseTypes.MSSQL)
+            if (db.DatabaseType == DatabaseTypes.MSSQL)
             {
                 return;
             }

@@ -1,4 +1,3 @@
-using DBOperation;
 using System;
 using System.Collections.Generic;
 using System.Data;

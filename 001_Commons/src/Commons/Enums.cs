@@ -136,6 +136,9 @@ namespace Commons
     {
         Admin = 1,
         User = 20,
+        /// <summary>The first digit of a roles number (UserManager.GetRoles): the same value as Admin.</summary>
+        AccountingYearDefinition1 = 1,
+        DS_SystemAdministrator = 10,
     }
 
     public enum UserStates

@@ -22,7 +22,6 @@ namespace Commons
         public static string SUB_SEPERATOR = "`";
         public static string SUB_SEPERATOR2 = "|";
         public static string SUB_SEPERATOR3 = "''";
-        public static DateTypes DateType = DateTypes.MiladiDate;
         public static string InstallPath = "";
         public static string SystemName = "";
         public static long SofwareVersion = 2111231019;

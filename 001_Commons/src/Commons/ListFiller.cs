@@ -4,7 +4,6 @@ using System.Data;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using Reports;
 using Janus.Windows.GridEX.EditControls;
 
 namespace Commons

@@ -71,11 +71,6 @@ namespace Commons
                 return "";
             }
             string allowed = "QWERTYUIOPASDFGHJKLZXCVBNMqwertyuiopasdfghjklzxcvbnm1234567890_.";
-            chpos = chpos + 1;
-            if (chpos >= expr.Length)
-            {
-                return "";
-            }
             string FuncID = "";
             while (allowed.Contains(expr.Substring(chpos, 1)))
             {

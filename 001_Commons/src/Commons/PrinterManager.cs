@@ -1,5 +1,3 @@
-using DBOperation;
-using DBOperation.EntityClasses;
 using System;
 using System.Data;
 using System.Drawing.Printing;

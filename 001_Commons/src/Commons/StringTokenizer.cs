@@ -12,12 +12,12 @@ namespace Commons
 
         public StringTokenizer(string inStr, string seperator)
         {
-            bool ends = inStr.EndsWith(seperator);
+            bool ends = inStr != null && inStr.EndsWith(seperator);
 
             if (inStr == null)
                 has_next = false;
 
-            if (inStr.Equals(""))
+            else if (inStr.Equals(""))
             {
                 has_next = false;
             }

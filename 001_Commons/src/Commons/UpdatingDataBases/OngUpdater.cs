@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Commons.Classes;
-using Modelo;
 using Newtonsoft.Json;
 
 namespace Commons.UpdatingDataBases

@@ -16,7 +16,7 @@ namespace Commons.Classes.Basic
             DataTracer trc = new DataTracer();
             DBAccess db = DBAccess.GetDB(trc.GetConnectionString());
             // On MSSQL nothing is written, but true is returned, so callers see success.
-            if (db.DatabaseType == DBAccess.DatabaseTypes.MSSQL)
+            if (db.DatabaseType == DatabaseTypes.MSSQL)
                 return true;
             db.KeepConnection = false;
 

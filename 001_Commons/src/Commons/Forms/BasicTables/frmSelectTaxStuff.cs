@@ -8,7 +8,6 @@ using Commons;
 using Commons.Properties;
 
 using Janus.Windows.GridEX;
-using Stimulsoft.Report;
 
 namespace Commons.Forms.BasicTables
 {
