@@ -35,6 +35,7 @@ namespace DrabeRix
             TcpPort = port;
             ConnectionType = connectionType;
             ClientList = new List<ClientModel>();
+            LogFilePath = AppDomain.CurrentDomain.BaseDirectory;
         }
 
         /// <summary>
@@ -84,6 +85,9 @@ namespace DrabeRix
             CalmeniaThreadPool.OnGetHeaderLine1 += CalmeniaThreadPool_OnGetHeaderLine1;
             CalmeniaThreadPool.OnGetHeaderLine2 += CalmeniaThreadPool_OnGetHeaderLine2;
             CalmeniaThreadPool.OnClearAllMemory += CalmeniaThreadPool_OnClearAllMemory;
+            CalmeniaThreadPool.OnGetFooterLine1 += CalmeniaThreadPool_OnGetFooterLine1;
+            CalmeniaThreadPool.OnGetFooterLine2 += CalmeniaThreadPool_OnGetFooterLine2;
+            CalmeniaThreadPool.OnSendData += _tpts_OnSendData;
 
             CalmeniaThreadPool.Start();
         }
@@ -266,8 +270,8 @@ namespace DrabeRix
             if (OnConnectCalmeniaClient != null)
                 OnConnectCalmeniaClient.Invoke(scaleIp, scalePort);
 
-            // Compares each ClientModel object with the address string, not its Ip.
-            var count = ClientList.Where(clientList => clientList.Equals(scaleIp)).ToList().Count;
+            // Compares each ClientModel's Ip with the address.
+            var count = ClientList.Where(clientList => clientList.Ip.Equals(scaleIp)).ToList().Count;
             if (count == 0)
                 ClientList.Add(new ClientModel()
                 {
@@ -281,9 +285,9 @@ namespace DrabeRix
             {
                 // This branch reads the same filtered query three times; it runs only when count
                 // is 1.
-                ClientList.Where(clientList => clientList.Equals(scaleIp)).FirstOrDefault().Ip = scaleIp;
-                ClientList.Where(clientList => clientList.Equals(scaleIp)).FirstOrDefault().Port = scalePort;
-                ClientList.Where(clientList => clientList.Equals(scaleIp)).FirstOrDefault().Status = ClientStatus.Live;
+                ClientList.Where(clientList => clientList.Ip.Equals(scaleIp)).FirstOrDefault().Ip = scaleIp;
+                ClientList.Where(clientList => clientList.Ip.Equals(scaleIp)).FirstOrDefault().Port = scalePort;
+                ClientList.Where(clientList => clientList.Ip.Equals(scaleIp)).FirstOrDefault().Status = ClientStatus.Live;
             }
         }
 
@@ -444,9 +448,9 @@ namespace DrabeRix
         public void CreateLog(string Data, string ScaleIp, string FromTo = "To")
         {
             // One file per direction and month, under a "Log" folder inside LogFilePath; the month
-            // is not padded, so 2024 January gives "To_20241.txt". The folder itself is not
-            // created here.
+            // is not padded, so 2024 January gives "To_20241.txt". The folder is created here.
             string path = LogFilePath + "\\Log\\" + FromTo + "_" + DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString() + ".txt";
+            Directory.CreateDirectory(LogFilePath + "\\Log");
 
             // The file is created empty and closed first, then opened for appending as UTF-8.
             if (!File.Exists(path))

@@ -389,7 +389,7 @@ WHERE InvoiceProcess <> 0 AND InvoiceProcess IS NOT NULL AND InvoiceProcess NOT 
             xda.SelectSql = 
 @" 
 SELECT IDSeen
-FROM repo_agentinDebt
+FROM repo_agentindebt
 WHERE IDSeen IS NOT NULL
 ";
             DataTable dt = xda.LoadRecords();
@@ -549,10 +549,19 @@ WHERE IDSeen IS NOT NULL
                 sql.Add(sqlTx + Commons.Util.CTR);
 
                 // This removes the fixed group-name text wherever it occurs in AcctRef.
-                sqlTx = "UPDATE " + "MosAdmin_Bank" + " SET AcctRef = REPLACE(AcctRef,'گروه بانکها','')";
+                sqlTx = "UPDATE " + "mosadmin_bank" + " SET AcctRef = REPLACE(AcctRef,'گروه بانکها','')";
                 sql.Add(sqlTx + Commons.Util.CTR);
             }
             return sql;
+        }
+
+        /// <summary>
+        /// The column's type, lowercased, or "" when it is missing (MSSQL.GetFieldType).
+        /// </summary>
+        public string AB(DBAccess db, string table, string col)
+        {
+            Commons.Classes.MSSQL catalogue = Catalogue(db, ref table);
+            return catalogue.GetFieldType(db, table, col);
         }
     }
 }

@@ -418,6 +418,13 @@ namespace A
             return queries;
         }
         #endregion
+        #region JG
+        public List<string> JG(DBAccess db)
+        {
+            List<string> queries = new List<string>();
+            return queries;
+        }
+        #endregion
         #region Q
         /// <summary>
         /// Four statements for one column, queued together. The column statement comes first, then

@@ -204,11 +204,13 @@ namespace Commons
         }
 
         /// <summary>
-        /// Base address for the service calls. Callers append the endpoint path.
+        /// Base address for the service calls. Callers append the endpoint path. The server comes
+        /// from the setting COMMONS_VENDOR_URL (an environment variable), by default the stand-in
+        /// server on 127.0.0.1 (stubs/VendorServer).
         /// </summary>
         public static String GetDradarelUrl()
         {
-            return "https://api.example/api/v1/";
+            return (Environment.GetEnvironmentVariable("COMMONS_VENDOR_URL") ?? "http://127.0.0.1:5099/") + "api/v1/";
         }
 
         /// <summary>
@@ -451,8 +453,7 @@ namespace Commons
             }, token);
 
             // Polls every 10 ms and pumps UI messages so the window keeps repainting. After
-            // Max_Delay seconds the wait ends, and the method returns the values the task has
-            // written by then.
+            // Max_Delay seconds the wait ends, and the call is reported as timed out.
             while(!task.IsCompleted)
             {
                 Application.DoEvents();
@@ -469,6 +470,19 @@ namespace Commons
                 pgs.Close();
 
             sw.Stop();
+
+            // A time-out, or an error the steps above do not catch (the multipart branch), is an
+            // error too, not an empty success.
+            if (task.IsFaulted)
+            {
+                HttpErrMsg = "خطا در فراخوانی وب سرویس:" + task.Exception.InnerException.Message;
+                flagHttpError = true;
+            }
+            else if (!task.IsCompleted)
+            {
+                HttpErrMsg = "سرویس در مدت " + Max_Delay.ToString() + " ثانیه پاسخ نداد";
+                flagHttpError = true;
+            }
 
             msg = HttpErrMsg;
             HasError = flagHttpError;

@@ -3,6 +3,8 @@ using System.Data;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Collections.Generic;
+using DBAccessMySql = Commons.MySQLAccess;
+using DBAccessSQLServer = Commons.T;
 
 
 
@@ -663,7 +665,7 @@ namespace Commons
         {
             if (DatabaseType == DatabaseTypes.MySql)
             {
-                return @"Select " + Param + " = last_insert_id(); ";
+                return @"Set " + Param + " = last_insert_id(); ";
             }
             else
             {
@@ -687,7 +689,7 @@ namespace Commons
         {
             if (DatabaseType == DatabaseTypes.MySql)
             {
-                return @"Select " + Param + " = "+value+";";
+                return @"Set " + Param + " = "+value+";";
             }
             else
             {
@@ -704,29 +706,11 @@ namespace Commons
             //fix setthe delemiter
             if (DatabaseType == DatabaseTypes.MySql)
             {
-                sql = sql.Replace(@"GO", @";");
+                sql = System.Text.RegularExpressions.Regex.Replace(sql, @"^\s*GO\s*$", @";", System.Text.RegularExpressions.RegexOptions.Multiline);
                 sql = sql.Replace(@"getdate()", @"CURRENT_TIMESTAMP").Replace(@"Getdate()", @"CURRENT_TIMESTAMP").Replace(@"GetDate()", @"CURRENT_TIMESTAMP");
             }
             else
             {
-                int TmpIndex = 0;
-                int xx = sql.IndexOf(@";", TmpIndex);
-                while (xx != -1)
-                {
-                    string sql1 = "";
-                    if (xx > 1)
-                        sql1 = sql.Substring(0, xx);
-                    string sql2 = "";
-                    if (xx < sql.Length - 1)
-                        sql2 = sql.Substring(xx + 1);
-                    sql = sql1 + @"GO" + sql2;
-                    TmpIndex = xx + 1;
-
-                    xx = sql.IndexOf(@";", TmpIndex);
-                    TmpIndex = xx + 1;
-                    xx = sql.IndexOf(@";", TmpIndex);
-
-                }
                 ///Replace with embty triple /n/r/t
                 sql = sql.Replace(@"\n\r\t", @"GO");
                 sql = sql.Replace(@"CURRENT_TIMESTAMP", @"getdate()").Replace(@"current_timestamp", @"getdate()").Replace(@"Current_timestamp", @"getdate()");
@@ -857,6 +841,10 @@ namespace Commons
         public long Long(string field)
         {
             return Convert.ToInt64(dr[field].ToString());
+        }
+        public bool Bool(string field)
+        {
+            return dr[field].ToString().Equals("1") || dr[field].ToString().ToLower().Equals("true");
         }
         public bool IsNull(string field)
         {

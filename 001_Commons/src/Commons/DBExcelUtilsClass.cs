@@ -7,31 +7,6 @@ using OfficeOpenXml.Style;
 namespace Commons
 {
     /// <summary>
-    /// Describes one extra spreadsheet cell at a fixed Row and Col, with its text, number format,
-    /// colours kept as strings, and a border flag.
-    /// </summary>
-    public class ExcelExtraDataClass
-    {
-        public int Row;
-        public int Col;
-        public string Value;
-        public string Format;
-        public string ForeColor;
-        public string BackColor;
-        public bool HasBorder;
-        public ExcelExtraDataClass(int Row, int Col, string Value, string Format, string ForeColor, string BackColor, bool HasBorder)
-        {
-            this.Row = Row;
-            this.Col = Col;
-            this.Value = Value;
-            this.Format = Format;
-            this.ForeColor = ForeColor;
-            this.BackColor = BackColor;
-            this.HasBorder = HasBorder;
-        }
-
-    }
-    /// <summary>
     /// The field initialiser gives Width 20, but every constructor except the first sets Width to
     /// 10 itself. The default width therefore depends on which constructor is used.
     /// </summary>

@@ -18,6 +18,33 @@ namespace Commons
         public static long DbVersion = 000;
         protected long CurrentBbVersion = 49;
 
+        /// <summary>
+        /// Holds the stored versions of a record: RowID, TableID (DataTracerTables), VersionNo and
+        /// Detail, which DataTracerCF's Get_Row_*Detail read.
+        /// </summary>
+        public const string TableNameDataDetail = "data_detail";
+
+        public enum DataTracerDatabaseTypes
+        {
+            Null,
+            MySql,
+            MSSQL,
+        }
+
+        /// <summary>
+        /// Null while no connection string is set; else the kind DBAccess.GetDatabaseType names.
+        /// </summary>
+        public DataTracerDatabaseTypes DatabaseType
+        {
+            get
+            {
+                string cnn = GetConnectionString();
+                if (string.IsNullOrEmpty(cnn))
+                    return DataTracerDatabaseTypes.Null;
+                return DBAccess.GetDatabaseType(cnn) == DatabaseTypes.MySql ? DataTracerDatabaseTypes.MySql : DataTracerDatabaseTypes.MSSQL;
+            }
+        }
+
         public DataTracer()
         {
         }
@@ -47,20 +74,20 @@ namespace Commons
             String sqlStr = "";
             if (updater.ExistTable(db, "data_tracer_rows") == false)
             {
-                sqlStr = @"CREATE TABLE [dbo].[Data_tracer_rows](
-	[id] [int] IDENTITY(1,1) NOT NULL,
-	[data_tracer_id] [int] NOT NULL,
-	[row_type] [nvarchar](32) NOT NULL,
-	[detail] [nvarchar](1024) NOT NULL
-) ON [PRIMARY] 
-
+                sqlStr = @"CREATE TABLE `data_tracer_rows` (
+	`id` INT NOT NULL AUTO_INCREMENT,
+	`data_tracer_id` INT NOT NULL,
+	`row_type` NVARCHAR(32) NOT NULL,
+	`detail` NVARCHAR(1024) NOT NULL,
+   PRIMARY KEY (`id`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8 COLLATE utf8_general_ci;
 ";
                 // ResetDB runs before every RunSQL here, so each statement starts from a reset
                 // DBAccess state.
                 db.ResetDB();
                 int ValRes = db.RunSQL(sqlStr);
             }
-            if (updater.ExistTable(db, "Data_tracer") == false)
+            if (updater.ExistTable(db, "data_tracer") == false)
             {
                 sqlStr = @"CREATE TABLE `data_tracer` (
 	`id` INT NOT NULL AUTO_INCREMENT,
@@ -208,7 +235,7 @@ group by tafsili.title,docno,issue_date,sdocpay.tafsili_id;";
 
             sql += ";";
 
-            sql += db.GetLastIdentityInsertSql("docId");
+            sql += db.GetLastIdentityInsertSql("@docId");
 
             foreach (var row in item.Rows)
             {
@@ -265,6 +292,10 @@ group by tafsili.title,docno,issue_date,sdocpay.tafsili_id;";
             User = 3,
             Backup = 4,
             Tafsil = 5,
+            Manifest = 6,
+            Exrcode = 7,
+            Ghodse = 8,
+            Doreh = 9,
         }
         /// <summary>
         /// Stored as int in data_tracer_rows.row_type. The numbers must stay fixed for existing
@@ -277,6 +308,10 @@ group by tafsili.title,docno,issue_date,sdocpay.tafsili_id;";
             StuffDocExtraRow = 3,
             StuffDocPayment = 4,
             StuffDocReceive = 5,
+            TableInfo = 6,
+            Exrcode = 7,
+            Ghodse = 8,
+            Doreh = 9,
         }
         /// <summary>
         /// Only StuffDoc, Doc and User have tracers. Backup and Tafsil record nothing here, and the
@@ -403,6 +438,61 @@ group by tafsili.title,docno,issue_date,sdocpay.tafsili_id;";
             drw["name"] = name;
             drw["value"] = value;
             dt.Rows.Add(drw);
+        }
+
+        // Shared by the stuff and accounting document tracers, which keep a fixed list of fields
+        // per table.
+
+        /// <summary>
+        /// The named fields of row as name SUB value pairs joined by MAIN, as GetTextContent reads.
+        /// </summary>
+        public string GetDetail(DataRow row, string[] fields)
+        {
+            List<string> pairs = new List<string>();
+            foreach (string field in fields)
+                pairs.Add(field + Functions.SUB_SEPERATOR + row[field].ToString());
+            return string.Join(Functions.MAIN_SEPERATOR, pairs);
+        }
+
+        /// <summary>
+        /// Adds one trace row of type for each row of table whose column key equals id.
+        /// </summary>
+        public void AddRows(DBAccess db, DataTracerClass item, string table, string key, long id, DataTracerTableRowTypes type, string[] fields)
+        {
+            db.ResetDB();
+            db.SelectSql = "select * from " + table + " where " + key + " = " + id + " order by id";
+            foreach (DataRow dr in db.LoadRecords().Rows)
+                item.Rows.Add(new DataTracerRowClass { RowType = type, Detail = GetDetail(dr, fields) });
+        }
+
+        /// <summary>
+        /// The trace rows of one type, one column per field, in the order they were saved.
+        /// </summary>
+        public DataTable GetRowsTable(long DataTracerId, DataTracerTableRowTypes type, string[] fields)
+        {
+            DataTable dt = new DataTable();
+            foreach (string field in fields)
+                dt.Columns.Add(field);
+            DataTracerClass trace = new DataTracerClass();
+            trace.Load(DataTracerId);
+            foreach (DataTracerRowClass row in trace.Rows.Where(r => r.RowType == type))
+            {
+                DataRow drw = dt.NewRow();
+                foreach (string field in fields)
+                    drw[field] = row.GetValue(field);
+                dt.Rows.Add(drw);
+            }
+            return dt;
+        }
+
+        /// <summary>
+        /// Replaces the grid's columns by one column per field, captioned by caption.
+        /// </summary>
+        public void FillGrid(GridEX dgv, string[] fields, Func<string, string> caption)
+        {
+            dgv.RootTable.Columns.Clear();
+            foreach (string field in fields)
+                dgv.RootTable.Columns.Add(CommonsCF.CreateColumn(field, caption(field), 80, ""));
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Janus.Windows.GridEX;
+using TEXTINFOS = A.Resources;
 
 namespace Commons
 {
@@ -16,6 +17,23 @@ namespace Commons
         public DatabaseHelperClass()
         {
 
+        }
+
+        /// <summary>
+        /// Inside this class the name A means this class, not the namespace A (the compiler looks at the class's own
+        /// members before namespaces), so the data commands' A.GetParamName() calls land here.
+        /// </summary>
+        private static class A
+        {
+            /// <summary>
+            /// The prefix in front of the table names and named values of the data commands. The setup runs them as
+            /// plain text through RunSQL, with no parameters, so the prefix is empty: a name in VALUES then takes the
+            /// column's default.
+            /// </summary>
+            public static string GetParamName()
+            {
+                return "";
+            }
         }
 
         /// <summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data;
+using DbTypes = Commons.DatabaseTypes;
 
 namespace Commons
 {
@@ -519,7 +520,7 @@ namespace Commons
                                 // column. The update is keyed on the table's first column, with
                                 // its value inserted unquoted, so that column has to identify the
                                 // row and its text has to be a valid literal, such as a number.
-                                dbDestination.Condition = "where " + dt.Columns[0].ColumnName + "=" + dr[dt.Columns[0].ColumnName].ToString() + ";";
+                                dbDestination.Condition = dt.Columns[0].ColumnName + "=" + dr[dt.Columns[0].ColumnName].ToString() + ";";
                                 dbDestination.Update();
                                 dbDestination.ResetDB();
                             }

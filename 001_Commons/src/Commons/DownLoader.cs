@@ -55,7 +55,7 @@ namespace Commons
             if (ProgressBar1 != null)
             {
                 SetProgress(ProgressBar1, 0);
-                SetProgressMaximum(ProgressBar1, 0);
+                SetProgressMaximum(ProgressBar1, 100);
             }
 
             if (lblSaveTo != null)
@@ -216,9 +216,9 @@ namespace Commons
             response.GetResponseStream().Close();
             fs.Close();
 
-            // A canceled download deletes the partial file and raises DownloadCanceled; IsFinished
-            // stays false.
-            if (backgroundWorker1.CancellationPending)
+            // A canceled download, or one whose read failed (errorNumber 3), deletes the partial
+            // file and raises DownloadCanceled; IsFinished stays false.
+            if (backgroundWorker1.CancellationPending || errorNumber == 3)
             {
                 System.IO.File.Delete(whereToSave);
                 if (DownloadCanceled != null)

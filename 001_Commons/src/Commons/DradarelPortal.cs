@@ -31,7 +31,9 @@ namespace Commons
     {
         int Contract = 0;
 
-        string URL = "https://asp.portal.example/";
+        // The portal's server: the setting COMMONS_VENDOR_URL (an environment variable), by default
+        // the stand-in server on 127.0.0.1 (stubs/VendorServer).
+        string URL = (Environment.GetEnvironmentVariable("COMMONS_VENDOR_URL") ?? "http://127.0.0.1:5099/") + "portal/";
 
         string Username = "", SubSystemPass = "";
         string ServiceActiveCode = "";
@@ -456,7 +458,7 @@ namespace Commons
                 Thread.Sleep(1000);
 
                 // Well, this is where you put your timeout:
-                if (watch.Elapsed.Seconds >= MaxDelay)
+                if (watch.Elapsed.TotalSeconds >= MaxDelay)
                 {
                     source.Cancel();
                     break;
@@ -467,6 +469,19 @@ namespace Commons
                 m.Close();
 
             watch.Stop();
+
+            // A time-out, or an error the steps above do not catch (the multipart branch), is an
+            // error too, not an empty success.
+            if (thread.IsFaulted)
+            {
+                error = "Error sending request!\n\n" + thread.Exception.InnerException.Message;
+                hasError = true;
+            }
+            else if (!thread.IsCompleted)
+            {
+                error = "No response in " + MaxDelay.ToString() + " s";
+                hasError = true;
+            }
 
             msg = error;
             HasError = hasError;
@@ -670,7 +685,7 @@ namespace Commons
                 Thread.Sleep(100);
 
                 // Well, this is where you put your timeout:
-                if (watch.Elapsed.Seconds >= MaxDelay)
+                if (watch.Elapsed.TotalSeconds >= MaxDelay)
                 {
                     source.Cancel();
                     break;

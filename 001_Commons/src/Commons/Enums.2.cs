@@ -16,6 +16,7 @@ namespace Commons
         SQL = SqlServer,
         Oracle = 3,
         Null = 4,
+        Access = 5,
     }
 
     public enum GeneralParameters

@@ -764,56 +764,6 @@ namespace Commons
     }
 
     /// <summary>
-    /// ستون گزارش اکسل
-    /// </summary>
-    public class ExcelReportColumnsClass
-    {
-        /// <summary>
-        /// أدرس ستون در دیتا گرید ویو
-        /// </summary>
-        public string ColName;
-        /// <summary>
-        /// متن سر ستون
-        /// </summary>
-        public string Caption;
-        /// <summary>
-        /// قالب
-        /// </summary>
-        public string Format;
-        total HasSum;
-        public bool HasSumFunction
-        {
-            // Only total.true_ reads as true; any other HasSum value reads as false.
-            get { return (HasSum == total.true_); }
-            set
-            {
-                if (value == true)
-                {
-                    HasSum = total.true_;
-                }
-                else
-                {
-                    HasSum = total.false_;
-                }
-            }
-        }
-        /// <summary>
-        /// This constructor leaves Format null. ExportExcel calls Format.Equals inside its try, so
-        /// a null Format blanks every cell of that column.
-        /// </summary>
-        public ExcelReportColumnsClass(string ColName, string Caption)
-        {
-            this.ColName = ColName;
-            this.Caption = Caption;            
-        }
-        public ExcelReportColumnsClass(string ColName, string Caption, string Format)
-        {
-            this.ColName = ColName;
-            this.Caption = Caption;
-            this.Format = Format;
-        }
-    }
-    /// <summary>
     /// مقادیری که به قیمت ته صفحات گرارش اضافه می شوند
     /// </summary>
     public class ExcelExtraDataClass

@@ -640,9 +640,10 @@ namespace Commons
             try
             {
                 // The cast throws if the parent is not RenvebexUCForm, or is null. The exception is
-                // caught and only the flag step is skipped.
+                // caught and only the flag step is skipped. The host must stay open while the
+                // pop-up takes the focus.
                 RenvebexUCForm parentForm = (RenvebexUCForm)this.ParentForm;
-                parentForm.OnDeActivateFormMustBeClose = true;
+                parentForm.OnDeActivateFormMustBeClose = false;
             }
             catch
             {
@@ -663,7 +664,7 @@ namespace Commons
         {
             try
             {
-                // Resets the flag set in RaisBeforSelectDateFormShownEvent.
+                // The host also stays open when it is deactivated later.
                 RenvebexUCForm parentForm = (RenvebexUCForm)this.ParentForm;
                 parentForm.OnDeActivateFormMustBeClose = false;
             }

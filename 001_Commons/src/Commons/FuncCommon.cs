@@ -100,7 +100,7 @@ namespace Commons
             {
                 db.ResetDB();
                 db.TableName = "tblinfoUser";
-                db.Condition = "Where UserId = " + UserId;
+                db.Condition = "UserId = " + UserId;
                 DataTable tbl = db.LoadRecords();
                 DataRow dr = tbl.Rows[0];
                 // The description text is part of the hash input. Changing a label changes the
@@ -146,7 +146,7 @@ namespace Commons
             {
                 db.ResetDB();
                 db.TableName = "tblinfoUser";
-                db.Condition ="Where UserId = " + UserId;
+                db.Condition ="UserId = " + UserId;
                 DataTable tbl = db.LoadRecords();
                 DataRow dr = tbl.Rows[0];
                 string description = "شماره کاربر: " + UserId;
@@ -190,7 +190,7 @@ namespace Commons
             {
                 db.ResetDB();
                 db.TableName = "TblAccDoc";
-                db.Condition = "where  Doc_id = " + DocId;
+                db.Condition = "Doc_id = " + DocId;
                 DataTable tbl = db.LoadRecords();
                 DataRow dr = tbl.Rows[0];
 
@@ -245,7 +245,7 @@ namespace Commons
             {
                 db.ResetDB();
                 db.TableName = "tblStuffDoc";
-                db.Condition = "Where  StuffDoc_id = " + StuffDocId;
+                db.Condition = "StuffDoc_id = " + StuffDocId;
                 DataTable tbl = db.LoadRecords();
                 DataRow dr = tbl.Rows[0];
 
@@ -314,7 +314,7 @@ namespace Commons
             {
                 db.ResetDB();
                 db.TableName = "tblTafsil";
-                db.Condition = "Where Tafsil_id = " + TafsilId;
+                db.Condition = "Tafsil_id = " + TafsilId;
                 DataTable tbl = db.LoadRecords();
                 DataRow dr = tbl.Rows[0];
                 string description = "شماره تفصیل: " + TafsilId;

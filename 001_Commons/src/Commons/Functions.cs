@@ -988,7 +988,7 @@ namespace Commons
         //*******فایل های راهنما
         public static string getHelpFormName(string subForm)
         {
-            DBAccess BAAccess = DBAccess.GetDB("getHelpFormName");
+            DBAccess BAAccess = DBAccess.GetDB(CommonsCF.cnnString, "getHelpFormName");
             BAAccess.Condition = "[SUBFORM]=N'" + EscapeSqlString(subForm) + "'";
             if (BAAccess.GetCount() == 0)
             {
@@ -998,7 +998,7 @@ namespace Commons
         }
         public static HelpNode[] getHelpTitles()
         {
-            DBAccess BAAccess = DBAccess.GetDB("getHelpTitles");
+            DBAccess BAAccess = DBAccess.GetDB(CommonsCF.cnnString, "getHelpTitles");
             BAAccess.OrderBy = "PRIORITY";
             DataTable table = BAAccess.LoadRecords();
             BAAccess.DisConnect();
@@ -1166,7 +1166,7 @@ namespace Commons
             savedCurrencies.Columns.Add("CONVERT_RATE");
 
             db.ResetDB();
-            DataR curRow = db.GetFirstRow2("CURRENCY");
+            DataR curRow = db.GetFirstRow2("select * from CURRENCY");
             DataRow row = savedCurrencies.NewRow();
             row["CURR_ID"] = curRow.Long("CURR_ID");
             row["CURR_NAME"] = curRow.String("CURR_NAME");

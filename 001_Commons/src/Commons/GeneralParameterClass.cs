@@ -19,6 +19,7 @@ namespace Commons
         public long MinAmount;
         public long MaxAmount;
         public bool VisibleToEdit;
+        public bool VisibleTitle;
         public int Order;
         public string DefaultValue;
 

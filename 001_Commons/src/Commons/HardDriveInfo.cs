@@ -68,6 +68,28 @@ namespace Commons
 
         }
 
+        /// <summary>
+        /// Every drive of Win32_DiskDrive, each with its own model, media type, serial number and
+        /// index, in the order WMI lists them.
+        /// </summary>
+        public static List<HardDriveInfo> GetHddWay2()
+        {
+            List<HardDriveInfo> rt = new List<HardDriveInfo>();
+
+            ManagementObjectSearcher searcher = new ManagementObjectSearcher("Select * from Win32_DiskDrive");
+            foreach (ManagementObject drive in searcher.Get())
+            {
+                HardDriveInfo info = new HardDriveInfo();
+                info.Model = Convert.ToString(drive["Model"]);
+                info.Type = Convert.ToString(drive["MediaType"]);
+                info.SerialNo = Convert.ToString(drive["SerialNumber"]);
+                info.DiskIndex = Convert.ToInt32(drive["Index"]);
+                rt.Add(info);
+            }
+
+            return rt;
+        }
+
     }
 
 

@@ -11,6 +11,11 @@ namespace Commons
     /// </summary>
     sealed class LI : DatabaseUpdater
     {
+        private const string EndOfLine = "\r\n";
+        private const string AlterTableDefaultPrefix = "ALTER TABLE ";
+        private const string DropColumnPrefix = " DROP COLUMN ";
+        private const string DropTablePrefix = "DROP TABLE ";
+
         #region Add Column
         public List<string> CE(DBAccess dbAccess)
         {

@@ -93,6 +93,7 @@ namespace Commons
             if(!found)
             data.Add(newItem.ToString());
 
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(fileName)));
             File.WriteAllLines(fileName, data.ToArray());
         }
 
@@ -127,6 +128,14 @@ namespace Commons
             }
 
             return _default;
+        }
+
+        /// <summary>
+        /// A state bound to no office (OfficeId 0): Group is the form, Kind + "." + Item the item.
+        /// </summary>
+        public string GetState(string Kind, string Item, string Group, string _default)
+        {
+            return GetState(0, Group, Kind + "." + Item, _default);
         }
 
         public long GetState(long OfficeId, string Form, string Item, long _default)
@@ -194,8 +203,6 @@ namespace Commons
 
         public void Load(string line)
         {
-            line = line.Replace("\x7F\x7F\x7F", div);
-
             valid = false;
             StringTokenizer st = new StringTokenizer(line, div);
             if (st.Count != 4) return;

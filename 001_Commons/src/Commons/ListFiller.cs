@@ -4,7 +4,6 @@ using System.Data;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using Janus.Windows.GridEX.EditControls;
 
 namespace Commons
 {
@@ -68,7 +67,7 @@ namespace Commons
 
 			// The join provides Ostan.Title as OstanTitle for the third field, and Ostan.Id for
 			// the BaseCondition.
-			f.SearchSql = " SELECT City.Id ,City.Title , Ostan.Title AS OstanTitle FROM City ,Ostan WHERE City.OstanId = Ostan.Id ";
+			f.SearchSql = " SELECT City.Id ,City.Title , Ostan.Title AS OstanTitle FROM City INNER JOIN Ostan ON City.OstanId = Ostan.Id ";
 			f.OrderBy = "Ostan.Title,City.Title";
 			f.table = "City";
 			f.PK = "Id";
@@ -624,16 +623,15 @@ namespace Commons
 				foreach(DataRow dr in dt.Rows)
 				{
 					long _id = Convert.ToInt64(dr["UnitId".ToString()].ToString());
-					// The factor text goes through RemoveZeroAfterPoint and then Convert.ToInt64,
-					// so only whole-number text is accepted. The decimal therefore never carries a
-					// fraction.
-					decimal _eff = Convert.ToInt64(Functions.RemoveZeroAfterPoint(dr["Efficiency".ToString()].ToString()));
+					// The factor text goes through RemoveZeroAfterPoint and back to a decimal, so
+					// 2.5000 becomes 2.5 and 12 becomes 12.0.
+					decimal _eff = Convert.ToDecimal(Functions.RemoveZeroAfterPoint(dr["Efficiency".ToString()].ToString()));
 					string _title = dr["TitleFirst".ToString()].ToString();
 					long _id1 = Convert.ToInt64(dr["SecondUnitId".ToString()].ToString());
-					decimal _num = Convert.ToInt64(Functions.RemoveZeroAfterPoint(dr["Number".ToString()].ToString()));
+					decimal _num = Convert.ToDecimal(Functions.RemoveZeroAfterPoint(dr["Number".ToString()].ToString()));
 					string _title1 = dr["TitleSecond".ToString()].ToString();
 					long _id2 = Convert.ToInt64(dr["ThirdUnitId".ToString()].ToString());
-					decimal _qnt = Convert.ToInt64(Functions.RemoveZeroAfterPoint(dr["Quantity".ToString()].ToString()));
+					decimal _qnt = Convert.ToDecimal(Functions.RemoveZeroAfterPoint(dr["Quantity".ToString()].ToString()));
 					string _title2 = dr["TitleThird".ToString()].ToString();
 
 					if(_id > 0 && !IsAdded.Contains(_id))
@@ -687,7 +685,7 @@ namespace Commons
 				foreach(DataRow dr in dt.Rows)
 				{
 					long _id = Convert.ToInt64(dr["UnitId".ToString()].ToString());
-					decimal _eff = Convert.ToInt64(Functions.RemoveZeroAfterPoint(dr["Efficiency".ToString()].ToString()));
+					decimal _eff = Convert.ToDecimal(Functions.RemoveZeroAfterPoint(dr["Efficiency".ToString()].ToString()));
 					string _title = dr["TitleFirst".ToString()].ToString();
 
 					if(_id > 0 && !IsAdded.Contains(_id))
@@ -1146,7 +1144,7 @@ namespace Commons
 			DataTable dt = Functions.GetCurrentCurrencies(db);
 			foreach(DataRow dr in dt.Rows)
 			{
-				cmb.AddItem(new ComboItem(Convert.ToInt64(dr["ID"].ToString()), dr["ID"].ToString(), dr["Title"].ToString()));
+				cmb.AddItem(new ComboItem(Convert.ToInt64(dr["CURR_ID"].ToString()), dr["CURR_ID"].ToString(), dr["CURR_NAME"].ToString()));
 			}
 			cmb.SelectFirstItem();
 		}
@@ -1281,7 +1279,7 @@ namespace Commons
 		public SearchSettingClass GetSimpleTableSearchSetting(SimpleTableTypes table)
 		{
 			SearchSettingClass f = new SearchSettingClass();
-			f.BaseCondition = " y";
+			f.BaseCondition = "";
 			f.Fields.Add(new SearchFieldClass(table.ToString() , "Id", "Id", "کد", true, true, true, false));
 			f.Fields.Add(new SearchFieldClass(table.ToString() , "Title", "Title", "عنوان", true, true, false, true));
 			f.table = table.ToString();

@@ -49,7 +49,7 @@ namespace Commons
 			this.lblTitle.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
 			this.lblTitle.Size = new System.Drawing.Size(326, 42);
 			this.lblTitle.TabIndex = 0;
-			this.lblTitle.Text = "تست جاوا اسکریپت";
+			this.lblTitle.Text = "لطفا صبر کنید";
 			this.lblTitle.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.lblSubTitle.Anchor = System.Windows.Forms.AnchorStyles.Right | System.Windows.Forms.AnchorStyles.Top;
 			this.lblSubTitle.Font = new System.Drawing.Font("B Titr", 11.25F);

@@ -634,6 +634,7 @@ namespace Commons
                 foreach (MenuClass sub in top.SubMenus)
                 {
                     sub.Index = subIndex;
+                    subIndex += SubMenuIndexGap;
                     foreach (MenuClass menuItem in sub.SubMenus)
                     {
                         itemIndex += SubMenuIndexGap;
@@ -770,7 +771,7 @@ namespace Commons
 
             db.ResetDB();
             db.TableName = "assignedmenus";
-            db.Condition = "UserId=" + CommonsCF.CurrentUser.ID.ToString();
+            db.Condition = "UserId=" + UserId.ToString();
             DataTable dt = db.LoadRecords();
             db.DisConnect();
 

@@ -48,6 +48,7 @@ namespace Commons
             string str = GetConnectionString();
             if (str.Contains("SslMode") == false) str += ";SslMode=none";
             if (str.Contains("Connection Timeout") == false) str += ";Connection Timeout=30";
+            if (str.Contains("Allow User Variables") == false) str += ";Allow User Variables=true";
             const int timeoutSeconds = 3;
             Stopwatch watch = new Stopwatch();
             watch.Start();
@@ -173,7 +174,6 @@ namespace Commons
             this._ExecutedSql = this._ExecutedSql.
                                  Replace("[", "").
                                  Replace("]", "").
-                                 Replace("'", "").
                                  Replace("#", "\"");
 
             this._ExecutedSql = CheckDatabaseTypeCommands(_ExecutedSql);
@@ -253,7 +253,7 @@ namespace Commons
             foreach (FieldValueClass classObject in fieldValues)
             {
                 mySqlCommand.Parameters
-                            .Add("@" + classObject.field, GetDbType(classObject.value))
+                            .AddWithValue("@" + classObject.field, GetDbType(classObject.value))
                             .Value = classObject.value;
 
             }
@@ -315,7 +315,6 @@ namespace Commons
             this._ExecutedSql = this._ExecutedSql.
                                        Replace("[", "").
                                        Replace("]", "").
-                                       Replace("'", "").
                                        Replace("#", "\"");
 
             this._ExecutedSql = CheckDatabaseTypeCommands(_ExecutedSql);
@@ -391,12 +390,10 @@ namespace Commons
             this._ExecutedSql = _ExecutedSql.
                                 Replace("[", "").
                                 Replace("]", "").
-                                Replace("'", "").
                                 Replace("#", "\"");
             sqlSelect = sqlSelect.
                                 Replace("[", "").
                                 Replace("]", "").
-                                Replace("'", "").
                                 Replace("#", "\"");
             this._ExecutedSql = CheckDatabaseTypeCommands(this._ExecutedSql);
             sqlSelect = CheckDatabaseTypeCommands(sqlSelect);
@@ -461,7 +458,7 @@ namespace Commons
                 string msg = "";
                 try
                 {
-                    tran.Rollback();
+                    if (tran != null) tran.Rollback();
                 }
                 catch (MySqlException ex)
                 {
@@ -501,7 +498,6 @@ namespace Commons
             this._ExecutedSql = _ExecutedSql.
                                        Replace("[", "").
                                        Replace("]", "").
-                                       Replace("'", "").
                                        Replace("#", "\"");
 
             this._ExecutedSql = CheckDatabaseTypeCommands(_ExecutedSql);
@@ -536,7 +532,7 @@ namespace Commons
                 string msg = "";
                 try
                 {
-                    tran.Rollback();
+                    if (tran != null) tran.Rollback();
                 }
                 catch (MySqlException ex)
                 {
@@ -628,7 +624,7 @@ namespace Commons
                 if (FV.value != null)
                 {
                     mySqlCommand.Parameters
-                                .Add("@" + Functions.GetFieldAbsoluteName(FV.field), FV.value);
+                                .AddWithValue("@" + Functions.GetFieldAbsoluteName(FV.field), FV.value);
                 }
             }
 
@@ -727,7 +723,7 @@ namespace Commons
                 if (FV.value != null)
                 {
                     mySqlCommand.Parameters
-                                .Add("@" + Functions.GetFieldAbsoluteName(FV.field), FV.value);
+                                .AddWithValue("@" + Functions.GetFieldAbsoluteName(FV.field), FV.value);
                }
             }
 
@@ -739,7 +735,24 @@ namespace Commons
 
             this._ExecutedSql = CheckDatabaseTypeCommands(_ExecutedSql);
             //now run the this._ExecutedSql to get the new identity
-            DataTable dt=this.RunSQLAndLoadRecords(_ExecutedSql, "SELECT LAST_INSERT_ID() AS CurrentIdentity");
+            DataTable dt = new DataTable();
+            try
+            {
+                mySqlCommand.CommandText = _ExecutedSql + ";SELECT LAST_INSERT_ID() AS CurrentIdentity";
+                new MySqlDataAdapter(mySqlCommand).Fill(dt);
+            }
+            catch (Exception x)
+            {
+                dt = null;
+                if (KeepConnection == false)
+                    DisConnect();
+                if (ShowException)
+                    new ErrorMessage("مشکلی هنگام اضافه کردن اطلاعات پیش آمده", "", "Exception.Message = " + x.Message, "", x.StackTrace + "\r\n" + _ExecutedSql);
+                else
+                { throw new Exception("[via InsertAndGetIdentity] -> SqlQuery is : " + _ExecutedSql); }
+            }
+            if (KeepConnection == false)
+                DisConnect();
             if (dt == null)
                 return -1;
             else
@@ -798,7 +811,7 @@ namespace Commons
                 if (FV.value != null)
                 {
                     mySqlCommand.Parameters
-                                .Add("@" + Functions.GetFieldAbsoluteName(FV.field), FV.value);
+                                .AddWithValue("@" + Functions.GetFieldAbsoluteName(FV.field), FV.value);
                 }
             }
 
@@ -856,13 +869,12 @@ namespace Commons
             //convert from Access commands to MySQL commands
             sql = sql.Replace("[", "").
                       Replace("]", "").
-                      Replace("'", "").
                       Replace("#", "\"");
 
             this._ExecutedSql = sql; //initiate SQL string
 
             this._ExecutedSql = CheckDatabaseTypeCommands(_ExecutedSql);
-            MySqlCommand mySqlCommand = new MySqlCommand(sql, MySQL);//initiate MySQL objects
+            MySqlCommand mySqlCommand = new MySqlCommand(_ExecutedSql, MySQL);//initiate MySQL objects
             mySqlCommand.CommandTimeout = Find_CommandTimeOut();
             MySqlDataAdapter mySqlAdapter = new MySqlDataAdapter(mySqlCommand);//initiate MySQL objects
 
@@ -917,7 +929,6 @@ namespace Commons
             this._ExecutedSql = this._ExecutedSql.
                                  Replace("[", "").
                                  Replace("]", "").
-                                 Replace("'", "").
                                  Replace("#", "\"");
 
             this._ExecutedSql = CheckDatabaseTypeCommands(_ExecutedSql);
@@ -947,7 +958,7 @@ namespace Commons
             catch (Exception x)
             {
 
-                this.table.Dispose();
+                if (this.table != null) this.table.Dispose();
                 this.table = null;
                 mySqlAdapter.Dispose();
                 mySqlCommand.Dispose();
@@ -998,7 +1009,6 @@ namespace Commons
             this._ExecutedSql = this._ExecutedSql.
                                  Replace("[", "").
                                  Replace("]", "").
-                                 Replace("'", "").
                                  Replace("#", "\"");
 
             this._ExecutedSql = CheckDatabaseTypeCommands(_ExecutedSql);
@@ -1030,7 +1040,7 @@ namespace Commons
             catch (Exception x)
             {
 
-                this.table.Dispose();
+                if (this.table != null) this.table.Dispose();
                 this.table = null;
                 mySqlAdapter.Dispose();
                 mySqlCommand.Dispose();
@@ -1136,7 +1146,7 @@ namespace Commons
 
                 string prop = st2.next();
                 string value = st2.next();
-                if (prop.Equals("User Id"))
+                if (prop.Trim().ToLower().Equals("user id") || prop.Trim().ToLower().Equals("uid"))
                     return value;
 
             }
@@ -1163,7 +1173,7 @@ namespace Commons
 
                 string prop = st2.next();
                 string value = st2.next();
-                if (prop.Equals("Password"))
+                if (prop.Trim().ToLower().Equals("password") || prop.Trim().ToLower().Equals("pwd"))
                     return value;
 
             }

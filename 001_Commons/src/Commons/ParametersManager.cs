@@ -786,6 +786,84 @@ namespace Commons
                         DefaultValue = "????"
                     };
                 #endregion
+                case GeneralParameters.DashboardFontNmae:
+                    return new GeneralParameterClass()
+                    {
+                        Parameter = param,
+                        DataType = GeneralParemeterDataTypes.Str,
+                        Items = new List<GeneralParemeterRangeItem>(),
+                        Hint = "",
+                        Title = "نام قلم داشبورد",
+                        Group = GeneralParemeterGroups.Reports,
+                        Order = 1,
+                        DefaultValue = "Tahoma"
+                    };
+                case GeneralParameters.ReportFontName:
+                    return new GeneralParameterClass()
+                    {
+                        Parameter = param,
+                        DataType = GeneralParemeterDataTypes.Str,
+                        Items = new List<GeneralParemeterRangeItem>(),
+                        Hint = "",
+                        Title = "نام قلم گزارش ها",
+                        Group = GeneralParemeterGroups.Reports,
+                        Order = 2,
+                        DefaultValue = "Tahoma"
+                    };
+                case GeneralParameters.StuffCountPerReport:
+                    return new GeneralParameterClass()
+                    {
+                        Parameter = param,
+                        DataType = GeneralParemeterDataTypes.Amount,
+                        Items = new List<GeneralParemeterRangeItem>(),
+                        MinAmount = 1,
+                        MaxAmount = 20,
+                        Hint = "",
+                        Title = "تعداد ردیف هر صفحه گزارش",
+                        Group = GeneralParemeterGroups.Reports,
+                        Order = 3,
+                        DefaultValue = "10"
+                    };
+                case GeneralParameters.DataGridFontName:
+                    return new GeneralParameterClass()
+                    {
+                        Parameter = param,
+                        DataType = GeneralParemeterDataTypes.Str,
+                        Items = new List<GeneralParemeterRangeItem>(),
+                        Hint = "",
+                        Title = "نام قلم جدول ها",
+                        Group = GeneralParemeterGroups.General,
+                        Order = 1,
+                        DefaultValue = "Tahoma"
+                    };
+                case GeneralParameters.DataGridFontSize:
+                    return new GeneralParameterClass()
+                    {
+                        Parameter = param,
+                        DataType = GeneralParemeterDataTypes.Amount,
+                        Items = new List<GeneralParemeterRangeItem>(),
+                        MinAmount = 5,
+                        MaxAmount = 25,
+                        Hint = "",
+                        Title = "اندازه قلم جدول ها",
+                        Group = GeneralParemeterGroups.General,
+                        Order = 2,
+                        DefaultValue = "9"
+                    };
+                case GeneralParameters.MaxRowsCount:
+                    return new GeneralParameterClass()
+                    {
+                        Parameter = param,
+                        DataType = GeneralParemeterDataTypes.Amount,
+                        Items = new List<GeneralParemeterRangeItem>(),
+                        MinAmount = 1,
+                        MaxAmount = 20,
+                        Hint = "",
+                        Title = "تعداد ردیف هر صفحه فهرست",
+                        Group = GeneralParemeterGroups.General,
+                        Order = 3,
+                        DefaultValue = "10"
+                    };
                 // Any enum value not listed above falls through to here.
                 default:
                     return null;

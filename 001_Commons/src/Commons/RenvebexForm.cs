@@ -44,6 +44,18 @@ namespace Commons
         }
 
         /// <summary>
+        /// Escape closes the form when UseEscButtonToClose is set; other keys are left alone.
+        /// </summary>
+        protected void HandleKeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Escape && this.UseEscButtonToClose)
+            {
+                e.Handled = true;
+                this.CloseForm();
+            }
+        }
+
+        /// <summary>
         /// The dockable counterpart of RenvebexUCForm. It keeps its frame and has no drag or
         /// close-on-deactivate handling.
         /// </summary>
@@ -218,7 +230,7 @@ namespace Commons
         {
         }
 
-        protected virtual void Dispose(bool disposing)
+        protected override void Dispose(bool disposing)
         {
             base.Dispose(disposing);
         }

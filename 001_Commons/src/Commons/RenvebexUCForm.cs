@@ -125,6 +125,18 @@ namespace Commons
             }
         }
 
+        /// <summary>
+        /// Escape closes the form when UseEscButtonToClose is set; other keys are left alone.
+        /// </summary>
+        protected void HandleKeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Escape && this.UseEscButtonToClose)
+            {
+                e.Handled = true;
+                this.CloseForm();
+            }
+        }
+
         public long GetItemId()
         {
             return this.CurrentItemId;
@@ -350,7 +362,7 @@ namespace Commons
             base.Close();
         }
 
-        protected virtual void Dispose(bool disposing)
+        protected override void Dispose(bool disposing)
         {
             base.Dispose(disposing);
         }

@@ -591,7 +591,7 @@ namespace Commons
             try
             {
                 RenvebexUCForm f = (RenvebexUCForm)this.ParentForm;
-                f.OnDeActivateFormMustBeClose = true;
+                f.OnDeActivateFormMustBeClose = false;
 
             }
             catch
@@ -759,10 +759,9 @@ namespace Commons
                     string d = GetData();
                     if (d.Equals(txtTitle.Text)) return;
                 }
-                // Because the test is an OR, the box is reset to oldtxtTitle1 (the last query
-                // typed before an Enter match) in every case except when both oldtxtTitle and the
-                // box are empty.
-                if ((!oldtxtTitle.Equals(txtTitle.Text)) || !oldtxtTitle.Equals(""))
+                // When the box still shows the last match (oldtxtTitle), it is reset to oldtxtTitle1,
+                // the query typed before that Enter match; newly typed text is searched as it is.
+                if ((oldtxtTitle.Equals(txtTitle.Text)) && !oldtxtTitle.Equals(""))
                 {
                     txtTitle.Text = oldtxtTitle1;
                 }

@@ -102,7 +102,7 @@ namespace Commons
             // Zero or less means no row limit; the limit text always goes last.
             if (MaxRowsCount > 0)
             {
-                sql += DBAccess.GetLimitStatement((long)MaxRowsCount);
+                sql += " " + DBAccess.GetLimitStatement((long)MaxRowsCount);
             }
             return sql;
 

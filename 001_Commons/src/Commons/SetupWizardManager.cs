@@ -136,7 +136,7 @@ namespace Commons
                 {
                     String DecodedContent = File.ReadAllText(ConfigFilePath);
                     String Key = "CONFIG_ENCRYPTION_KEY";
-                    DecodedContent = Functions.Decrypt(DecodedContent, false, Key);
+                    DecodedContent = Functions.Decrypt(DecodedContent, true, Key);
                     String CompareStr = DecodedContent.Substring(0, DecodedContent.IndexOf("*^&*("));
                     StringTokenizer Tokenizer = new StringTokenizer(CompareStr, ";");
                     String EnableCanChangeDbSetting = Tokenizer.next().Replace("NCDBS(DS)=", "");
@@ -154,9 +154,10 @@ namespace Commons
                     if (DbPort.Equals("")) DbPort = "3306";
 
 
-                    if (DbType.Equals("MYSQL"))
+                    if (DbType.ToUpper().Equals("MYSQL"))
                     {
                         //Mysql
+                        Port = DbPort;
                         DecodedContent = "Server=" + DbServer + ";Port=" + DbPort + ";Uid=" + DbUser + ";Pwd=" + DbPassword;
 
                         if (DBAccess.TestMySqlConnction(DecodedContent))
@@ -408,6 +409,9 @@ namespace Commons
                 else if (OldDataType == OldDataTypes.SCRIPT)
                 {
                     _EstablishingDatabaseFromScript();
+                    // The script's database was made, filled and listed above; a failure there ends here.
+                    if (IsSuccess == false) return;
+                    OldDatabaseName = ResultDatabase;
 
                     String DbString = GetServerDbString().Replace("{database}", OldDatabaseName);
                     String NewDbString = GetNewDbString(OldDatabaseName);
@@ -594,11 +598,11 @@ namespace Commons
 
                 Int64 PhoneNowDate = DateTimeManager.GetNowDateLong();
 
-                if (Functions.DateType == enumDateType.SHAMSI)
+                if (Functions.DateType == DateTypes.Miladi)
                 {
                     PhoneNowDate = DateTimeManager.GetShamsiDateFromMiladi(PhoneNowDate.ToString());
                 }
-                else if (Functions.DateType == enumDateType.GHAMARI)
+                else if (Functions.DateType == DateTypes.Ghamari)
                 {
                     PhoneNowDate = DateTimeManager.GetShamsiDateFromGhamari(PhoneNowDate.ToString());
                 }
@@ -695,7 +699,7 @@ namespace Commons
             return Content;
         }
 
-        private String GetNewDbString(String DbNameInpuT)
+        internal String GetNewDbString(String DbNameInpuT)
         {
             if (DatabaseType == DatabaseTypes.Mysql)
             {
@@ -703,7 +707,7 @@ namespace Commons
                                    + ";Uid=" + DatabaseUser + ";Pwd=" + DatabasePassword;
                 if (DbNameInpuT.Equals(""))
                 {
-                    DefaultDb = "Server=" + DatabaseServer + ";Port=" + Port + ""
+                    DefaultDb = "Server=" + DatabaseServer + ";Port=" + Port + ";Database="
                           + ";Uid=" + DatabaseUser + ";Pwd=" + DatabasePassword;
                 }
 
@@ -712,7 +716,7 @@ namespace Commons
             else if (DatabaseType == DatabaseTypes.SQLServer)
             {
                 String DefaultDb = "Data Source=" + DatabaseServer + ";AttachDBFilename=" + DbNameInpuT
-                                 + ";Integrated Security=True;User Instance=True";
+                                 + ";Integrated Security=True;User Instance=True;";
 
                 if (DbNameInpuT.Equals(""))
                 {
@@ -754,7 +758,7 @@ namespace Commons
             DatabaseTypes CurrentDatabaseType = DatabaseType;
             if (CurrentDatabaseType == DatabaseTypes.Mysql)
             {
-                if (!DBAccess.TestMySqlConnction(DefaultDb))
+                if (!global::Commons.DBAccess.TestMySqlConnction(DefaultDb))
                 {
                     DialogResult Dr = FarsiMSG.Show("اتصال به پایگاه داده مورد نظر با شکست روبرو شد ");
                     return false;
@@ -762,7 +766,7 @@ namespace Commons
             }
             else
             {
-                if (!DBAccess.TestSqlServerConnction(DefaultDb))
+                if (!global::Commons.DBAccess.TestSqlServerConnction(DefaultDb))
                 {
                     DialogResult Dr = FarsiMSG.Show("اتصال به پایگاه داده مورد نظر با شکست روبرو شد ");
                     return false;
@@ -805,7 +809,7 @@ namespace Commons
             ErrorMessage = CreateErrorMessage;
             Marquee.Close();
 
-            if (Message.Equals("تغییرات با موغقیت انجام پذیرفت") == false)
+            if (Message.Equals("") == false)
             {
                 DBAccess.DisConnect();
                 FarsiMSG.Show(Message);
@@ -1045,7 +1049,7 @@ namespace Commons
                                              , DatabaseUser, DatabasePassword, Convert.ToInt32(Port));
 
             DatabaseUpdater dbu = DatabaseUpdater.GetUpdater(CommonsCF.cnnString);
-            dbu.CheckAndUpdateDatabase(CommonsCF.cnnString);
+            if (dbu != null) dbu.CheckAndUpdateDatabase(CommonsCF.cnnString);
             string Message_ = "فرآیند نصب با موفقیت به پایان رسید" + System.Environment.NewLine + System.Environment.NewLine;
             Message_ += "مراحل پس از نصب به شرح زیر می باشند :" + System.Environment.NewLine;
             Message_ += "نام مجموعه نوشت افزاری خود را در قسمت تغییر اطلاعات مجموعه وارد کنید و سیستم حسابداری نقش و نگار را مجددا راه اندازی نمایید"
@@ -1127,7 +1131,7 @@ namespace Commons
                                                  , DatabaseUser, DatabasePassword, Convert.ToInt32(Port));
 
                 DatabaseUpdater dbu = DatabaseUpdater.GetUpdater(CommonsCF.cnnString);
-                dbu.CheckAndUpdateDatabase(CommonsCF.cnnString);
+                if (dbu != null) dbu.CheckAndUpdateDatabase(CommonsCF.cnnString);
                 string Message_ = "بازیابی اطلاعات با موفقیت به پایان رسید";
                 DialogResult dr = FarsiMSG.Show(Message_);
 

@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 
 namespace Commons
 {
-    sealed class T : DBAccess
+    sealed partial class T : DBAccess
     {
         public T(string ConnectionString) : base(ConnectionString)
         {

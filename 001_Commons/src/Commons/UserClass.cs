@@ -48,7 +48,7 @@ namespace Commons
             db.ResetDB();
             db.TableName = "Menu";
 
-            DataRow dr = db.GetFirstRow("Menu", "Where MenuKey='" + Functions.ConvertToValidDbString(MenuKey) + "' AND UserId=" + this.ID +" ORDER BY FirstRoles" );
+            DataRow dr = db.GetFirstRow("Menu", "MenuKey='" + Functions.ConvertToValidDbString(MenuKey) + "' AND UserId=" + this.ID +" ORDER BY FirstRoles" );
 
             if (dr == null)
             {

@@ -21,8 +21,8 @@ namespace Commons
             string Key = _KeyGenerator(OfficeId, Username, Password);
 
             db.TableName = "Users";
-            db.Condition = "AND et.Username LIKE '" + Functions.ConvertToValidDbString( Username.ToLower()) +
-                           "' AND et.Password='" + Key + "'";
+            db.Condition = "Username LIKE '" + Functions.ConvertToValidDbString( Username.ToLower()) +
+                           "' AND Password='" + Key + "'";
 
             DataTable dt = db.LoadRecords();
             if (db.IsEmptyTable(dt))
@@ -61,7 +61,7 @@ namespace Commons
         {
             db.ResetDB();
             db.TableName = "Users";
-            db.Condition = "AND ID=" + UserId.ToString(); 
+            db.Condition = "ID=" + UserId.ToString(); 
 
             DataTable dt = db.LoadRecords();
             if (db.IsEmptyTable(dt))

@@ -44,6 +44,49 @@ namespace Commons
             return "[" + name.Replace("]", "]]") + "]";
         }
 
+        // Column names read from the backup files and written to the tables. In the files,
+        // Corporation and JobState stand for OrganizationUnitID and EmploymentStatus, and a Users
+        // row names its personal-info row in PersonnelIDrelativeCode.
+        private const string txtID = "ID";
+        private const string txtAdded_status = "Added_status";
+        private const string txtAdditionDate = "AdditionDate";
+        private const string txtProportionalAdvantage = "ProportionalAdvantage";
+        private const string txtOrganizationUnitID = "OrganizationUnitID";
+        private const string txtEmploymentStatus = "EmploymentStatus";
+        private const string txtCorporation = "Corporation";
+        private const string txtJobState = "JobState";
+        private const string txtLastUpdateDate = "LastUpdateDate";
+        private const string txtLastUpdatorID = "LastUpdatorID";
+        private const string txtLastLeaveType = "LastLeaveType";
+        private const string txtLastAllowancepaymentpercentage = "LastAllowancepaymentpercentage";
+        private const string txtTrusteeshipdate = "Trusteeshipdate";
+        private const string txtSupervisingOrganization = "SupervisingOrganization";
+        private const string txtCityID = "CityID";
+        private const string txtDeferredpaymentsstartdate = "Deferredpaymentsstartdate";
+        private const string txtDeferredpaymentsenddate = "Deferredpaymentsenddate";
+        private const string txtBasicyearsofemployment = "Basicyearsofemployment";
+        private const string txtOfficialYearsofEmployment = "OfficialYearsofEmployment";
+        private const string txtPostponementofdeferredpayment = "Postponementofdeferredpayment";
+        private const string txtFiguresPersonnelcode = "FiguresPersonnelcode";
+        private const string txtperscureaddeddocumentsID = "perscureaddeddocumentsID";
+        private const string PersonnelIDrelativeCode = "PersonnelIDrelativeCode";
+
+        /// <summary>
+        /// Text columns are written quoted, numeric and boolean ones through SqlNumber; any other
+        /// column (a date, bytes) is left out of the statement.
+        /// </summary>
+        private static DataTableColumnTypes BasicColumnNamesTypeString(DataColumn column)
+        {
+            Type type = column.DataType;
+            if (type == typeof(string) || type == typeof(char) || type == typeof(Guid))
+                return DataTableColumnTypes.StringType;
+            if (type == typeof(bool) || type == typeof(byte) || type == typeof(sbyte) || type == typeof(short) || type == typeof(ushort)
+                || type == typeof(int) || type == typeof(uint) || type == typeof(long) || type == typeof(ulong)
+                || type == typeof(float) || type == typeof(double) || type == typeof(decimal))
+                return DataTableColumnTypes.NotStringType;
+            return DataTableColumnTypes.OtherType;
+        }
+
         /// <summary>
         /// Imports one backup set. It checks every companion file first, then asks for
         /// confirmation, loads all tables, and cross-checks two of them. It then refuses when an

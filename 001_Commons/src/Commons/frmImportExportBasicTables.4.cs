@@ -17,23 +17,6 @@ namespace Commons
             return value.ToString().Replace("'", "''");
         }
 
-        /// <summary>
-        /// Accepts only text that parses as a decimal under the invariant culture, then returns the
-        /// original text unchanged, so "1e3" or " 7 " pass and reach the SQL exactly as written. A
-        /// failed parse throws FormatException out of the click handler while statements are still
-        /// being built, so none of the queued statements has run yet.
-        /// </summary>
-        private static string SqlNumber(object value)
-        {
-            string text = value.ToString();
-            decimal number;
-            if (!decimal.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
-            {
-                throw new FormatException("Invalid numeric value: " + text);
-            }
-            return text;
-        }
-
         private void btnImport_Click(object c, EventArgs e)
         {
             OpenFileDialog opf = new OpenFileDialog();
@@ -94,7 +77,7 @@ namespace Commons
             System.Data.XmlReadMode re1 = basiInfoStudTbl.ReadXml(impFileName.Replace(".xml", "_BasicInfoStudent.xml"));
 
             DataTable basiInfoParamTbl = new DataTable();
-            System.Data.XmlReadMode re2 = basiInfoParamTbl.ReadXml(impFileName.Replace(".xml", ".xml"));
+            System.Data.XmlReadMode re2 = basiInfoParamTbl.ReadXml(impFileName.Replace(".xml", "_BasicInfoParam.xml"));
 
             DataTable basiInfoSchoolTbl = new DataTable();
             System.Data.XmlReadMode re3 = basiInfoSchoolTbl.ReadXml(impFileName.Replace(".xml", "_BasicInfoSchool.xml"));
@@ -162,9 +145,9 @@ namespace Commons
 
                 queryX += ",N'" + SqlText(row["Name"]) + "'";
 
-                queryX += "," + SqlNumber(row["StudentLastName"]);
-                queryX += "," + SqlNumber(row["FatherName"]);
-                queryX += "," + SqlNumber(row["NationalId"]);
+                queryX += ",N'" + SqlText(row["StudentLastName"]) + "'";
+                queryX += ",N'" + SqlText(row["FatherName"]) + "'";
+                queryX += ",N'" + SqlText(row["NationalId"]) + "'";
                 queryX += "," + SqlNumber(row["StudentStateId"]);
 
                 queryX += ")";

@@ -34,6 +34,10 @@ namespace Commons
             this.btnImport = new System.Windows.Forms.Button();
             this.btnExport = new System.Windows.Forms.Button();
             this.progressBar1 = new System.Windows.Forms.ProgressBar();
+            this.EmpContractNoIncreased = new Commons.NumberBox();
+            this.EmployeeCodeIncreased = new Commons.NumberBox();
+            this.ClientCodeIncreased = new Commons.NumberBox();
+            this.ContractNoIncreased = new Commons.NumberBox();
             this.SuspendLayout();
             // 
             // label2
@@ -139,5 +143,9 @@ namespace Commons
         private System.Windows.Forms.Button btnImport;
         private System.Windows.Forms.Button btnExport;
         private System.Windows.Forms.ProgressBar progressBar1;
+        private Commons.NumberBox EmpContractNoIncreased;
+        private Commons.NumberBox EmployeeCodeIncreased;
+        private Commons.NumberBox ClientCodeIncreased;
+        private Commons.NumberBox ContractNoIncreased;
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using MySql.Data.MySqlClient;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -9,6 +10,33 @@ namespace Commons
 {
 	public partial class frmImportExportBasicTables : RenvebexForm
 	{
+		public frmImportExportBasicTables()
+		{
+			InitializeComponent();
+		}
+
+		/// <summary>
+		/// Shows the chosen file in txtLoc and enables import and export.
+		/// </summary>
+		private void btnFld_Click(object sender, EventArgs e)
+		{
+			OpenFileDialog opf = new OpenFileDialog();
+			opf.Multiselect = false;
+			opf.Filter = "Import/Export Files(*.XML)|*.xml";
+			if (opf.ShowDialog() != DialogResult.OK)
+			{
+				return;
+			}
+			txtLoc.Text = opf.FileName;
+			btnImport.Enabled = true;
+			btnExport.Enabled = true;
+		}
+
+		private void btnExport_Click(object sender, EventArgs e)
+		{
+			Export(sender, e);
+		}
+
 		#region inside class
 		/// <summary>
 		/// Builds the import/export description of one table from its name: display title, primary

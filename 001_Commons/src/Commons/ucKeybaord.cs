@@ -51,9 +51,8 @@ namespace Commons
             btn_back.TextAlign = ContentAlignment.MiddleCenter;
             btn_back.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             btn_back.TextAlign = ContentAlignment.MiddleCenter;
-            // This is the btn_back ("|<") handler. The btn_clr ("Clear") wiring below is its
-            // mirror; RaiseButtonClick relies on this pairing.
-            btn_back.Click += new System.EventHandler(this.btnClr_Click);
+            // btn_back ("|<") deletes one character; btn_clr ("Clear") below empties the input.
+            btn_back.Click += new System.EventHandler(this.btnBack_Click);
 
             // btn_clr, btn_enter and btn_Attrb have a 4 pt font in the designer. The constructor
             // raises each to 10 pt regular, so change their font here rather than in the designer.
@@ -62,7 +61,7 @@ namespace Commons
             btn_clr.TextAlign = ContentAlignment.MiddleCenter;
             btn_clr.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             btn_clr.TextAlign = ContentAlignment.MiddleCenter;
-            btn_clr.Click += new System.EventHandler(this.btnBack_Click);
+            btn_clr.Click += new System.EventHandler(this.btnClr_Click);
             // Letter, symbol and operator keys become 10 pt regular. This replaces the designer's
             // 16/18 pt bold.
             foreach (RenvebexBtn btn in calcPad)
@@ -80,13 +79,11 @@ namespace Commons
             btn_clr.TextAlign = ContentAlignment.MiddleCenter;
             btn_enter.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             btn_enter.TextAlign = ContentAlignment.MiddleCenter;
-            btn_enter.Click += new System.EventHandler(this.btnDone_Click);
 
             btn_Attrb.Image = null;
             btn_clr.TextAlign = ContentAlignment.MiddleCenter;
             btn_Attrb.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             btn_Attrb.TextAlign = ContentAlignment.MiddleCenter;
-            btn_Attrb.Click += new System.EventHandler(this.btnAttrb_Click);
         }
 
         //UserControl overrides dispose to clean up the component list.
@@ -1662,14 +1659,17 @@ namespace Commons
                 case ".":
                     btnKeyBord_Click(btnDot, null);
                     break;
-                // "Clear" and "Back" use the same button-to-handler pairing as the constructor,
-                // where btn_back goes to btnClr_Click and btn_clr goes to btnBack_Click. Change
-                // both places together.
+                // "Clear" and "Back" go straight to their handlers, which do not read the sender.
+                // "<Back>" and "<Return>" are what Functions.HandleKeyDown sends.
                 case "Clear":
                     btnClr_Click(btn_back, null);
                     break;
+                case "<Back>":
                 case "Back":
                     btnBack_Click(btn_clr, null);
+                    break;
+                case "<Return>":
+                    btnDone_Click(btn_enter, null);
                     break;
                 case ",":
                     btnNum_Click(btnComma, null);
@@ -1828,6 +1828,57 @@ namespace Commons
             catch
             {
             }
+        }
+
+        /// <summary>
+        /// Digit and dot keys: the key's text goes into ActiveInput at the caret, replacing any
+        /// selection.
+        /// </summary>
+        private void btnKeyBord_Click(object sender, EventArgs e)
+        {
+            Functions.TypeIntoInput(ActiveInput, ((Control)sender).Text);
+        }
+
+        /// <summary>
+        /// Letter, symbol and operator keys type their text the same way.
+        /// </summary>
+        private void btnNum_Click(object sender, EventArgs e)
+        {
+            Functions.TypeIntoInput(ActiveInput, ((Control)sender).Text);
+        }
+
+        /// <summary>
+        /// "Clear" empties ActiveInput.
+        /// </summary>
+        private void btnClr_Click(object sender, EventArgs e)
+        {
+            if (ActiveInput != null)
+            {
+                ActiveInput.Text = "";
+            }
+        }
+
+        /// <summary>
+        /// "|<" deletes the selection, or the character before the caret.
+        /// </summary>
+        private void btnBack_Click(object sender, EventArgs e)
+        {
+            Functions.BackspaceInput(ActiveInput);
+        }
+
+        /// <summary>
+        /// "Enter" ends typing: the keyboard hides and ActiveInput keeps its last target.
+        /// </summary>
+        private void btnDone_Click(object sender, EventArgs e)
+        {
+            this.Visible = false;
+        }
+
+        /// <summary>
+        /// The code gives the "Attrb" key no task of its own, so a press changes nothing.
+        /// </summary>
+        private void btnAttrb_Click(object sender, EventArgs e)
+        {
         }
     }
 }

@@ -35,11 +35,51 @@ namespace Commons
         private System.Windows.Forms.PictureBox B_;
         private System.Windows.Forms.PictureBox B00;
         private System.Windows.Forms.PictureBox BPoint;
+
+        public ucNumKeybaord()
+        {
+            InitializeComponent();
+
+            // The digit keys carry the text they type in Tag: "0" to "9", "00", "000" and ".".
+            ButtonList = new List<PictureBox>() { B0, B1, B2, B3, B4, B5, B6, B7, B8, B9, B00, B_, BPoint };
+            foreach (PictureBox btn in ButtonList)
+            {
+                btn.Click += new EventHandler(this.Button_0_Click);
+            }
+            BOK.Click += new EventHandler(this.Button_Del_Click);
+            BClear.Click += new EventHandler(this.Button_Clear_Click);
+        }
+
+        private void Button_0_Click(object sender, EventArgs e)
+        {
+            Functions.TypeIntoInput(ActiveInput, ((PictureBox)sender).Tag.ToString());
+        }
+
+        /// <summary>
+        /// Backspace: deletes the selection, or the character before the caret.
+        /// </summary>
+        private void Button_Del_Click(object sender, EventArgs e)
+        {
+            Functions.BackspaceInput(ActiveInput);
+        }
+
+        private void Button_Clear_Click(object sender, EventArgs e)
+        {
+            if (ActiveInput != null) ActiveInput.Text = "";
+        }
+
+        /// <summary>
+        /// When the keypad hides, the focus goes back to the input it was typing into.
+        /// </summary>
+        private void ucNumKeybaord_VisibleChanged(object sender, EventArgs e)
+        {
+            if (this.Visible == false && ActiveInput != null && ActiveInput.CanFocus) ActiveInput.Focus();
+        }
         
         /// <summary>
         /// Lets typed keys act like taps. Digits and the point share one handler and differ only by
-        /// sender. The empty string triggers backspace. Any other string, including "00" and "000",
-        /// does nothing.
+        /// sender. The empty string and "<Back>" trigger backspace, and "<Return>" closes the keypad.
+        /// Any other string, including "00" and "000", does nothing.
         /// </summary>
         public void RaiseButtonClick(string ch)
         {
@@ -56,7 +96,9 @@ namespace Commons
                 case "8": { Button_0_Click(this.B8, null); break; }
                 case "9": { Button_0_Click(this.B9, null); break; }
                 case ".": { Button_0_Click(this.BPoint, null); break; }
+                case "<Back>":
                 case "": { Button_Del_Click(this.BOK, null); break; }
+                case "<Return>": { BBack_Click(this.BBack, null); break; }
                 default:
                     {
                         if (ch == "") Button_Clear_Click(this.BClear, null);
@@ -248,7 +290,7 @@ namespace Commons
 
         public void ShowNumpadOnGrid(Form frm, Control container,GridEX dgv, bool OnTop,NumberBox txt)
         {
-            if (IsVitualKeyboardActivated == false)
+            if (IsVitualKeyboardActivated == true)
             {
                 Point p = GetGridNumPadPoint(frm, container, dgv, OnTop);
                 this.Visible = true;
@@ -301,8 +343,7 @@ namespace Commons
 
         public void ShowNumpadOnMoneyRow(Form frm, bool OnTop, NumberBox txt, int exL, int exT)
         {
-            // This shows only when IsVitualKeyboardActivated is true, the opposite of
-            // ShowNumpadOnGrid.
+            // Like ShowNumpadOnGrid, this shows only when IsVitualKeyboardActivated is true.
             if (IsVitualKeyboardActivated == false) return;
 
             Point p = GetNumPadPointOnMoneyRow(frm, txt, OnTop, exL, exT);

@@ -49,6 +49,8 @@ namespace Commons
 			lbl.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold, GraphicsUnit.Point, 178);
 			lbl.Location = new System.Drawing.Point(38,0);
 			lbl.Size = new System.Drawing.Size(110,24);
+			// The label spans the first-page button and the page box, so it lies beneath them.
+			lbl.SendToBack();
 
 			// Fixed at 270 x 22 (22.125 truncated) and reapplied on every Resize, so sizing by the
 			// container does not stick.

@@ -79,7 +79,7 @@ namespace Commons.Classes
                 foreach (DataRow DatosLane in DatosLanes.Rows)
                 {
                     exception = (ReceiveInputTypes)0;
-                    dr = dbAccess.GetFirstRow2("CALL f_scheduling_lane(" + DatosLane["id"].ToString());
+                    dr = dbAccess.GetFirstRow2("CALL f_scheduling_lane(" + DatosLane["id"].ToString() + ")");
                     init = dr.Long("init"); final = dr.Long("final");
                     // A schedule with init 0 is shifted, so init takes the old final and final
                     // becomes 222. For example, (0, 150) becomes (150, 222). The same rule repeats
@@ -105,7 +105,7 @@ namespace Commons.Classes
                 foreach (DataRow dataTablelanes in colorAmarillo.Rows)
                 {
                     exception = (ReceiveInputTypes)1;
-                    dr = dbAccess.GetFirstRow2("CALL f_scheduling_lane(" + dataTablelanes["id"].ToString());
+                    dr = dbAccess.GetFirstRow2("CALL f_scheduling_lane(" + dataTablelanes["id"].ToString() + ")");
                     init = dr.Long("init"); final = dr.Long("final");
                     if (init == 0) { init = final; final = 222; }
                     name = dataTablelanes["name"].ToString(); numPlates = dataTablelanes["numPlates"].ToString();
@@ -119,7 +119,7 @@ namespace Commons.Classes
                 foreach (DataRow dataTablelanes in colorVerde.Rows)
                 {
                     exception = (ReceiveInputTypes)2;
-                    dr = dbAccess.GetFirstRow2("CALL f_scheduling_lane(" + dataTablelanes["id"].ToString());
+                    dr = dbAccess.GetFirstRow2("CALL f_scheduling_lane(" + dataTablelanes["id"].ToString() + ")");
                     init = dr.Long("init"); final = dr.Long("final");
                     if (init == 0) { init = final; final = 222; }
                     name = dataTablelanes["name"].ToString(); numPlates = dataTablelanes["numPlates"].ToString();
@@ -135,7 +135,7 @@ namespace Commons.Classes
                 {
                     // dr is reused here, so the lane row is replaced by that lane's schedule
                     // result.
-                    dr = dbAccess.GetFirstRow2("CALL f_scheduling_lane(" + dr.Long("id").ToString());
+                    dr = dbAccess.GetFirstRow2("CALL f_scheduling_lane(" + dr.Long("id").ToString() + ")");
                     init = dr.Long("init"); final = dr.Long("final");
                     if (init == 0) { init = final; final = 222; }
                     name = "Violeta"; numPlates = "0";
@@ -147,7 +147,7 @@ namespace Commons.Classes
                 dr = dbAccess.GetFirstRow2("SELECT * FROM lanes WHERE color = 2 LIMIT 1;");
                 if (dr != null)
                 {
-                    dr = dbAccess.GetFirstRow2("CALL f_scheduling_lane(" + dr.Long("id").ToString());
+                    dr = dbAccess.GetFirstRow2("CALL f_scheduling_lane(" + dr.Long("id").ToString() + ")");
                     init = dr.Long("init"); final = dr.Long("final");
                     if (init == 0) { init = final; final = 222; }
                     name = "Rojo"; numPlates = "0";
@@ -159,7 +159,7 @@ namespace Commons.Classes
                 dr = dbAccess.GetFirstRow2("SELECT * FROM lanes WHERE color = 4 LIMIT 1;");
                 if (dr != null)
                 {
-                    dr = dbAccess.GetFirstRow2("CALL f_scheduling_lane(" + dr.Long("id").ToString());
+                    dr = dbAccess.GetFirstRow2("CALL f_scheduling_lane(" + dr.Long("id").ToString() + ")");
                     init = dr.Long("init"); final = dr.Long("final");
                     if (init == 0) { init = final; final = 222; }
                     name = "Azul"; numPlates = "0";
@@ -171,7 +171,7 @@ namespace Commons.Classes
                 dr = dbAccess.GetFirstRow2("SELECT * FROM lanes WHERE color = 5 LIMIT 1;");
                 if (dr != null)
                 {
-                    dr = dbAccess.GetFirstRow2("CALL f_scheduling_lane(" + dr.Long("id").ToString());
+                    dr = dbAccess.GetFirstRow2("CALL f_scheduling_lane(" + dr.Long("id").ToString() + ")");
                     init = dr.Long("init"); final = dr.Long("final");
                     if (init == 0) { init = final; final = 222; }
                     name = "Naranja"; numPlates = "0";
@@ -191,7 +191,7 @@ namespace Commons.Classes
                 dr = dbAccess.GetFirstRow2("SELECT * FROM lanes WHERE color = 6 LIMIT 1;");
                 if (dr != null)
                 {
-                    dr = dbAccess.GetFirstRow2("CALL f_scheduling_lane(" + dr.Long("id").ToString());
+                    dr = dbAccess.GetFirstRow2("CALL f_scheduling_lane(" + dr.Long("id").ToString() + ")");
                     init = dr.Long("init"); final = dr.Long("final");
                     if (init == 0) { init = final; final = 222; }
                     name = "Gris"; numPlates = "0";

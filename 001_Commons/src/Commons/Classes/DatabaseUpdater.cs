@@ -26,7 +26,13 @@ namespace Commons.Classes
         {
         }
 
-        public abstract void CheckAndUpdateDatabase(string cnn);
+        /// <summary>
+        /// A script builder has no pass of its own: this does nothing. The updater that GetUpdater
+        /// returns runs A.VI's pass.
+        /// </summary>
+        public virtual void CheckAndUpdateDatabase(string cnn)
+        {
+        }
 
         /// <summary>
         /// رفع ایراد اسناد فاقد موجودی خروج 
@@ -45,7 +51,7 @@ namespace Commons.Classes
             string sql = "" +
             db.GetIdentityInsertBefor($"StuffExistance")
             + @"
-INSERT INTO StuffExistance
+INSERT INTO stuffexistance
     (id, stuff_id, date, amount, 
     buy_cost_one_unit, factor_number, document_id, document_line_id, 
     shamsi_year, is_system, record_state_id)
@@ -63,10 +69,10 @@ INSERT INTO StuffExistance
             1 is_system,
             3 record_state_id
 FROM(
-SELECT (SELECT max(id) FROM StuffExistance) last_id, shamsi_year FROM `financialyear` WHERE record_state_id = 3 
+SELECT (SELECT max(id) FROM stuffexistance) last_id, shamsi_year FROM `financialyear` WHERE record_state_id = 3 
 ) tbl ,
 
-(SELECT (@currRow := @currRow + 1) AS seq FROM Document VhSed , 
+(SELECT (@currRow := @currRow + 1) AS seq FROM document VhSed , 
 (SELECT @currRow := 0 FROM DUAL) Dum  
 LIMIT 0, 10000 ) VhSed
 
@@ -79,9 +85,9 @@ db.GetIdentityInsertAfter($"StuffExistance");
             // Null line ids and null or zero factor numbers become 0, so later comparisons see a
             // value.
             sql = $@"
-UPDATE StuffExistance SET document_line_id=0 WHERE (document_line_id is null) and record_state_id = 3;
+UPDATE stuffexistance SET document_line_id=0 WHERE (document_line_id is null) and record_state_id = 3;
 
-UPDATE StuffExistance SET factor_number=0 WHERE (factor_number is null or factor_number = '0' or factor_number = 0) and record_state_id = 3;
+UPDATE stuffexistance SET factor_number=0 WHERE (factor_number is null or factor_number = '0' or factor_number = 0) and record_state_id = 3;
 ";
             db.RunSQL(sql);
             
@@ -147,7 +153,7 @@ Update
     , " + sce_sql + "\n" + set_sql + @"
 where 
     record_state_id = 3 
-    and document_id = sce.document_id  
+    and se.document_id = sce.document_id  
     and se.id <> sce.id
     and se.id in (" + ids + ")\n; ";
 
@@ -159,23 +165,44 @@ where
             pgs.Close();
         }
 
-        public abstract bool ExistTable(DBAccess db, string table);
+        // The three probes ask the server's catalogue through the INFORMATION_SCHEMA queries of
+        // MSSQL.cs, in schema, or in the database db connects to while no schema is set.
+        public virtual bool ExistTable(DBAccess db, string table)
+        {
+            MSSQL catalogue = Catalogue(db, ref table);
+            return catalogue.ExistTable(db, table);
+        }
 
-        public abstract bool ExistColumn(DBAccess db, string table, string col);
+        public virtual bool ExistColumn(DBAccess db, string table, string col)
+        {
+            MSSQL catalogue = Catalogue(db, ref table);
+            return catalogue.ExistColumn(db, table, col);
+        }
 
-        public abstract bool IsIdentityColumn(DBAccess db, string table, string col);
+        public virtual bool IsIdentityColumn(DBAccess db, string table, string col)
+        {
+            MSSQL catalogue = Catalogue(db, ref table);
+            return catalogue.IsIdentityColumn(db, table, col);
+        }
+
+        /// <summary>
+        /// A table written schema.table (OngUpdater's) is looked up in that schema.
+        /// </summary>
+        internal MSSQL Catalogue(DBAccess db, ref string table)
+        {
+            int dot = table.IndexOf('.');
+            string inSchema = dot >= 0 ? table.Substring(0, dot) : schema.Equals("") ? db.GetDatabaseName() : schema;
+            table = table.Substring(dot + 1);
+            return new MSSQL { schema = inSchema };
+        }
 
         public static DatabaseUpdater GetUpdater(string cnnString)
         {
 
-            if (DBAccess.GetDatabaseType(cnnString) == DBConnStringUtil.DBTypes.SQLITE)
-                return new SQLiteDatabaseUpdater();
-
-
             if (DBAccess.GetDatabaseType(cnnString) == DBConnStringUtil.DBTypes.MARIADB)
                 return new MariaDBDatabaseUpdater();
 
-            // Null for any database type other than SQLite or MariaDB. Callers must check.
+            // Null for any database type other than MariaDB. Callers must check.
             return null;
         }
 

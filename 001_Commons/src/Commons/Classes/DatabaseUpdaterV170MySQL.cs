@@ -4,6 +4,9 @@ namespace Commons.Classes
 {
     internal sealed partial class DatabaseUpdaterV170MySQL : DatabaseUpdater
     {
+        // The error key's own text is not in this source; it ends the statement.
+        private const string ERROR_SJKEY = "\r\n";
+
         /// <summary>
         /// 即時発注設定テーブルを作成
         /// </summary>

@@ -19,6 +19,24 @@ namespace Commons.Classes
 			return value.Replace("\\", "\\\\").Replace("'", "''");
 		}
 
+		public override bool ExistTable(DBAccess db, string table)
+		{
+			bool result;
+			// Same shape as ExistColumn: any failure reports the table as missing.
+			try
+			{
+				db.ResetDB();
+				db.SelectSql = "SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_SCHEMA = '" + Quote(base.schema.Trim()) + "' AND TABLE_NAME = '" + Quote(table.Trim()) + "'";
+				DataTable dataTable = db.LoadRecords();
+				result = !db.IsEmptyTable(dataTable);
+			}
+			catch
+			{
+				result = false;
+			}
+			return result;
+		}
+
 		public override bool ExistColumn(DBAccess db, string table, string col)
 		{
 			bool result;

@@ -1,3 +1,5 @@
+using System.Data;
+
 namespace Commons.Pdf
 {
     /// <summary>
@@ -71,6 +73,8 @@ namespace Commons.Pdf
             strHeaderItems += "\">"; //for style
             strHeaderItems += Caption;
             strHeaderItems += "</span>"; //for span
+            if (IsBold)
+                strHeaderItems += "</b>";
             strHeaderItems += "</div>"; //for gridCaption
             return strHeaderItems;
         }
@@ -99,6 +103,8 @@ namespace Commons.Pdf
             strHeaderItems += "\">"; //for style
             strHeaderItems += dr[Key].ToString();
             strHeaderItems += "</span>"; //for span
+            if (IsBold)
+                strHeaderItems += "</b>";
             strHeaderItems += "</div>"; //for gridCaption
             return strHeaderItems;
         }

@@ -28,7 +28,7 @@ namespace Commons.Pdf
                 if (PTI.Y + PTI.H + PTI.PaddingTop + PTI.PaddingBottom > MaxY)
                 {
                     // With no padding, items at Y=5,H=20 and Y=0,H=12 give a band height of 25.
-                    MaxY = PTI.Y + PTI.H;
+                    MaxY = PTI.Y + PTI.H + PTI.PaddingTop + PTI.PaddingBottom;
                 }
             MHeight += MaxY;
         }

@@ -24,7 +24,7 @@ namespace Commons.Pdf
             foreach (PdfTextItem PTI in Items)
                 if (PTI.Y + PTI.H + PTI.PaddingTop + PTI.PaddingBottom > MaxY)
                 {
-                    MaxY = PTI.Y + PTI.H;
+                    MaxY = PTI.Y + PTI.H + PTI.PaddingTop + PTI.PaddingBottom;
                 }
             MHeight += MaxY;
         }

@@ -1,3 +1,9 @@
+using System.Data;
+using System.IO;
+using iTextSharp.text;
+using iTextSharp.text.html.simpleparser;
+using iTextSharp.text.pdf;
+
 namespace Commons.Pdf
 {
     /// <summary>
@@ -28,8 +34,46 @@ namespace Commons.Pdf
 
         }
 
+        /// <summary>
+        /// Joins the bands' HTML (header, a table of the body's captions and rows, the summary's
+        /// items, footer) and hands it to iTextSharp's HTML parser, which writes the PDF file fn.
+        /// </summary>
         public void CreatePdf(string fn)
         {
+            string html = "<html><body>";
+            if (Header != null)
+                html += Header.Create();
+            if (Rows != null && Rows.dt != null && Rows.Cols.Count > 0)
+            {
+                html += "<table width=\"100%\" cellpadding=\"2\"><tr>";
+                foreach (PdfCol col in Rows.Cols)
+                    html += "<td>" + col.CreateCaption() + "</td>";
+                html += "</tr>";
+                foreach (DataRow dr in Rows.dt.Rows)
+                {
+                    html += "<tr>";
+                    foreach (PdfCol col in Rows.Cols)
+                        html += "<td>" + col.CreateCell(dr) + "</td>";
+                    html += "</tr>";
+                }
+                html += "</table>";
+            }
+            if (Summary != null)
+                foreach (PdfTextItem PTI in Summary.Items)
+                    html += PTI.Create();
+            if (Footer != null)
+                html += Footer.Create();
+            html += "</body></html>";
+
+            iTextSharp.text.Document doc = new iTextSharp.text.Document(new iTextSharp.text.Rectangle(PageWidth, PageHeight), PageMarginLeft, PageMarginRight, PageMarginTop, PageMarginBottom);
+            using (FileStream fs = new FileStream(fn, FileMode.Create))
+            {
+                PdfWriter.GetInstance(doc, fs);
+                doc.Open();
+                foreach (IElement element in HtmlWorker.ParseToList(new StringReader(html), null))
+                    doc.Add(element);
+                doc.Close();
+            }
         }
     }
 }

@@ -32,7 +32,7 @@ namespace Commons.Pdf
             int MaxY = 0;
             foreach (PdfTextItem PTI in Items)
                 if (PTI.Y + PTI.H + PTI.PaddingTop + PTI.PaddingBottom > MaxY)
-                    MaxY = PTI.Y + PTI.H;
+                    MaxY = PTI.Y + PTI.H + PTI.PaddingTop + PTI.PaddingBottom;
             MHeight += MaxY;
         }
     }

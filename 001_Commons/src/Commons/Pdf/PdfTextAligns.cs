@@ -1,11 +1,11 @@
 namespace Commons.Pdf
 {
     /// <summary>
-    /// No member is 0, so default(PdfTextAligns) matches no name. The lowercase names are used as
-    /// they stand.
+    /// Default (0) sets no alignment of its own. The lowercase names are used as they stand.
     /// </summary>
     public enum PdfTextAligns
     {
+        Default = 0,
         right = 1,
         center = 2,
         left = 3,

@@ -72,7 +72,10 @@ namespace Commons.Pdf
             strHeaderItems += "\">"; //for style
             // Text is written as-is, so any markup inside it is rendered.
             strHeaderItems += Text;
-            strHeaderItems += "</span></div>"; //for span
+            strHeaderItems += "</span>"; //for span
+            if (IsBold)
+                strHeaderItems += "</b>";
+            strHeaderItems += "</div>";
             return strHeaderItems;
         }
     }

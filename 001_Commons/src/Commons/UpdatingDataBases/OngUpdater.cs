@@ -75,5 +75,14 @@ namespace Commons.UpdatingDataBases
             }
             return scripts;
         }
+
+        /// <summary>
+        /// Follows each column change. The version stamp's text (A.VI's last step) is behind the
+        /// hidden strings, so this only ends the entry.
+        /// </summary>
+        private string GetVersionUpdate()
+        {
+            return Util.CTR;
+        }
     }
 }

@@ -36,8 +36,8 @@ namespace Commons.Classes.Basic
                 IssueDate = DateTimeManager.GetNowDateLong(),
                 Operation = op,
                 TableId = DataTracer.DataTracerTables.User,
-                ItemId = System.Convert.ToInt64(dt.Rows[0]["userid"].ToString()),
-                ItemNo = System.Convert.ToInt32(dt.Rows[0]["userid"].ToString()),
+                ItemId = System.Convert.ToInt64(dt.Rows[0]["id"].ToString()),
+                ItemNo = System.Convert.ToInt32(dt.Rows[0]["id"].ToString()),
                 Comment = dt.Rows[0]["name"].ToString(),
                 Detail = GetUserDetail(dt.Rows[0]),
             };
@@ -52,7 +52,7 @@ namespace Commons.Classes.Basic
         /// </summary>
         public string GetUserDetail(DataRow row)
         {
-            string text = "userid" + Functions.SUB_SEPERATOR + row["userid"].ToString();
+            string text = "userid" + Functions.SUB_SEPERATOR + row["id"].ToString();
             // The key "nationalcode" carries the name column. GetFieldName labels it to match, so
             // change both together.
             text += Functions.MAIN_SEPERATOR + "nationalcode" + Functions.SUB_SEPERATOR + row["name"].ToString();

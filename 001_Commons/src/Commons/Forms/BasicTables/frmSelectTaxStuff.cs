@@ -57,7 +57,8 @@ namespace Commons.Forms.BasicTables
             // Count 100 the third page starts at 200.
             param.Add("StartIndex", StartIndex.ToString());
 
-            string url = "https://taxservice.example/RecordTaxStuff";
+            // The tax service can't be had here: COMMONS_TAX_URL points at its stand-in (stubs/TaxServer).
+            string url = (Environment.GetEnvironmentVariable("COMMONS_TAX_URL") ?? "http://127.0.0.1:5098/") + "RecordTaxStuff";
 
             bool Error = false;
             string ErrMsg = "";
@@ -123,6 +124,11 @@ namespace Commons.Forms.BasicTables
 
         private void frmSelectTaxStuff_FormClosed(object sender, FormClosedEventArgs e)
         {
+        }
+
+        private void frmSelectTaxStuff_KeyDown(object sender, KeyEventArgs e)
+        {
+            HandleKeyDown(sender, e);
         }
 
         /// <summary>
