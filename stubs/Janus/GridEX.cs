@@ -25,6 +25,8 @@ namespace Janus.Windows.GridEX
         private bool allowColumnDrag = true;
         private ImageList imageList;
         private GridEXRow filterRow;
+        private GridEXLayout designTimeLayout;
+        private bool userEdit;
 
         public event RowActionEventHandler RowDoubleClick;
         public event ColumnActionEventHandler CellValueChanged;
@@ -96,7 +98,13 @@ namespace Janus.Windows.GridEX
         public VisualStyle VisualStyle { get; set; }
         public bool UseCompatibleTextRendering { get; set; }
         public GridEXLayoutCollection Layouts { get; } = new GridEXLayoutCollection();
-        public GridEXLayout DesignTimeLayout { get; set; }
+
+        /// <summary>The layout made in the designer; its columns become the root table's.</summary>
+        public GridEXLayout DesignTimeLayout
+        {
+            get { return designTimeLayout; }
+            set { designTimeLayout = value; if (value != null) RootTable = value.CreateRootTable(); }
+        }
 
         /// <summary>The first N shown columns stay in place when the grid scrolls sideways.</summary>
         public int FrozenColumns
@@ -330,6 +338,7 @@ namespace Janus.Windows.GridEX
 
         private void View_CurrentCellDirtyStateChanged(object sender, EventArgs e)
         {
+            if (View.IsCurrentCellDirty) userEdit = true;
             // A tick goes into the row at once, as a click in a GridEX check box does.
             if (View.IsCurrentCellDirty && View.CurrentCell is DataGridViewCheckBoxCell)
                 View.CommitEdit(DataGridViewDataErrorContexts.Commit);
@@ -347,7 +356,9 @@ namespace Janus.Windows.GridEX
 
         private void View_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            if (building || e.RowIndex < 0) return;
+            // Only values the user typed or ticked count; values set from code or by rebinding do not.
+            if (building || e.RowIndex < 0 || !userEdit) return;
+            userEdit = false;
             GridEXColumn c = ColumnAt(e.ColumnIndex);
             if (c == null) return;
             ColumnActionEventArgs a = new ColumnActionEventArgs(c);

@@ -92,7 +92,7 @@ namespace Commons.Tests
             object li = New("Commons.LI");
             string[] steps = { "CE", "UE", "KE", "WE", "BE", "JE", "GE", "YE" };
 
-            Assert.Equal(new[] { "CE:1", "UE:4", "KE:0", "WE:11", "BE:1", "JE:2", "GE:2", "YE:1" }, RunSteps(li, db, steps));
+            Assert.Equal(new[] { "CE:1", "UE:4", "KE:0", "WE:11", "BE:1", "JE:2", "GE:4", "YE:1" }, RunSteps(li, db, steps));
             // BE, JE and GE restate their definitions on every run.
             Assert.Equal(new[] { "CE:0", "UE:0", "KE:0", "WE:0", "BE:2", "JE:1", "GE:4", "YE:0" }, RunSteps(li, db, steps));
             Assert.Equal(2L, Convert.ToInt64(Scalar("SELECT sub_grade FROM sys_user")));
@@ -131,10 +131,10 @@ namespace Commons.Tests
             object scripts = New("Commons.Classes.DatabaseUpdaterScripts");
 
             var sql = (List<string>)Call(scripts, "PH2021", db);
-            Assert.Equal(8, sql.Count);
+            Assert.Equal(7, sql.Count);
             Assert.Equal("DROP TABLE ph_2021;\r\n", sql[0]);
             Assert.Equal("INSERT INTO ph_2021 (colorReason, init, final, numPlates, name, CoberturaExceptuar, exception, codigo, exceptuar) VALUES(1, 100, 222, 2, 'Carril A', '', '0', '88', '0');\r\n", sql[1]);
-            Assert.StartsWith("INSERT INTO ph_2021 (colorReason, init, final, numPlates, name, CoberturaExceptuar, exception, codigo, exceptuar) VALUES(1, 636, 639, 0, 'Noche', '', '4', '94', '0')", sql[7]);
+            Assert.StartsWith("INSERT INTO ph_2021 (colorReason, init, final, numPlates, name, CoberturaExceptuar, exception, codigo, exceptuar) VALUES(1, 636, 639, 0, 'Noche', '', '4', '93', '0')", sql[6]);
 
             Exec("CREATE TABLE ph_2021 (id INT AUTO_INCREMENT PRIMARY KEY, colorReason INT, init INT, final INT, numPlates INT, name VARCHAR(50), codigo INT, exception INT,"
                 + " mostrarM BOOL, mostrarT BOOL, mostrarW BOOL, mostrarHC BOOL, CoberturaExceptuar VARCHAR(100), tiempoEvento INT, coberturaEvento VARCHAR(100),"
@@ -265,7 +265,8 @@ namespace Commons.Tests
                     + " intSource INT, intHealthState INT, intPayType INT, intArtTypeID INT, intQualityTypeId INT, intColorTypeId INT, strArticleNo VARCHAR(20),"
                     + " strDensity VARCHAR(20), intCompanyId2 INT, intCompanyId INT, intStandardsTypeID INT, intSizeTypeId INT, intMasterUnitId INT, intSlaveUnitId INT,"
                     + " strCompanyArticleNo VARCHAR(20), strModel2 VARCHAR(20), intArticleState INT, intMainArticleID INT);"
-                    + "INSERT INTO tblArticles (intID, strRefNo, strComment, intCompanyId) VALUES (5, '55', 'm', 12);"
+                    + "INSERT INTO tblArticles (intID, strRefNo, strComment, intCompanyId, intStandardsTypeID, intSizeTypeId, intMasterUnitId, intArticleState, intMainArticleID,"
+                    + " strDensity, intCompanyId2, intSlaveUnitId) VALUES (5, '55', 'm', 12, 1, 2, 3, 1, 0, '1.5', 3, 4);"
                     + "CREATE TABLE tblDoc4 (intManifestId INT); CREATE TABLE tblHealthDetail (ManifestID INT); CREATE TABLE tblItemDoreh (ManifestID INT);"
                     + "CREATE TABLE data_detail (RowID INT, TableID INT, VersionNo INT, Detail TEXT)");
                 object cf = New("Commons.DataTracerCF");

@@ -63,8 +63,6 @@ namespace Commons
         }
         public bool CreateExcle()
         {
-            // EPPlus needs a license context set before any package is used.
-            ExcelPackage.LicenseContext = LicenseContext.NonCommercial;
             Marquee mqu = Marquee.ShowPgs();
             try
             {
@@ -177,7 +175,8 @@ namespace Commons
         public List<ExcelReportColumnsClass> GetExcelColumns(GridEX dgv)
         {
             List<ExcelReportColumnsClass> cols = new List<ExcelReportColumnsClass>();
-            // Checkbox, image, text, up-down and chart columns are left out of the report.
+            // Checkbox, image, up-down and chart columns are left out of the report; text columns,
+            // the grid's ordinary ones, are kept.
             foreach (GridEXColumn dgvCol in dgv.RootTable.Columns)
             {
                 if (dgvCol.ColumnType == ColumnType.CheckBox)
@@ -185,8 +184,6 @@ namespace Commons
                     continue;
                 }
                 if (dgvCol.ColumnType == ColumnType.Image)
-                    continue;
-                if (dgvCol.ColumnType == ColumnType.Text)
                     continue;
                 if (dgvCol.ColumnType == ColumnType.UpDown)
                     continue;
@@ -498,8 +495,6 @@ namespace Commons
 
         public static System.Data.DataTable ReadExcelFile(string FileName)
         {
-            ExcelPackage.LicenseContext = LicenseContext.NonCommercial;
-
             ExcelPackage package = new ExcelPackage(new System.IO.FileInfo(FileName));
             ExcelWorksheet ws = package.Workbook.Worksheets[1];
             DataTable dt = new DataTable("Table1");
@@ -548,7 +543,6 @@ namespace Commons
         /// </summary>
         public static System.Data.DataTable GetDataTableFromExcel(string path, int MaxCol, bool hasHeader = true)
         {   
-            ExcelPackage.LicenseContext = LicenseContext.NonCommercial;
             using (var pck = new ExcelPackage())
             {
                 try
@@ -725,8 +719,9 @@ namespace Commons
                     HasSumCol = true;
                     range = workSheet.Cells[i,j];
                     // The sum runs from the first data row (titles + 2) to the last one (i - 1).
-                    // With 2 titles and 10 rows, column 4 gets =SUM(D4:D13) in row 14.
-                    range.Formula = "=SUM(" + getExcelColumnName(j) + (ReportTitles.Count + 2) + ":" + getExcelColumnName(j) + (i -1) + ")" ;                                        
+                    // With 2 titles and 10 rows, column 4 gets SUM(D4:D13) in row 14. EPPlus stores the
+                    // formula as given, so it is written without a leading "=".
+                    range.Formula = "SUM(" + getExcelColumnName(j) + (ReportTitles.Count + 2) + ":" + getExcelColumnName(j) + (i -1) + ")" ;                                        
                      workSheet.Cells[i, j].Style.Numberformat.Format = "#,##0";
                 }
                 j++;

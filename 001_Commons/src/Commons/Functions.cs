@@ -37,7 +37,6 @@ namespace Commons
             string fileName = InstallPath + @"\master.xlsx";
             if (File.Exists(fileName) == false)
                 return "";
-            ExcelPackage.LicenseContext = LicenseContext.NonCommercial;
             ExcelPackage excel = new ExcelPackage(new FileInfo(fileName));
             ExcelWorksheet excelSheets = excel.Workbook.Worksheets["3"];
             for (int row = 2; row <= excelSheets.Dimension.Rows; row++)
@@ -1095,7 +1094,7 @@ namespace Commons
             {
                 if (row.Cells[Col].Value.ToString().Equals(Value))
                 {
-                    int index = row.AbsolutePosition;
+                    int index = row.AbsolutePosition + 1;
                     while (index < dgv.RowCount)
                     {
                         GridEXRow row2 = rows[index];
@@ -1173,7 +1172,7 @@ namespace Commons
             row["CONVERT_RATE"] = 1;
             savedCurrencies.Rows.Add(row);
 
-            db.SelectSql = "select * from V_CONVERT_RATE WHERE DATE_ <=" + curRow.Long("CURR_ID").ToString() + " AND STATUS = 1 ORDER BY DATE_ DESC";
+            db.SelectSql = "select * from V_CONVERT_RATE WHERE DATE_ <=" + DateTimeManager.GetNowDateLong().ToString() + " AND STATUS = 1 ORDER BY DATE_ DESC";
 
             DataTable data = db.LoadRecords();
             foreach (DataRow r in data.Rows)

@@ -207,7 +207,7 @@ namespace Commons
             string filepath = Functions.InstallPath + @"Settings\FormControlSetting.xml";
             if (!File.Exists(filepath))
             {
-                string xmlformat = "<root formname = \"dgv\"><" + GetQueryString() + " /></root>";
+                string xmlformat = "<root name=\"" + GetQueryString() + "\" value=\"\" />";
                 xmlformat = "<NewDataSet>" + xmlformat + "</NewDataSet>";
                 File.WriteAllText(filepath, xmlformat);
             }
@@ -243,7 +243,7 @@ namespace Commons
             string filepath = Functions.InstallPath + @"Settings\FormControlSetting.xml";
             if (!File.Exists(filepath))
             {
-                string xmlformat = "<root formname = \"dgv\"><" + GetQueryString() + " /></root>";
+                string xmlformat = "<root name=\"" + GetQueryString() + "\" value=\"\" />";
                 xmlformat = "<NewDataSet>" + xmlformat + "</NewDataSet>";
                 File.WriteAllText(filepath, xmlformat);
             }
@@ -261,7 +261,7 @@ namespace Commons
             }
             if (!Saved)
             {
-                string newline = "<root formname = \"dgv\"><" + GetQueryString() + " value=\"" + val + "\" />";
+                string newline = "<root name=\"" + GetQueryString() + "\" value=\"" + val + "\" />";
                 string fileContents = File.ReadAllText(filepath);
                 fileContents = fileContents.Replace("</NewDataSet>", "");
                 fileContents = fileContents + newline + "</NewDataSet>";

@@ -107,11 +107,12 @@ namespace Commons {
         }
         /// <summary>
         /// Runs from both Leave and CheckedChanged, so it can run more than once. Once the checkbox
-        /// is disposed, repeat calls only raise the exit event.
+        /// is removed (removing the focused box raises its Leave again) or disposed, repeat calls
+        /// only raise the exit event.
         /// </summary>
         private void chkInput_LostFocus(object sender, EventArgs e){
             RaisInputExitedEvent();
-            if (chkInput.IsDisposed) return;
+            if (chkInput.IsDisposed || chkInput.Parent == null) return;
             grRow.BeginEdit();
             grRow.Cells[Col].Value = chkInput.Checked;
             grRow.EndEdit();

@@ -135,8 +135,9 @@ namespace Commons
         {
             if (e.KeyCode == Keys.Escape)
             {
-                // If restoring the id raises SelectedIndexChanged, NewValue equals OldValue and
-                // ValueSet is not raised.
+                // Restoring the id raises SelectedIndexChanged (Combo.SelectedId clears the
+                // selection first), so writing back is stopped before it: the cell keeps its value.
+                SelectedIndexChanged_Executing = true;
                 Input.SelectedId = this.OldValue;
                 dgv.Focus();
             }
@@ -293,6 +294,7 @@ namespace Commons
 
         private void dgv_Scroll(object sender, EventArgs e)
         {
+            SelectedIndexChanged_Executing = true;
             Input.SelectedId = OldValue;
             dgv.Focus();
         }

@@ -585,7 +585,7 @@ namespace Commons
         private void txt_Leave(object sender, System.EventArgs e)
         {
             RaisInputExitedEvent();
-            if (txtInput.IsDisposed == true) return;
+            if (txtInput.IsDisposed == true || txtInput.Parent == null) return;
             // An invalid date leaves the box in place and the cell unchanged. No ValueSet is
             // raised.
             if (txtInput.IsValidDate() == false) return;
@@ -621,8 +621,9 @@ namespace Commons
             dgv.Focus();
         }
         /// <summary>
-        /// Any date change commits at once through txt_Leave. If Leave fires again afterwards, the
-        /// IsDisposed check stops a second write.
+        /// Any date change commits at once through txt_Leave. If Leave fires again afterwards (as
+        /// removing the focused box makes it do), the Parent and IsDisposed checks stop a second
+        /// write.
         /// </summary>
         void txtInput_DateChanged(object sender, System.EventArgs e)
         {

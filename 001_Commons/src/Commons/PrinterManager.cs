@@ -142,4 +142,10 @@ namespace Commons
     {
         public string DefaultPrinter = "";
     }
+
+    public enum SalePaperTypes
+    {
+        A4 = 1,
+        A5 = 2,
+    }
 }

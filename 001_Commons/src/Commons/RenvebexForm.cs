@@ -253,6 +253,14 @@ namespace Commons
             base.ResumeLayout(false);
         }
 
+        /// <summary>
+        /// Gives the grids on ctl the grid defaults (see Functions.SetGridExDefaults).
+        /// </summary>
+        public void SetGridExDefaults(Control ctl)
+        {
+            Functions.SetGridExDefaults(ctl);
+        }
+
         public static string GetNextValueAfterDelete(GridEX dgv, string Col, string Value)
         {
             return Functions.GetNextValueAfterDelete(dgv, Col, Value);

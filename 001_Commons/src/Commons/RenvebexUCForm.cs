@@ -496,6 +496,14 @@ namespace Commons
             offsetY = e.Y;            
         }
 
+        /// <summary>
+        /// Gives the grids on ctl the grid defaults (see Functions.SetGridExDefaults).
+        /// </summary>
+        public void SetGridExDefaults(Control ctl)
+        {
+            Functions.SetGridExDefaults(ctl);
+        }
+
         public static string GetNextValueAfterDelete(GridEX dgv, string Col, string Value)
         {
             return Functions.GetNextValueAfterDelete(dgv, Col, Value);

@@ -194,8 +194,6 @@ namespace Commons
         }
         public bool CreateExcle()
         {
-            // Must be set before DoIt creates its ExcelPackage.
-            ExcelPackage.LicenseContext = LicenseContext.NonCommercial;
             Marquee pg = Marquee.ShowPgs();
             try
             {
@@ -254,7 +252,6 @@ namespace Commons
 
             range.Style.Fill.PatternType = ExcelFillStyle.Solid;
             range.Style.Fill.BackgroundColor.SetColor(System.Drawing.ColorTranslator.FromHtml(BackColor));
-            range.Style.Font.Charset = 178;
             var font = range.Style.Font;
             font.SetFromFont(new System.Drawing.Font(Fontname, 12.0F));
             font.Bold = IsFontbold;

@@ -12,12 +12,12 @@ namespace Commons
     {
         public T(string ConnectionString) : base(ConnectionString)
         {
-            _DatabaseType = DatabaseTypes.Oracle;
+            _DatabaseType = DatabaseTypes.SqlServer;
         }
 
         public T(string ConnectionString, string TableName) : base(ConnectionString, TableName)
         {
-            _DatabaseType = DatabaseTypes.Oracle;
+            _DatabaseType = DatabaseTypes.SqlServer;
         }
 
         public override bool Connect(bool ShowMsg)

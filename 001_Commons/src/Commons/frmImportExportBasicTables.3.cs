@@ -39,7 +39,7 @@ namespace Commons
 			var db = DBAccess.GetDB(CommonsCF.cnnString);
 			db.KeepConnection = false;
 			db.ResetDB();
-			db.SelectSql = "SELECT COALESCE(MIN(employeeCode), 0) FROM vw_employees";
+			db.SelectSql = "SELECT COALESCE(MIN(employeeCode), 0), COALESCE(MAX(employeeCode), 0) FROM vw_employees";
 			// Bounds of the shifted range: with a lowest code of 5 and an offset of 1000,
 			// minAmount is 1005.
 			long minAmount = db.GetValueAsLong(0) + EmployeeCodeIncreased.Value;
@@ -93,7 +93,7 @@ namespace Commons
 			var db = DBAccess.GetDB(CommonsCF.cnnString);
 			db.KeepConnection = false;
 			db.ResetDB();
-			db.SelectSql = "SELECT COALESCE(MIN(employeePezCode), 0) FROM vw_payezcontractingemployer";
+			db.SelectSql = "SELECT COALESCE(MIN(employeePezCode), 0), COALESCE(MAX(employeePezCode), 0) FROM vw_payezcontractingemployer";
 			long minAmount = db.GetValueAsLong(0) + ClientCodeIncreased.Value;
 			long maxAmount = db.GetValueAsLong(1) + ClientCodeIncreased.Value;
 			db.ResetDB();
@@ -141,7 +141,7 @@ namespace Commons
 			var db = DBAccess.GetDB(CommonsCF.cnnString);
 			db.KeepConnection = false;
 			db.ResetDB();
-			db.SelectSql = "SELECT COALESCE(MIN(serial), 0) FROM tasvieh";
+			db.SelectSql = "SELECT COALESCE(MIN(serial), 0), COALESCE(MAX(serial), 0) FROM tasvieh";
 			long minAmount = db.GetValueAsLong(0) + ContractNoIncreased.Value;
 			long maxAmount = db.GetValueAsLong(1) + ContractNoIncreased.Value;
 			db.ResetDB();

@@ -15,7 +15,9 @@ namespace Commons
     /// elsewhere closes without a change. Closing only hides the list, because the SearchBox keeps
     /// one instance, and raises the owner's AfterSelectItemFormClosed. btnAdd raises the owner's
     /// ItemAdd (or ItemAddByKey after a choice when AddNewItemTypes is filled); the "appedit" and
-    /// "appdelete" button columns raise ItemEdit and ItemDelete with the row.
+    /// "appdelete" button columns raise ItemEdit and ItemDelete with the row. The list stays open
+    /// for these, so their handlers can refresh it (ListFiller turns OnDeActivatedMustBeClose off
+    /// while their dialogs are up).
     /// </summary>
     public class frmSearchList : Form
     {
@@ -33,6 +35,11 @@ namespace Commons
         /// owner's ShowFavorite is on). The owner reads it when it builds its query.
         /// </summary>
         public bool IsInFavoriteList = false;
+
+        /// <summary>
+        /// While true, the list closes when another window takes the focus.
+        /// </summary>
+        public bool OnDeActivatedMustBeClose = true;
 
         private string LastCondition = "";
         private bool IsLoading = false;
@@ -255,12 +262,10 @@ namespace Commons
             if (dr == null) return;
             if (e.Column.Key == "appedit")
             {
-                CloseList();
                 owner.RaisItemEditEvent(dr);
             }
             else if (e.Column.Key == "appdelete")
             {
-                CloseList();
                 owner.RaisItemDeleteEvent(dr);
             }
         }
@@ -269,7 +274,6 @@ namespace Commons
         {
             if (owner.AddNewItemTypes.Count == 0)
             {
-                CloseList();
                 owner.RaisItemAddEvent();
                 return;
             }
@@ -285,14 +289,13 @@ namespace Commons
 
         private void mnuAddItem_Click(object sender, EventArgs e)
         {
-            CloseList();
             owner.RaisItemAddByKeyEvent((string)((ToolStripItem)sender).Tag);
         }
 
         private void frmSearchList_Deactivate(object sender, EventArgs e)
         {
             // The add menu takes the focus for a moment; that does not close the list.
-            if (mnuAdd.Visible) return;
+            if (mnuAdd.Visible || !OnDeActivatedMustBeClose) return;
             if (this.Visible) CloseList();
         }
 

@@ -1,0 +1,315 @@
+using System;
+using System.Data;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Threading;
+using System.Windows.Forms;
+using Commons.Accounting;
+using Commons.Forms.BasicTables;
+using Janus.Windows.GridEX;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace Commons.Tests
+{
+    /// <summary>
+    /// Issue 7's dialogs. Each one's InitializeComponent stops at an A.Resources image (hidden key),
+    /// so their own code is run on a form object whose controls the test makes, as the designer would.
+    /// </summary>
+    public class DialogsTests
+    {
+        static T Bare<T>()
+        {
+            object o = FormatterServices.GetUninitializedObject(typeof(T));
+            GC.SuppressFinalize(o);
+            return (T)o;
+        }
+
+        static void Set(object o, string field, object value)
+        {
+            o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(o, value);
+        }
+
+        static object Call(Type t, object o, string method, params object[] args)
+        {
+            try
+            {
+                return t.GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        /// <summary>Closes each message box the code shows, keeping its text.</summary>
+        static string AnswerMessages(Action run)
+        {
+            string shown = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f is frmMessage)
+                    {
+                        foreach (Control c in f.Controls)
+                            if (c is Label) shown = c.Text;
+                        f.Close();
+                        return;
+                    }
+            };
+            timer.Start();
+            try { run(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return shown;
+        }
+
+        [Fact]
+        public void DialogsStopAtTheirHiddenImages()
+        {
+            Assert.Throws<NotSupportedException>(() => new frmSearchLogs(0, new SearchLogsSettingClass()));
+            Assert.Throws<NotSupportedException>(() => new frmSelectTaxStuff());
+            Assert.Throws<NotSupportedException>(() => new frmImportExportBasicTables());
+        }
+
+        [Fact]
+        public void TaxGoodsSearchFillsTheGridAndGivesTheChosenStuff()
+        {
+            string prefix = Environment.GetEnvironmentVariable("COMMONS_TAX_URL") ?? "http://127.0.0.1:5098/";
+            var server = new TaxServer.StandInServer(prefix);
+            server.Start();
+            var host = new Form();
+            try
+            {
+                InternetConnection.CheckInternetConnection = false;
+                var grd = new GridEX();
+                host.Controls.Add(grd);
+                host.Show();
+                var frm = Bare<frmSelectTaxStuff>();
+                var txtCode = new TextBox();
+                var txtTitle = new TextBox { Text = "برنج" };
+                var chkIsService = new CheckBox();
+                Set(frm, "GRD", grd);
+                Set(frm, "txtCode", txtCode);
+                Set(frm, "txtTitle", txtTitle);
+                Set(frm, "chkIsService", chkIsService);
+                foreach (string chk in new[] { "chkArzeshAfzoodePercent", "chkHalfFee", "chkOnlyService", "chkIsGeneral", "chkIsIrani" })
+                    Set(frm, chk, new CheckBox());
+
+                Call(typeof(frmSelectTaxStuff), frm, "SearchByWeb");
+                Assert.Equal(2, grd.RowCount);
+                Assert.Equal("(کالا)", grd.GetRows()[1].Cells["Fee"].Value.ToString());
+                Assert.Equal("(خارجی)", grd.GetRows()[1].Cells["FeeType"].Value.ToString());
+                grd.MoveTo(grd.GetRows()[0]);
+                TaxStuffItem item = frm.GetStuff();
+                Assert.Equal(2710000000011L, item.StuffId);
+                Assert.Equal("برنج ایرانی طارم", item.Title);
+                Assert.Equal(9m, item.ArzeshAfzoodePercent);
+                Assert.True(item.IsGeneral);
+                Assert.False(item.IsService);
+                Assert.True(item.IsIrani);
+
+                // Services only: the long title is cut to 50 characters.
+                txtTitle.Text = "";
+                chkIsService.Checked = true;
+                Call(typeof(frmSelectTaxStuff), frm, "SearchByWeb");
+                Assert.Equal(3, grd.RowCount);
+                grd.MoveTo(grd.GetRows()[2]);
+                item = frm.GetStuff();
+                Assert.True(item.IsService);
+                Assert.Equal(50, item.Title.Length);
+
+                txtCode.Text = "999";
+                Call(typeof(frmSelectTaxStuff), frm, "SearchByWeb");
+                Assert.Equal(0, grd.RowCount);
+            }
+            finally
+            {
+                InternetConnection.CheckInternetConnection = true;
+                host.Dispose();
+                server.Stop();
+            }
+        }
+
+        [Fact]
+        public void SearchSettingComesBackAsEntered()
+        {
+            string cs = TestDb.Create("dialogs");
+            using (var cn = new MySqlConnection(cs))
+            {
+                cn.Open();
+                new MySqlCommand("CREATE TABLE Users (Id BIGINT PRIMARY KEY, UserName VARCHAR(50), LastName VARCHAR(50), FirstName VARCHAR(50), State INT, LastState INT);"
+                    + "CREATE TABLE Menu (MenuKey VARCHAR(50), UserId BIGINT, FirstRoles INT, Options VARCHAR(50), Roles VARCHAR(50), IsReleasedMenu VARCHAR(100));"
+                    + "INSERT INTO Users VALUES (1, 'admin', 'احمدی', 'علی', 1, 1), (7, 'kasra', 'رضایی', 'کسری', 1, 1);", cn).ExecuteNonQuery();
+            }
+            string oldCs = CommonsCF.cnnString;
+            UserClass oldUser = CommonsCF.CurrentUser;
+            var host = new Form();
+            try
+            {
+                CommonsCF.cnnString = cs;
+                CommonsCF.CurrentUser = new UserClass { ID = 7, Roles = { UserRoles.User } };
+                var frm = Bare<frmSearchLogs>();
+                var user = new SearchBox();
+                var table = new Combo();
+                var operation = new Combo();
+                var sort = new Combo();
+                var start = new FaDate();
+                var end = new FaDate();
+                var docNo = new NumberBox();
+                var stuffDocNo = new NumberBox();
+                foreach (Control c in new Control[] { user, table, operation, sort, start, end, docNo, stuffDocNo })
+                    host.Controls.Add(c);
+                host.Show();
+                Set(frm, "SearchBoxUser", user);
+                Set(frm, "cmbTable", table);
+                Set(frm, "cmbOperation", operation);
+                Set(frm, "cmbSort", sort);
+                Set(frm, "StartDate", start);
+                Set(frm, "EndDate", end);
+                Set(frm, "txtDocNo", docNo);
+                Set(frm, "txtStuffDocNo", stuffDocNo);
+                Set(frm, "BaseCondition", "LogTableId = 3");
+                Call(typeof(frmSearchLogs), frm, "FillCombos");
+
+                // Nothing entered: the sort is the first item and open dates give 0.
+                SearchLogsSettingClass s = frm.GetSearchSetting();
+                Assert.Equal("بر اساس مورخه زمانی", s.Sort);
+                Assert.Equal(0L, s.StartDate);
+                Assert.Equal(0L, s.EndDate);
+
+                user.SelectedId = 7;
+                table.SelectedId = (int)LogTables.User;
+                operation.SelectedId = (int)LogOperations.D2DB_OPEN3;
+                sort.SelectedId = (int)LogSorts.SortOnDocumentId;
+                start.SetDate(14030105L);
+                end.SetDate(14030120L);
+                docNo.Value = 120;
+                stuffDocNo.Value = 35;
+                s = frm.GetSearchSetting();
+                Assert.Equal("LogTableId = 3", s.BaseCondition);
+                Assert.Equal(7L, s.UserId);
+                Assert.Equal((long)LogTables.User, s.TableTypeId);
+                Assert.Equal((long)LogOperations.D2DB_OPEN3, s.Operation);
+                Assert.Equal("بر اساس سند", s.Sort);
+                Assert.Equal(14030105L, s.StartDate);
+                Assert.Equal(14030120L, s.EndDate);
+                Assert.Equal(120L, s.DocNo);
+                Assert.Equal(35L, s.StuffDocNo);
+            }
+            finally
+            {
+                host.Dispose();
+                CommonsCF.cnnString = oldCs;
+                CommonsCF.CurrentUser = oldUser;
+            }
+        }
+
+        [Fact]
+        public void ExportedTableReadsBackTypedAndNumbersAreWrittenInvariant()
+        {
+            Type t = typeof(frmImportExportBasicTables);
+            string dir = Path.Combine(Path.GetTempPath(), "commons_dialogs");
+            Directory.CreateDirectory(dir);
+            var dt = new DataTable("Cities");
+            dt.Columns.Add("ID", typeof(long));
+            dt.Columns.Add("Title", typeof(string));
+            dt.Columns.Add("Rate", typeof(double));
+            dt.Columns.Add("Active", typeof(bool));
+            dt.Rows.Add(5L, "قم", 1234.5, true);
+            dt.Rows.Add(6L, "O'Neil", DBNull.Value, false);
+            // Written as Export writes each table.
+            string path = Path.Combine(dir, "Cities.xml");
+            dt.WriteXml(path, XmlWriteMode.WriteSchema);
+
+            var read = new DataTable();
+            Call(t, null, "ReadBasicXml", read, path);
+            Assert.Equal(typeof(double), read.Columns["Rate"].DataType);
+            CultureInfo old = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("fa-IR");
+                Assert.Equal("1234.5", Call(t, null, "SqlNumber", read.Rows[0]["Rate"]));
+                Assert.Equal("1", Call(t, null, "SqlNumber", read.Rows[0]["Active"]));
+                Assert.Equal("5", Call(t, null, "SqlNumber", read.Rows[0]["ID"]));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = old;
+            }
+            Assert.ThrowsAny<InvalidCastException>(() => Call(t, null, "SqlNumber", read.Rows[1]["Rate"]));
+            Assert.Equal("O''Neil", Call(t, null, "SqlText", read.Rows[1]["Title"]));
+
+            string dtd = Path.Combine(dir, "dtd.xml");
+            File.WriteAllText(dtd, "<?xml version=\"1.0\"?><!DOCTYPE x [<!ENTITY e \"v\">]><NewDataSet><x><a>&e;</a></x></NewDataSet>");
+            Assert.Throws<System.Xml.XmlException>(() => Call(t, null, "ReadBasicXml", new DataTable(), dtd));
+        }
+
+        [Fact]
+        public void TableDescriptionsPairEachLinkWithItsColumn()
+        {
+            var frm = Bare<frmImportExportBasicTables>();
+            Type t = typeof(frmImportExportBasicTables);
+            var c = (ImportExportTableClass)Call(t, frm, "ToImExTableClass", Accounting_tbl_LkSubjectCombinationTafsilis.__tableName);
+            Assert.Equal(9, c.RelatedTablesOut.Count);
+            Assert.Equal(Accounting_tbl_LKSubjectCombinations.__tableName, c.RelatedTablesOut[1].Table);
+            Assert.Equal(Accounting_tbl_LkSubjectCombinationTafsilis.Fields.SLkRowId, c.RelatedTablesOut[1].ForeignKey);
+            Assert.Equal(Accounting_tbl_Accounts.__tableName, c.RelatedTablesOut[8].Table);
+            Assert.Equal(Accounting_tbl_LKSubjectCombinations.Fields.SAccountId, c.RelatedTablesOut[8].ForeignKey);
+            Assert.All(c.RelatedTablesOut, r => Assert.Equal(c.PrimaryKey, r.PrimaryKey));
+
+            c = (ImportExportTableClass)Call(t, frm, "ToImExTableClass", Accounting_tbl_Tafsilis.__tableName);
+            Assert.Equal(Accounting_tbl_Tafsilis.Fields.TafsiliTitle, c.TitleKey);
+            Assert.Empty(c.RelatedTablesIn);
+            // Vouchers is only ever a related table.
+            Assert.Null(Call(t, frm, "ToImExTableClass", Vouchers.__tableName));
+        }
+
+        [Fact]
+        public void SerialShiftMovesEveryTableOrRefusesAnOverlap()
+        {
+            string cs = TestDb.Create("dialogs");
+            using (var cn = new MySqlConnection(cs))
+            {
+                cn.Open();
+                new MySqlCommand("CREATE TABLE tasvieh (serial BIGINT); CREATE TABLE vw_payezcontractpreloan (serialNo BIGINT);"
+                    + "CREATE TABLE vw_tasviehdata (serial BIGINT); CREATE TABLE vw_tasviehdata_x (serial BIGINT);"
+                    + "INSERT INTO tasvieh VALUES (1), (2), (3); INSERT INTO vw_payezcontractpreloan VALUES (2);"
+                    + "INSERT INTO vw_tasviehdata VALUES (3); INSERT INTO vw_tasviehdata_x VALUES (1);", cn).ExecuteNonQuery();
+            }
+            string oldCs = CommonsCF.cnnString;
+            try
+            {
+                CommonsCF.cnnString = cs;
+                var frm = Bare<frmImportExportBasicTables>();
+                var offset = new NumberBox();
+                Set(frm, "ContractNoIncreased", offset);
+                Type t = typeof(frmImportExportBasicTables);
+
+                // 1..3 moved by 2 would meet serial 3.
+                offset.Value = 2;
+                string msg = AnswerMessages(() => Call(t, frm, "IncreaseCDSerial", null, EventArgs.Empty));
+                Assert.Equal("شماره سریال 2 تعریف گردیده است", msg);
+                Assert.Equal(2L, offset.Value);
+
+                offset.Value = 10;
+                msg = AnswerMessages(() => Call(t, frm, "IncreaseCDSerial", null, EventArgs.Empty));
+                Assert.Equal("بازسازی انجام گردید", msg);
+                Assert.Equal(0L, offset.Value);
+                using (var cn = new MySqlConnection(cs))
+                {
+                    cn.Open();
+                    Assert.Equal("11,12,13", new MySqlCommand("SELECT GROUP_CONCAT(serial ORDER BY serial) FROM tasvieh", cn).ExecuteScalar());
+                    Assert.Equal(12L, Convert.ToInt64(new MySqlCommand("SELECT serialNo FROM vw_payezcontractpreloan", cn).ExecuteScalar()));
+                    Assert.Equal(11L, Convert.ToInt64(new MySqlCommand("SELECT serial FROM vw_tasviehdata_x", cn).ExecuteScalar()));
+                }
+            }
+            finally
+            {
+                CommonsCF.cnnString = oldCs;
+            }
+        }
+    }
+}
