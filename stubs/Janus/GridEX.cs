@@ -344,6 +344,15 @@ namespace Janus.Windows.GridEX
                 View.CommitEdit(DataGridViewDataErrorContexts.Commit);
         }
 
+        internal void CommitTick()
+        {
+            DataGridViewCheckBoxCell cell = View.CurrentCell as DataGridViewCheckBoxCell;
+            if (cell == null || !View.IsCurrentCellInEditMode || cell.ReadOnly) return;
+            if (Equals(cell.EditedFormattedValue, cell.FormattedValue)) return;
+            userEdit = true;
+            View.CommitEdit(DataGridViewDataErrorContexts.Commit);
+        }
+
         private void View_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             if (building || !View.IsCurrentCellDirty || e.RowIndex < 0) return;

@@ -15,5 +15,19 @@ namespace Janus.Windows.GridEX.EditControls
             if (owner.CancelCellChange(e.RowIndex, e.ColumnIndex)) return;
             base.OnCellMouseDown(e);
         }
+
+        // A tick by mouse or space bar goes into the row at once (Mono's check box cell toggles
+        // without marking the cell dirty, so the tick is committed here).
+        protected override void OnCellMouseUp(DataGridViewCellMouseEventArgs e)
+        {
+            base.OnCellMouseUp(e);
+            owner.CommitTick();
+        }
+
+        protected override void OnKeyUp(KeyEventArgs e)
+        {
+            base.OnKeyUp(e);
+            owner.CommitTick();
+        }
     }
 }

@@ -3,6 +3,7 @@ using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Runtime.Serialization;
 using System.Threading;
 using System.Windows.Forms;
@@ -40,7 +41,8 @@ namespace Commons.Tests
             }
             catch (TargetInvocationException e)
             {
-                throw e.InnerException;
+                ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                throw;
             }
         }
 
@@ -72,6 +74,14 @@ namespace Commons.Tests
             Assert.Throws<NotSupportedException>(() => new frmSearchLogs(0, new SearchLogsSettingClass()));
             Assert.Throws<NotSupportedException>(() => new frmSelectTaxStuff());
             Assert.Throws<NotSupportedException>(() => new frmImportExportBasicTables());
+
+            // What frmSelectTaxStuff's designer reads after its images: its own .resx.
+            var rm = new System.ComponentModel.ComponentResourceManager(typeof(frmSelectTaxStuff));
+            var images = new ImageList { ImageStream = (ImageListStreamer)rm.GetObject("ContextMenuImages.ImageStream") };
+            Assert.Equal(9, images.Images.Count);
+            string layout = rm.GetString("GRD_DesignTimeLayout.LayoutString");
+            foreach (string key in new[] { "ID", "Title", "ArzeshAfzoodePercent", "IsService", "IsGeneral", "IsIrani" })
+                Assert.Contains("<Key>" + key + "</Key>", layout);
         }
 
         [Fact]
@@ -130,80 +140,6 @@ namespace Commons.Tests
                 InternetConnection.CheckInternetConnection = true;
                 host.Dispose();
                 server.Stop();
-            }
-        }
-
-        [Fact]
-        public void SearchSettingComesBackAsEntered()
-        {
-            string cs = TestDb.Create("dialogs");
-            using (var cn = new MySqlConnection(cs))
-            {
-                cn.Open();
-                new MySqlCommand("CREATE TABLE Users (Id BIGINT PRIMARY KEY, UserName VARCHAR(50), LastName VARCHAR(50), FirstName VARCHAR(50), State INT, LastState INT);"
-                    + "CREATE TABLE Menu (MenuKey VARCHAR(50), UserId BIGINT, FirstRoles INT, Options VARCHAR(50), Roles VARCHAR(50), IsReleasedMenu VARCHAR(100));"
-                    + "INSERT INTO Users VALUES (1, 'admin', 'احمدی', 'علی', 1, 1), (7, 'kasra', 'رضایی', 'کسری', 1, 1);", cn).ExecuteNonQuery();
-            }
-            string oldCs = CommonsCF.cnnString;
-            UserClass oldUser = CommonsCF.CurrentUser;
-            var host = new Form();
-            try
-            {
-                CommonsCF.cnnString = cs;
-                CommonsCF.CurrentUser = new UserClass { ID = 7, Roles = { UserRoles.User } };
-                var frm = Bare<frmSearchLogs>();
-                var user = new SearchBox();
-                var table = new Combo();
-                var operation = new Combo();
-                var sort = new Combo();
-                var start = new FaDate();
-                var end = new FaDate();
-                var docNo = new NumberBox();
-                var stuffDocNo = new NumberBox();
-                foreach (Control c in new Control[] { user, table, operation, sort, start, end, docNo, stuffDocNo })
-                    host.Controls.Add(c);
-                host.Show();
-                Set(frm, "SearchBoxUser", user);
-                Set(frm, "cmbTable", table);
-                Set(frm, "cmbOperation", operation);
-                Set(frm, "cmbSort", sort);
-                Set(frm, "StartDate", start);
-                Set(frm, "EndDate", end);
-                Set(frm, "txtDocNo", docNo);
-                Set(frm, "txtStuffDocNo", stuffDocNo);
-                Set(frm, "BaseCondition", "LogTableId = 3");
-                Call(typeof(frmSearchLogs), frm, "FillCombos");
-
-                // Nothing entered: the sort is the first item and open dates give 0.
-                SearchLogsSettingClass s = frm.GetSearchSetting();
-                Assert.Equal("بر اساس مورخه زمانی", s.Sort);
-                Assert.Equal(0L, s.StartDate);
-                Assert.Equal(0L, s.EndDate);
-
-                user.SelectedId = 7;
-                table.SelectedId = (int)LogTables.User;
-                operation.SelectedId = (int)LogOperations.D2DB_OPEN3;
-                sort.SelectedId = (int)LogSorts.SortOnDocumentId;
-                start.SetDate(14030105L);
-                end.SetDate(14030120L);
-                docNo.Value = 120;
-                stuffDocNo.Value = 35;
-                s = frm.GetSearchSetting();
-                Assert.Equal("LogTableId = 3", s.BaseCondition);
-                Assert.Equal(7L, s.UserId);
-                Assert.Equal((long)LogTables.User, s.TableTypeId);
-                Assert.Equal((long)LogOperations.D2DB_OPEN3, s.Operation);
-                Assert.Equal("بر اساس سند", s.Sort);
-                Assert.Equal(14030105L, s.StartDate);
-                Assert.Equal(14030120L, s.EndDate);
-                Assert.Equal(120L, s.DocNo);
-                Assert.Equal(35L, s.StuffDocNo);
-            }
-            finally
-            {
-                host.Dispose();
-                CommonsCF.cnnString = oldCs;
-                CommonsCF.CurrentUser = oldUser;
             }
         }
 

@@ -175,5 +175,207 @@ namespace Commons.Tests
                 host.Dispose();
             }
         }
+        [Fact]
+        public void PayrollSheetForTwoEmployeesHasItsTotalsAndSigners()
+        {
+            string cs = TestDb.Create("rep");
+            using (var cn = new MySqlConnection(cs))
+            {
+                cn.Open();
+                new MySqlCommand("CREATE TABLE dbdocsigners (Id INT AUTO_INCREMENT PRIMARY KEY, StartDate BIGINT, "
+                    + "SignerName1 VARCHAR(50), SignerName2 VARCHAR(50), SignerName3 VARCHAR(50), SignerName4 VARCHAR(50), SignerName5 VARCHAR(50), "
+                    + "SignerPost1 VARCHAR(50), SignerPost2 VARCHAR(50), SignerPost3 VARCHAR(50), SignerPost4 VARCHAR(50), SignerPost5 VARCHAR(50));"
+                    + "INSERT INTO dbdocsigners (StartDate, SignerName1, SignerName2, SignerName3, SignerName4, SignerName5, SignerPost1, SignerPost2, SignerPost3, SignerPost4, SignerPost5) VALUES "
+                    + "(14020101, 'قدیمی', '', '', '', '', 'مدیر', '', '', '', ''),"
+                    + "(14030101, 'رضا کریمی', 'مینا احمدی', '', '', '', 'تهیه کننده', 'حسابدار', 'مدیر عامل', '', ''),"
+                    + "(14030601, 'آینده', '', '', '', '', 'مدیر', '', '', '', '');", cn).ExecuteNonQuery();
+            }
+            string oldCs = CommonsCF.cnnString;
+            try
+            {
+                CommonsCF.cnnString = cs;
+                var dt = new DataTable();
+                foreach (string c in new[] { "ردیف", "شماره", "شماره/کد پرسنلی", "نام", "نام خانوادگی", "حقوق پایه", "اضافه کار", "حق مسکن", "بیمه", "مالیات", "توضیحات" })
+                    dt.Columns.Add(c);
+                dt.Rows.Add("1", "101", "P-101", "علی", "رضایی", "5000", "700", "300", "350", "120", "");
+                dt.Rows.Add("2", "102", "P-102", "سارا", "محمدی", "6000", "0", "300", "420", "150", "مرخصی");
+                DataRow sum = dt.NewRow();
+                sum["حقوق پایه"] = "11000"; sum["اضافه کار"] = "700"; sum["حق مسکن"] = "600"; sum["بیمه"] = "770"; sum["مالیات"] = "270"; sum["توضیحات"] = "-";
+
+                string path = Path.Combine(dir, "payroll.xlsx");
+                List<string> shown = Answer(() => Assert.True(new SallaryExcelReportClass(path, dt, sum, false, "مرداد ۱۴۰۳", 1403, 5).CreateExcle()));
+                Assert.Empty(shown);
+
+                using (var p = new ExcelPackage(new FileInfo(path)))
+                {
+                    ExcelWorksheet ws = p.Workbook.Worksheets[1];
+                    string[] merged = ws.MergedCells.Cast<string>().ToArray();
+                    // Every column counts as income unless listed in ListB and as a deduction unless
+                    // listed in ListC: 11 income and 9 deduction columns, each rounded up to a pair.
+                    // The section headers span exactly the columns the rows fill.
+                    Assert.Equal("گزارش اکسل  -  مرداد ۱۴۰۳", ws.Cells[3, 1].Text);
+                    Assert.Equal("درآمد", ws.Cells[4, 6].Text);
+                    Assert.Contains("F4:Q4", merged);
+                    Assert.Equal("کسور", ws.Cells[4, 18].Text);
+                    Assert.Contains("R4:AA4", merged);
+                    Assert.Equal("توضیحات", ws.Cells[4, 28].Text);
+                    Assert.Contains("AB4:AB6", merged);
+                    Assert.Equal(new[] { "1", "101", "P-101", "علی", "رضایی" }, Enumerable.Range(1, 5).Select(c => ws.Cells[7, c].Text).ToArray());
+                    Assert.Equal("5000", ws.Cells[7, 11].Text);
+                    Assert.Equal("120", ws.Cells[7, 26].Text);
+                    Assert.Equal("مرخصی", ws.Cells[8, 28].Text);
+                    Assert.Equal(28, ws.Dimension.End.Column);
+
+                    // The totals row, then the signers in force on 1403/05/16: three blocks of 9 columns.
+                    Assert.Equal("جمع کل", ws.Cells[9, 1].Text);
+                    Assert.Contains("A9:E9", merged);
+                    Assert.Equal("11000", ws.Cells[9, 11].Text);
+                    Assert.Equal("770", ws.Cells[9, 25].Text);
+                    Assert.Equal("-", ws.Cells[9, 28].Text);
+                    Assert.Equal("تهیه کننده", ws.Cells[10, 1].Text);
+                    Assert.Equal("رضا کریمی", ws.Cells[11, 1].Text);
+                    Assert.Equal("حسابدار", ws.Cells[10, 10].Text);
+                    Assert.Equal("مدیر عامل", ws.Cells[10, 19].Text);
+                    Assert.Contains("S11:AA12", merged);
+                    Assert.Equal(12, ws.Dimension.End.Row);
+                }
+            }
+            finally
+            {
+                CommonsCF.cnnString = oldCs;
+            }
+        }
+        [Fact]
+        public void GridExportThroughTheDialogCarriesTheGridFormatsAndSums()
+        {
+            string path = Path.Combine(dir, "grid-sum.xlsx");
+            var host = new Form();
+            try
+            {
+                var grid = new GridEX();
+                host.Controls.Add(grid);
+                host.Show();
+                DataTable dt = Sales();
+                dt.Columns["Amount"].Prefix = "";
+                grid.DataSource = dt;
+                grid.RootTable.Columns["Code"].FormatString = "d0";
+                grid.RootTable.Columns["Amount"].AggregateFunction = AggregateFunction.Sum;
+                grid.RootTable.Columns["Amount"].FormatString = "N0";
+
+                Answer(() => ExcelReportClass.Export(grid, "فروش"), f => ((frmSelectExcelColumns)f).btnOk.PerformClick(), SaveAs(path));
+
+                using (var p = new ExcelPackage(new FileInfo(path)))
+                {
+                    ExcelWorksheet ws = p.Workbook.Worksheets[1];
+                    Assert.Equal("0", ws.Cells[4, 1].Style.Numberformat.Format);
+                    Assert.Equal("#,##0", ws.Cells[4, 3].Style.Numberformat.Format);
+                    Assert.Equal("SUM(C4:C6)", ws.Cells[7, 3].Formula);
+                    Assert.Null(ws.Cells[7, 1].Value);
+                }
+            }
+            finally
+            {
+                host.Dispose();
+            }
+        }
+
+        [Fact]
+        public void ReadingAMissingFileTellsTheUserAndGivesNull()
+        {
+            DataTable tbl = null;
+            List<string> shown = Answer(() => tbl = ExcelReportClass.GetDataTableFromExcel(Path.Combine(dir, "none.xlsx")));
+            Assert.Null(tbl);
+            Assert.StartsWith("خظا هنگام باز کردن اکسل", Assert.Single(shown));
+        }
+
+        [Fact]
+        public void BarcodeIsLookedUpOnTheMasterWorkbooksThirdSheet()
+        {
+            string oldPath = Functions.InstallPath;
+            try
+            {
+                Functions.InstallPath = dir + "/";
+                using (var p = new ExcelPackage())
+                {
+                    ExcelWorksheet ws = p.Workbook.Worksheets.Add("3");
+                    ws.Cells[1, 1].Value = "بارکد";
+                    ws.Cells[2, 1].Value = "6260000000011";
+                    ws.Cells[3, 1].Value = "6260000000028";
+                    ws.Cells[3, 2].Value = "لبنیات";
+                    ws.Cells[3, 3].Value = "شیر";
+                    ws.Cells[3, 4].Value = "شیر کم چرب";
+                    p.SaveAs(new FileInfo(Functions.InstallPath + @"\master.xlsx"));
+                }
+                string g1 = null, g2 = null;
+                Assert.Equal("شیر کم چرب", Functions.SearchjBarcodeInExcel("6260000000028", ref g1, ref g2));
+                Assert.Equal("لبنیات", g1);
+                Assert.Equal("شیر", g2);
+                Assert.Equal("", Functions.SearchjBarcodeInExcel("999", ref g1, ref g2));
+                Assert.Equal("", g1);
+            }
+            finally
+            {
+                Functions.InstallPath = oldPath;
+            }
+        }
+
+        [Fact]
+        public void UserPrinterFallsToTheDialogWhenTheSavedOneIsGone()
+        {
+            string oldPath = Functions.InstallPath;
+            try
+            {
+                Functions.InstallPath = dir + "/";
+                new LastState().Add(1, "", "DefaultPrinter", "Removed Printer");
+                int listed = -1;
+                UserPrinter up = null;
+                // This machine has no printers: the saved one is not found, there is no default, and
+                // the user leaves the printer dialog.
+                Answer(() => up = PrinterManager.GetUserPrinter(false), f =>
+                {
+                    var sp = (frmSetPrinters)f;
+                    listed = sp.cmbPrinter.ComboItems.Count;
+                    sp.btnCancel.PerformClick();
+                });
+                Assert.Equal(System.Drawing.Printing.PrinterSettings.InstalledPrinters.Count, listed);
+                Assert.Equal("", up.DefaultPrinter);
+                Assert.Equal("Removed Printer", new LastState().GetState(1, "", "DefaultPrinter", ""));
+            }
+            finally
+            {
+                Functions.InstallPath = oldPath;
+            }
+        }
+
+        [Fact]
+        public void PdfHasItsHeaderRowsSummaryAndFooter()
+        {
+            var dt = new DataTable();
+            dt.Columns.Add("Item");
+            dt.Columns.Add("Price");
+            dt.Rows.Add("Rice", "3000");
+            dt.Rows.Add("Oil", "1000");
+            dt.Rows.Add("Tea", "2500");
+            var pdf = new Commons.Pdf.PdfHelper();
+            pdf.Header = new Commons.Pdf.PdfHeader();
+            pdf.Header.Items.Add(new Commons.Pdf.PdfTextItem { Text = "Sales report", H = 20, IsBold = true, FontSize = 14 });
+            pdf.Rows = new Commons.Pdf.PdfBody { dt = dt };
+            pdf.Rows.Cols.Add(new Commons.Pdf.PdfCol { Key = "Item", Caption = "Item", IsBold = true });
+            pdf.Rows.Cols.Add(new Commons.Pdf.PdfCol { Key = "Price", Caption = "Price" });
+            pdf.Summary = new Commons.Pdf.PdfSummary();
+            pdf.Summary.Items.Add(new Commons.Pdf.PdfTextItem { Text = "Total 6500", H = 20 });
+            pdf.Footer = new Commons.Pdf.PdfFooter();
+            pdf.Footer.Items.Add(new Commons.Pdf.PdfTextItem { Text = "Page 1", H = 20 });
+            string path = Path.Combine(dir, "sales.pdf");
+            pdf.CreatePdf(path);
+
+            var reader = new iTextSharp.text.pdf.PdfReader(path);
+            Assert.Equal(1, reader.NumberOfPages);
+            string content = System.Text.Encoding.ASCII.GetString(reader.GetPageContent(1));
+            foreach (string text in new[] { "Sales report", "Rice", "Tea", "2500", "Total 6500", "Page 1" })
+                Assert.Contains("(" + text + ")", content);
+            reader.Close();
+            File.Copy(path, "/tmp/h11/sales.pdf", true);
+        }
     }
 }

@@ -252,7 +252,7 @@ namespace Commons.Tests
                 sdoc.Load(2);
                 Assert.Equal(DataTracer.DataTracerTables.StuffDoc, sdoc.TableId);
                 Assert.Equal("31", sdoc.GetValue("doc_no"));
-                Assert.Equal(new[] { "9", "8" }, tracer.GetRowsTable(2, DataTracer.DataTracerTableRowTypes.StuffDocRow, new[] { "stuff_id" }).AsEnumerable().Select(r => r[0].ToString()));
+                Assert.Equal(new[] { "9", "8" }, tracer.GetRowsTable(2, DataTracer.DataTracerTableRowTypes.StuffDocRow, new[] { "stuff_id" }).Rows.Cast<DataRow>().Select(r => r[0].ToString()));
                 Assert.Equal("تفصیلی", tracer.GetDetailTable(DataTracer.DataTracerTables.StuffDoc, sdoc.Rows[2].Detail).Rows[0]["name"]);
 
                 var doc = new DataTracer.DataTracerClass();

@@ -204,7 +204,7 @@ namespace Commons
             foreach (System.Data.DataColumn dtc in dt.Columns)
             {
                 ExcelReportColumnsClass col = new ExcelReportColumnsClass(dtc.ColumnName, dtc.Caption);
-                col.Format = dtc.Prefix;
+                col.Format = System.Xml.XmlConvert.DecodeName(dtc.Prefix);
                 // Format is taken from Prefix as set by Export(GridEX, ...). A Prefix containing
                 // "Sum" also marks the column for a SUM formula.
                 col.HasSumFunction = dtc.Prefix.Contains("Sum");
@@ -254,14 +254,15 @@ namespace Commons
                 // becomes "1", "d0" becomes "0", and any format with "N" becomes "Sum" when the
                 // column sums, otherwise "#". GetExcelColumns(DataTable) reads it back as Format,
                 // and ExportExcel turns "1" and "0" into the number format "0" and the others into
-                // "#,##0".
+                // "#,##0". Prefix takes only XML names, so the values are XML-encoded ("1" is stored
+                // as "_x0031_") and GetExcelColumns(DataTable) decodes them.
                 if (FormatString.Equals("0"))
                 {
-                    dtcol.Prefix = "1";
+                    dtcol.Prefix = System.Xml.XmlConvert.EncodeName("1");
                 }
                 else if (FormatString.Equals("d0"))
                 {
-                    dtcol.Prefix = "0";
+                    dtcol.Prefix = System.Xml.XmlConvert.EncodeName("0");
                 }
                 else if (FormatString.Contains("N"))
                 {
@@ -271,7 +272,7 @@ namespace Commons
                     }
                     else
                     {
-                        dtcol.Prefix = "#";
+                        dtcol.Prefix = System.Xml.XmlConvert.EncodeName("#");
                     }
                 }
             }
@@ -291,7 +292,7 @@ namespace Commons
             oExcelReport.ReportTitles.Add(CommonsCF.Setting.OfficeTitle);
             oExcelReport.ReportTitles.Add(ReportTitle);
 
-            int index = 3;
+            int index = 0;
             foreach (ExcelReportColumnsClass excelCol in oExcelReport.Columns)
             {
                 index++;

@@ -158,7 +158,7 @@ namespace Commons
             {
                 if (IsIncomeColumn(dtc.ColumnName))
                     IncomeColumns += 1;
-                else if (IsDecreaseColumn(dtc.ColumnName))
+                if (IsDecreaseColumn(dtc.ColumnName))
                     DecreaseColumns += 1;
             }
             // Income and deduction columns are shown in pairs under shared headers, so an odd

@@ -45,7 +45,7 @@ namespace Commons
 			long minAmount = db.GetValueAsLong(0) + EmployeeCodeIncreased.Value;
 			long maxAmount = db.GetValueAsLong(1) + EmployeeCodeIncreased.Value;
 			db.ResetDB();
-			db.SelectSql = "SELECT * FROM vw_Employees WHERE employeeCode >=" + minAmount + " and employeeCode <= " + maxAmount + ";";
+			db.SelectSql = "SELECT * FROM vw_Employees WHERE employeeCode >=" + minAmount + " and employeeCode <= " + maxAmount;
 			// Any existing employee inside the shifted range means the move would collide, so
 			// nothing is updated and the connection is closed before returning.
 			if (db.GetCount() > 0)
@@ -97,7 +97,7 @@ namespace Commons
 			long minAmount = db.GetValueAsLong(0) + ClientCodeIncreased.Value;
 			long maxAmount = db.GetValueAsLong(1) + ClientCodeIncreased.Value;
 			db.ResetDB();
-			db.SelectSql = "SELECT * FROM vw_payezcontractingemployer WHERE employeePezCode >=" + minAmount + " and employeePezCode <= " + maxAmount + ";";
+			db.SelectSql = "SELECT * FROM vw_payezcontractingemployer WHERE employeePezCode >=" + minAmount + " and employeePezCode <= " + maxAmount;
 			if (db.GetCount() > 0)
 			{
 				var rs = FarsiMSG.Show("شماره پیمانکاری تعیین شده برای کد " + ClientCodeIncreased.Value.ToString() + " تعریف گردیده است");
@@ -145,7 +145,7 @@ namespace Commons
 			long minAmount = db.GetValueAsLong(0) + ContractNoIncreased.Value;
 			long maxAmount = db.GetValueAsLong(1) + ContractNoIncreased.Value;
 			db.ResetDB();
-			db.SelectSql = "SELECT * FROM tasvieh WHERE serial >=" + minAmount + " and serial <= " + maxAmount + ";";
+			db.SelectSql = "SELECT * FROM tasvieh WHERE serial >=" + minAmount + " and serial <= " + maxAmount;
 			if (db.GetCount() > 0)
 			{
 				var rs = FarsiMSG.Show("شماره سریال " + ContractNoIncreased.Value.ToString() + " تعریف گردیده است");
