@@ -18,13 +18,14 @@ static class Program
             ?? "Server=127.0.0.1;Port=3306;Database=commons_test;Uid=commons;Pwd=commons;";
         DBAccess db = DBAccess.GetDB(cnn);
 
-        // The example's own sample data: a goods group table for the combo, and a list for the check list.
+        // The example's own sample data (a goods group table) and the parameters table, where they are missing.
         db.RunSQL("CREATE TABLE IF NOT EXISTS StuffGroup (Id BIGINT PRIMARY KEY, Title VARCHAR(100))");
         db.ResetDB();
         db.TableName = "StuffGroup";
         if (db.GetCount() == 0)
             db.RunSQL("INSERT INTO StuffGroup VALUES (1, 'Fruit'), (2, 'Dairy'), (3, 'Bakery')");
 
+        db.RunSQL("CREATE TABLE IF NOT EXISTS browse_commonparameters (Parameter INT PRIMARY KEY, Value VARCHAR(500))");
         ParametersManager.LoadParameters(db);
 
         Form form = new Form { Text = "Commons example", ClientSize = new Size(420, 300) };

@@ -1,7 +1,8 @@
 // Stand-in for the commercial Janus GridEX grid: the grid control. It shows its root table's
 // columns and the bound DataTable's rows in a WinForms DataGridView it hosts, and raises the
 // GridEX events the Commons code handles (row double-click, cell edits, current cell, column
-// sizing, link clicks, scrolling, filtering).
+// sizing, link clicks, scrolling). No filter row is shown: FilterRow's cells only keep the values
+// code gives them, and ApplyingFilter is never raised.
 using System;
 using System.ComponentModel;
 using System.Data;

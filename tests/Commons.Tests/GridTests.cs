@@ -128,9 +128,12 @@ namespace Commons.Tests
                 var view = (DataGridView)cl.dgv1.Controls[0];
 
                 view.CurrentCell = view.Rows[1].Cells[0];
+                Pump();
                 Assert.Equal(2L, moved.NewRow.Cells["ID"].Value);
 
-                typeof(DataGridView).GetMethod("OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { new KeyEventArgs(Keys.Space) });
+                foreach (string m in new[] { "OnKeyDown", "OnKeyUp" })
+                    typeof(DataGridView).GetMethod(m, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { new KeyEventArgs(Keys.Space) });
+                Pump();
                 Assert.Equal(1, changed);
                 Assert.Equal(true, dt.Rows[1]["RowCheck"]);
 
@@ -145,7 +148,7 @@ namespace Commons.Tests
         {
             var cl = new RenvebexCheckList();
             var dt = Items();
-            cl.LoadData(dt, new List<CheckListFieldClass> { new CheckListFieldClass("Name", "نام", true, 100, "") }, "ID", new List<string> { "1" });
+            cl.LoadData(dt, new List<CheckListFieldClass> { new CheckListFieldClass("ID", "", false, 0, ""), new CheckListFieldClass("Name", "نام", true, 100, "") }, "ID", new List<string> { "1" });
             using (Host(cl))
             {
                 int changed = 0;

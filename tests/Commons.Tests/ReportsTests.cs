@@ -375,7 +375,6 @@ namespace Commons.Tests
             foreach (string text in new[] { "Sales report", "Rice", "Tea", "2500", "Total 6500", "Page 1" })
                 Assert.Contains("(" + text + ")", content);
             reader.Close();
-            File.Copy(path, "/tmp/h11/sales.pdf", true);
         }
     }
 }
