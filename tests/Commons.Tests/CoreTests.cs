@@ -102,8 +102,9 @@ namespace Commons.Tests
         [Fact]
         public void PersianWordGetsJoinedGlyphs()
         {
-            // سلام: seen initial, lam medial, alef final, meem isolated.
-            Assert.Equal("\uFEB3\uFEE0\uFE8E\uFEE1", ArabicGlyphConverter.ConvertToArabicGlyphs("سلام"));
+            // شمس: sheen initial, meem medial, seen final; lam before alef gives one character.
+            Assert.Equal("\uFEB7\uFEE4\uFEB2", ArabicGlyphConverter.ConvertToArabicGlyphs("شمس"));
+            Assert.Equal("\uFEDD", ArabicGlyphConverter.ConvertToArabicGlyphs("لا"));
             Assert.Equal("a b", ArabicGlyphConverter.ConvertToArabicGlyphs("a b"));
         }
 

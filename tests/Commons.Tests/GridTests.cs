@@ -137,6 +137,7 @@ namespace Commons.Tests
                 Assert.Equal(1, changed);
                 Assert.Equal(true, dt.Rows[1]["RowCheck"]);
 
+                view.CurrentCell = view.Rows[3].Cells[1];
                 typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { new DataGridViewCellEventArgs(1, 3) });
                 Assert.Equal(4L, doubleClicked);
                 Assert.Equal(new List<long> { 2, 4 }, cl.GetCheckedItems());

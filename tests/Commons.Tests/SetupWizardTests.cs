@@ -193,7 +193,11 @@ namespace Commons.Tests
             Drop("Dradarel_990011");
             try
             {
-                Assert.Throws<NotSupportedException>(() => Invoke(m, "frmSetupFinishStep_FormClosed", new Form(), null));
+                // The certificate file is written with the placeholder key, which no cipher takes.
+                Assert.Throws<System.Security.Cryptography.CryptographicException>(() => Invoke(m, "frmSetupFinishStep_FormClosed", new Form(), null));
+                Assert.Null(Scalar("SELECT SCHEMA_NAME FROM INFORMATION_SCHEMA.SCHEMATA WHERE SCHEMA_NAME = 'Dradarel_990011'"));
+
+                Assert.Throws<NotSupportedException>(() => Invoke(m, "_CreateAndFillDatabase", "", false));
                 Assert.Equal("Dradarel_990011", Scalar("SELECT SCHEMA_NAME FROM INFORMATION_SCHEMA.SCHEMATA WHERE SCHEMA_NAME = 'Dradarel_990011'"));
                 Assert.False(m.IsSuccess);
             }
@@ -203,8 +207,9 @@ namespace Commons.Tests
             }
         }
 
-        const string Script = "CREATE TABLE OfficeInfo (OfficeId bigint, CompanyTitle varchar(100), UserPermissionEnabled int);\r\nGO\r\n"
-                            + "INSERT INTO OfficeInfo(OfficeId,CompanyTitle,UserPermissionEnabled) VALUES({0},'شرکت قبلی',0);";
+        /// <summary>A SQL Server style script: batches end with GO lines.</summary>
+        const string Script = "CREATE TABLE [dbo].OfficeInfo (OfficeId bigint, CompanyTitle varchar(100), UserPermissionEnabled int)\r\nGO\r\n"
+                            + "INSERT INTO [dbo].OfficeInfo(OfficeId,CompanyTitle,UserPermissionEnabled) VALUES({0},'شرکت قبلی',0)\r\nGO\r\n";
 
         [Fact]
         public void ScriptBuildsTheCompanyDatabaseUpToTheUpdatersHiddenText()
@@ -217,6 +222,7 @@ namespace Commons.Tests
             Drop("Dradarel_990012");
             try
             {
+                // The updater's first step reads hidden strings.
                 Assert.Throws<NotSupportedException>(() => Invoke(m, "frmSetupOldDataStep_FormClosed", new Form(), null));
                 Assert.Equal(1, Convert.ToInt32(Scalar("SELECT UserPermissionEnabled FROM Dradarel_990012.OfficeInfo WHERE OfficeId = 990012")));
                 Assert.Equal("شرکت قبلی", m.CompanyTitle);
@@ -235,7 +241,7 @@ namespace Commons.Tests
             var m = Manager();
             m.OldDataType = OldDataTypes.BACKUP;
             m.OldDataBackupFileName = dir + "Dradarel_990013.sql";
-            File.WriteAllText(m.OldDataBackupFileName, string.Format(Script, 990013).Replace("GO\r\n", ""));
+            File.WriteAllText(m.OldDataBackupFileName, string.Format(Script, 990013).Replace("[dbo].", "").Replace("\r\nGO\r\n", ";\n"));
             m.SetupWizardFormState = SetupWizardFormStates.Next;
             Drop("Dradarel_990013");
             try
