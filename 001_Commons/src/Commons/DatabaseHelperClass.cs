@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Janus.Windows.GridEX;
-using TEXTINFOS = A.Resources;
 
 namespace Commons
 {
