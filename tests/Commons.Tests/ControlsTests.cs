@@ -2,13 +2,12 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Globalization;
-using System.Reflection;
-using System.Runtime.Serialization;
 using System.Threading;
 using System.Windows.Forms;
 using Janus.Windows.GridEX;
 using MySql.Data.MySqlClient;
 using Xunit;
+using static Commons.Tests.TestForms;
 
 namespace Commons.Tests
 {
@@ -20,30 +19,6 @@ namespace Commons.Tests
     /// </summary>
     public class ControlsTests
     {
-        static T Bare<T>()
-        {
-            object o = FormatterServices.GetUninitializedObject(typeof(T));
-            GC.SuppressFinalize(o);
-            return (T)o;
-        }
-
-        static void Set(object o, string field, object value)
-        {
-            o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(o, value);
-        }
-
-        static object Call(Type t, object o, string method, params object[] args)
-        {
-            try
-            {
-                return t.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
-            }
-            catch (TargetInvocationException e)
-            {
-                throw e.InnerException;
-            }
-        }
-
         /// <summary>Types text as a TextBox takes a key: KeyPress first, then the character unless handled.</summary>
         static void Type(TextBox box, string text)
         {

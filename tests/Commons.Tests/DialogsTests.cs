@@ -2,9 +2,6 @@ using System;
 using System.Data;
 using System.Globalization;
 using System.IO;
-using System.Reflection;
-using System.Runtime.ExceptionServices;
-using System.Runtime.Serialization;
 using System.Threading;
 using System.Windows.Forms;
 using Commons.Accounting;
@@ -12,6 +9,7 @@ using Commons.Forms.BasicTables;
 using Janus.Windows.GridEX;
 using MySql.Data.MySqlClient;
 using Xunit;
+using static Commons.Tests.TestForms;
 
 namespace Commons.Tests
 {
@@ -21,31 +19,6 @@ namespace Commons.Tests
     /// </summary>
     public class DialogsTests
     {
-        static T Bare<T>()
-        {
-            object o = FormatterServices.GetUninitializedObject(typeof(T));
-            GC.SuppressFinalize(o);
-            return (T)o;
-        }
-
-        static void Set(object o, string field, object value)
-        {
-            o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(o, value);
-        }
-
-        static object Call(Type t, object o, string method, params object[] args)
-        {
-            try
-            {
-                return t.GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
-            }
-            catch (TargetInvocationException e)
-            {
-                ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-                throw;
-            }
-        }
-
         /// <summary>Closes each message box the code shows, keeping its text.</summary>
         static string AnswerMessages(Action run)
         {

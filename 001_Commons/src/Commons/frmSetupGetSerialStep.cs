@@ -1,7 +1,5 @@
 namespace Commons
 {
-    using System;
-    using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
 
@@ -9,11 +7,8 @@ namespace Commons
     /// Wizard step that takes the serial number, the receive id and the company title, then
     /// stores them in Data with the company and trade types the setup was started for.
     /// </summary>
-    public class frmSetupGetSerialStep : RenvebexForm
+    public class frmSetupGetSerialStep : frmSetupStep
     {
-        private RenvebexBtn btnNext;
-        private RenvebexBtn btnPrevious;
-        private RenvebexBtn btnCancel;
         private RenvebexLbl lblNote;
         private RenvebexLbl lblSerialNo;
         private RenvebexTxt txtSerialNo;
@@ -21,8 +16,6 @@ namespace Commons
         private RenvebexTxt txtReceiveId;
         private RenvebexLbl lblCompanyTitle;
         private RenvebexTxt txtCompanyTitle;
-        public SetupWizardManager Data = null;
-        private IContainer components = null;
 
         public frmSetupGetSerialStep(SetupWizardManager Data)
         {
@@ -62,52 +55,11 @@ namespace Commons
             this.Data.CompanyTitle = this.txtCompanyTitle.Text.Trim();
             this.Data.OfficeCompanyType = (int)this.Data.CompanyType;
             this.Data.OfficeSenfType = (int)this.Data.SenfType;
-            this.Data.SetupError = "";
-            this.Data.SetupWizardFormState = SetupWizardFormStates.Next;
-            base.FormResult = FormResultTypes.Yes;
-            this.CloseForm();
-        }
-
-        protected override void CloseForm()
-        {
-            if (base.FormResult == FormResultTypes.Cancel)
-            {
-                this.Data.SetupWizardFormState = SetupWizardFormStates.Cancel;
-            }
-            base.CloseForm();
-        }
-
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            this.CloseForm();
-        }
-
-        private void btnNext_Click(object sender, EventArgs e)
-        {
-            this.SaveData();
-        }
-
-        private void btnPrevious_Click(object sender, EventArgs e)
-        {
-            base.FormResult = FormResultTypes.Yes;
-            this.Data.SetupWizardFormState = SetupWizardFormStates.Previous;
-            this.CloseForm();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (this.components != null))
-            {
-                this.components.Dispose();
-            }
-            base.Dispose(disposing);
+            this.GoNext();
         }
 
         private void InitializeComponent()
         {
-            this.btnNext = new RenvebexBtn();
-            this.btnPrevious = new RenvebexBtn();
-            this.btnCancel = new RenvebexBtn();
             this.lblNote = new RenvebexLbl();
             this.lblSerialNo = new RenvebexLbl();
             this.txtSerialNo = new RenvebexTxt();
@@ -148,24 +100,6 @@ namespace Commons
             this.txtCompanyTitle.Name = "txtCompanyTitle";
             this.txtCompanyTitle.Size = new Size(236, 30);
             this.txtCompanyTitle.TabIndex = 2;
-            this.btnNext.Location = new Point(8, 166);
-            this.btnNext.Name = "btnNext";
-            this.btnNext.Size = new Size(136, 39);
-            this.btnNext.TabIndex = 3;
-            this.btnNext.Text = "ادامه →";
-            this.btnNext.Click += new EventHandler(this.btnNext_Click);
-            this.btnCancel.Location = new Point(150, 166);
-            this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new Size(136, 39);
-            this.btnCancel.TabIndex = 4;
-            this.btnCancel.Text = "انصراف";
-            this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
-            this.btnPrevious.Location = new Point(292, 166);
-            this.btnPrevious.Name = "btnPrevious";
-            this.btnPrevious.Size = new Size(136, 39);
-            this.btnPrevious.TabIndex = 5;
-            this.btnPrevious.Text = "قبلی ←";
-            this.btnPrevious.Click += new EventHandler(this.btnPrevious_Click);
             base.ClientSize = new Size(436, 214);
             base.Controls.Add(this.lblNote);
             base.Controls.Add(this.lblSerialNo);
@@ -174,15 +108,8 @@ namespace Commons
             base.Controls.Add(this.txtReceiveId);
             base.Controls.Add(this.lblCompanyTitle);
             base.Controls.Add(this.txtCompanyTitle);
-            base.Controls.Add(this.btnNext);
-            base.Controls.Add(this.btnCancel);
-            base.Controls.Add(this.btnPrevious);
-            base.FormBorderStyle = FormBorderStyle.FixedSingle;
-            base.MaximizeBox = false;
-            base.MinimizeBox = false;
+            this.InitializeStepButtons(166, "ادامه →");
             base.Name = "frmSetupGetSerialStep";
-            this.RightToLeft = RightToLeft.Yes;
-            base.StartPosition = FormStartPosition.CenterParent;
             this.Text = "شماره سریال نرم افزار";
             base.ResumeLayout(false);
         }

@@ -1,7 +1,6 @@
 namespace Commons
 {
     using System;
-    using System.ComponentModel;
     using System.Data;
     using System.Drawing;
     using System.Windows.Forms;
@@ -10,19 +9,14 @@ namespace Commons
     /// Wizard step that picks the old data the new office comes from: a backup file, a script
     /// file, or a database already on the server. Stores the choice in Data.
     /// </summary>
-    public class frmSetupOldDataStep : RenvebexForm
+    public class frmSetupOldDataStep : frmSetupStep
     {
-        private RenvebexBtn btnNext;
-        private RenvebexBtn btnPrevious;
-        private RenvebexBtn btnCancel;
         private RenvebexLbl lblNote;
         private RadioButton rbBackup;
         private RadioButton rbScript;
         private RadioButton rbFile;
         private RenvebexTxt txtSource;
         private RenvebexBtn btnBrowse;
-        public SetupWizardManager Data = null;
-        private IContainer components = null;
 
         public frmSetupOldDataStep(SetupWizardManager Data)
         {
@@ -91,36 +85,7 @@ namespace Commons
                 this.Data.OldDataType = OldDataTypes.BACKUP;
                 this.Data.OldDataBackupFileName = source;
             }
-            this.Data.SetupError = "";
-            this.Data.SetupWizardFormState = SetupWizardFormStates.Next;
-            base.FormResult = FormResultTypes.Yes;
-            this.CloseForm();
-        }
-
-        protected override void CloseForm()
-        {
-            if (base.FormResult == FormResultTypes.Cancel)
-            {
-                this.Data.SetupWizardFormState = SetupWizardFormStates.Cancel;
-            }
-            base.CloseForm();
-        }
-
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            this.CloseForm();
-        }
-
-        private void btnNext_Click(object sender, EventArgs e)
-        {
-            this.SaveData();
-        }
-
-        private void btnPrevious_Click(object sender, EventArgs e)
-        {
-            base.FormResult = FormResultTypes.Yes;
-            this.Data.SetupWizardFormState = SetupWizardFormStates.Previous;
-            this.CloseForm();
+            this.GoNext();
         }
 
         private void btnBrowse_Click(object sender, EventArgs e)
@@ -132,20 +97,8 @@ namespace Commons
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (this.components != null))
-            {
-                this.components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         private void InitializeComponent()
         {
-            this.btnNext = new RenvebexBtn();
-            this.btnPrevious = new RenvebexBtn();
-            this.btnCancel = new RenvebexBtn();
             this.lblNote = new RenvebexLbl();
             this.rbBackup = new RadioButton();
             this.rbScript = new RadioButton();
@@ -184,24 +137,6 @@ namespace Commons
             this.btnBrowse.TabIndex = 4;
             this.btnBrowse.Text = "انتخاب فایل";
             this.btnBrowse.Click += new EventHandler(this.btnBrowse_Click);
-            this.btnNext.Location = new Point(8, 200);
-            this.btnNext.Name = "btnNext";
-            this.btnNext.Size = new Size(136, 39);
-            this.btnNext.TabIndex = 3;
-            this.btnNext.Text = "ادامه →";
-            this.btnNext.Click += new EventHandler(this.btnNext_Click);
-            this.btnCancel.Location = new Point(150, 200);
-            this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new Size(136, 39);
-            this.btnCancel.TabIndex = 4;
-            this.btnCancel.Text = "انصراف";
-            this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
-            this.btnPrevious.Location = new Point(292, 200);
-            this.btnPrevious.Name = "btnPrevious";
-            this.btnPrevious.Size = new Size(136, 39);
-            this.btnPrevious.TabIndex = 5;
-            this.btnPrevious.Text = "قبلی ←";
-            this.btnPrevious.Click += new EventHandler(this.btnPrevious_Click);
             base.ClientSize = new Size(436, 248);
             base.Controls.Add(this.lblNote);
             base.Controls.Add(this.rbBackup);
@@ -209,15 +144,8 @@ namespace Commons
             base.Controls.Add(this.rbFile);
             base.Controls.Add(this.txtSource);
             base.Controls.Add(this.btnBrowse);
-            base.Controls.Add(this.btnNext);
-            base.Controls.Add(this.btnCancel);
-            base.Controls.Add(this.btnPrevious);
-            base.FormBorderStyle = FormBorderStyle.FixedSingle;
-            base.MaximizeBox = false;
-            base.MinimizeBox = false;
+            this.InitializeStepButtons(200, "ادامه →");
             base.Name = "frmSetupOldDataStep";
-            this.RightToLeft = RightToLeft.Yes;
-            base.StartPosition = FormStartPosition.CenterParent;
             this.Text = "اطلاعات قبلی";
             base.ResumeLayout(false);
         }
