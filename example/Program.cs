@@ -28,13 +28,12 @@ static class Program
         db.RunSQL("CREATE TABLE IF NOT EXISTS browse_commonparameters (Parameter INT PRIMARY KEY, Value VARCHAR(500))");
         ParametersManager.LoadParameters(db);
 
-        Form form = new Form { Text = "Commons example", ClientSize = new Size(420, 300) };
+        Form form = new Form { Text = "Commons example", ClientSize = new Size(420, 440) };
         Combo cmb = new Combo { Location = new Point(12, 12), Width = 200 };
         form.Controls.Add(cmb);
         new ListFiller().FillStuffGroupCombo(db, cmb, false, false, 1);
 
-        RenvebexCheckList list = new RenvebexCheckList { Location = new Point(12, 45), Size = new Size(396, 200) };
-        form.Controls.Add(list);
+        RenvebexCheckList list = new RenvebexCheckList { Location = new Point(12, 45), Size = new Size(396, 355) };
         db.ResetDB();
         db.TableName = "StuffGroup";
         list.LoadData(db.LoadRecords(), new List<CheckListFieldClass>
@@ -42,11 +41,12 @@ static class Program
             new CheckListFieldClass("Id", "Id", true, 60, ""),
             new CheckListFieldClass("Title", "Title", true, 200, "")
         }, "Id", new List<long> { 2 });
+        form.Controls.Add(list);
 
         long today = DateTimeManager.GetNowDateLong();
         form.Controls.Add(new Label
         {
-            Location = new Point(12, 255), AutoSize = true,
+            Location = new Point(12, 410), AutoSize = true,
             Text = "Today: " + DateTimeManager.ChangeDate(today) + " (Shamsi), "
                 + DateTimeManager.GetMiladiDateFromShamsi(today.ToString()) + " (Miladi); report font: "
                 + ParametersManager.GetStringValue(GeneralParameters.ReportFontName)

@@ -30,6 +30,7 @@ namespace Commons.Tests
             ParametersManager.LoadParameters(db);
             Assert.Equal(Enum.GetValues(typeof(GeneralParameters)).Length, ParametersManager.Parameters.Count);
             Assert.Equal(10, ParametersManager.GetIntValue(GeneralParameters.MaxRowsCount));
+            Assert.Equal("Tahoma", ParametersManager.GetStringValue(GeneralParameters.ReportFontName));
             ParametersManager.SetValue(GeneralParameters.N3_Username, "O'Brien");
             ParametersManager.SetValue(GeneralParameters.StuffCountPerReport, "35");
             ParametersManager.SetValue(GeneralParameters.PrintToPrinter1, " True ");

@@ -888,6 +888,7 @@ namespace Commons
                 // until the sort below. An enum value with no case in GetParameterItem gives null
                 // here.
                 GeneralParameterClass item = GetParameterItem(db, (GeneralParameters)param);
+                item.value = null;
                 Parameters.Add(item);
                 foreach (DataRow item2 in dt.Rows)
                 {
