@@ -47,9 +47,8 @@ static class Program
         form.Controls.Add(new Label
         {
             Location = new Point(12, 410), AutoSize = true,
-            Text = "Today: " + DateTimeManager.ChangeDate(today) + " (Shamsi), "
-                + DateTimeManager.GetMiladiDateFromShamsi(today.ToString()) + " (Miladi); report font: "
-                + ParametersManager.GetStringValue(GeneralParameters.ReportFontName)
+            Text = "Today: " + DateTimeManager.ChangeDate(today) + " / " + DateTimeManager.GetMiladiDateFromShamsi(today.ToString())
+                + "   Report font: " + ParametersManager.GetStringValue(GeneralParameters.ReportFontName)
         });
         Application.Run(form);
         db.DisConnect();
