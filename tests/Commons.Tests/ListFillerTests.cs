@@ -34,6 +34,18 @@ namespace Commons.Tests
         static string[] Titles(Combo c) { return c.ComboItems.Select(i => i.Title).ToArray(); }
 
         [Fact]
+        public void CurrencyScaleComboListsTheCurrentCurrencies()
+        {
+            Sql("CREATE TABLE CURRENCY (CURR_ID INT, CURR_NAME VARCHAR(20)); INSERT INTO CURRENCY VALUES (1, 'ریال');" +
+                "CREATE TABLE V_CONVERT_RATE (CURR_ID INT, CURR_NAME VARCHAR(20), CONVERT_RATE INT, DATE_ BIGINT, STATUS INT);" +
+                "INSERT INTO V_CONVERT_RATE VALUES (2, 'دلار', 500000, 14000101, 1)");
+            Combo c = new Combo();
+            lf.FillCurrencyScaleCombo(DBAccess.GetDB(cnn), c);
+            Assert.Equal(new long[] { 1, 2 }, Ids(c));
+            Assert.Equal(new[] { "ریال", "دلار" }, Titles(c));
+        }
+
+        [Fact]
         public void TableCombosListTheirRowsAfterTheEmptyAndAllEntries()
         {
             string[] tables = { "AdminEdareha", "TTMDClientType", "TTMDKalaTypes", "StuffGroup", "KMDScale", "KMDCountries", "KMDColors", "KMDManufactures", "BankAccountType", "ACCFiscalYears" };
