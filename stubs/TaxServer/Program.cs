@@ -1,6 +1,6 @@
 // Stands in for the tax goods web service that frmSelectTaxStuff asks (see StandInServer.cs).
 // Run: mono TaxServer.exe [prefix]
-// The prefix defaults to COMMONS_TAX_URL, else http://127.0.0.1:5098/ (the form's default).
+// The prefix defaults to COMMONS_TAX_URL, else http://127.0.0.1:5098/ (the stand-in's own default).
 using System;
 using System.Threading;
 

@@ -1,5 +1,5 @@
 // Stands in for the tax goods web service that frmSelectTaxStuff asks through
-// CommonsCF.GetWebResponseByText (the form's URL comes from COMMONS_TAX_URL, default
+// CommonsCF.GetWebResponseByText (COMMONS_TAX_URL points the form at it, e.g.
 // http://127.0.0.1:5098/). It listens on 127.0.0.1 only and answers POST .../RecordTaxStuff for
 // real from the goods list it ships (goods.txt): it filters by code, title and the flags and
 // returns pages of 100 from StartIndex, in the Res reply format (Stat, Msg, Records), each record

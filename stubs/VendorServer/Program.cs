@@ -1,5 +1,5 @@
 // Stands in for the vendor's web servers (see StandInServer.cs). Run: mono VendorServer.exe [prefix]
-// The prefix defaults to COMMONS_VENDOR_URL, else http://127.0.0.1:5099/ (the code's default).
+// The prefix defaults to COMMONS_VENDOR_URL, else http://127.0.0.1:5099/ (the stand-in's own default).
 using System;
 using System.Threading;
 

@@ -61,6 +61,7 @@ namespace Commons.Tests
         public void TaxGoodsSearchFillsTheGridAndGivesTheChosenStuff()
         {
             string prefix = Environment.GetEnvironmentVariable("COMMONS_TAX_URL") ?? "http://127.0.0.1:5098/";
+            Environment.SetEnvironmentVariable("COMMONS_TAX_URL", prefix);
             var server = new TaxServer.StandInServer(prefix);
             server.Start();
             var host = new Form();

@@ -204,13 +204,16 @@ namespace Commons
         }
 
         /// <summary>
-        /// Base address for the service calls. Callers append the endpoint path. The server comes
-        /// from the setting COMMONS_VENDOR_URL (an environment variable), by default the stand-in
-        /// server on 127.0.0.1 (stubs/VendorServer).
+        /// Base address for the service calls. Callers append the endpoint path. The setting
+        /// COMMONS_VENDOR_URL (an environment variable), where set, names another server, such as the
+        /// stand-in on 127.0.0.1 (stubs/VendorServer).
         /// </summary>
         public static String GetDradarelUrl()
         {
-            return (Environment.GetEnvironmentVariable("COMMONS_VENDOR_URL") ?? "http://127.0.0.1:5099/") + "api/v1/";
+            string server = Environment.GetEnvironmentVariable("COMMONS_VENDOR_URL");
+            if (server != null)
+                return server + "api/v1/";
+            return "https://api.example/api/v1/";
         }
 
         /// <summary>

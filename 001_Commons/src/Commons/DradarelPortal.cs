@@ -31,9 +31,9 @@ namespace Commons
     {
         int Contract = 0;
 
-        // The portal's server: the setting COMMONS_VENDOR_URL (an environment variable), by default
-        // the stand-in server on 127.0.0.1 (stubs/VendorServer).
-        string URL = (Environment.GetEnvironmentVariable("COMMONS_VENDOR_URL") ?? "http://127.0.0.1:5099/") + "portal/";
+        // The setting COMMONS_VENDOR_URL (an environment variable), where set, names another server
+        // for the portal, such as the stand-in on 127.0.0.1 (stubs/VendorServer).
+        string URL = Environment.GetEnvironmentVariable("COMMONS_VENDOR_URL") == null ? "https://asp.portal.example/" : Environment.GetEnvironmentVariable("COMMONS_VENDOR_URL") + "portal/";
 
         string Username = "", SubSystemPass = "";
         string ServiceActiveCode = "";

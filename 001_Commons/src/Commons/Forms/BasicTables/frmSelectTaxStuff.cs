@@ -57,8 +57,11 @@ namespace Commons.Forms.BasicTables
             // Count 100 the third page starts at 200.
             param.Add("StartIndex", StartIndex.ToString());
 
-            // The tax service can't be had here: COMMONS_TAX_URL points at its stand-in (stubs/TaxServer).
-            string url = (Environment.GetEnvironmentVariable("COMMONS_TAX_URL") ?? "http://127.0.0.1:5098/") + "RecordTaxStuff";
+            // The setting COMMONS_TAX_URL (an environment variable), where set, names another server,
+            // such as the stand-in on 127.0.0.1 (stubs/TaxServer).
+            string url = "https://taxservice.example/RecordTaxStuff";
+            if (Environment.GetEnvironmentVariable("COMMONS_TAX_URL") != null)
+                url = Environment.GetEnvironmentVariable("COMMONS_TAX_URL") + "RecordTaxStuff";
 
             bool Error = false;
             string ErrMsg = "";
