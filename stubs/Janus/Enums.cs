@@ -24,7 +24,7 @@ namespace Janus.Windows.GridEX
 
     public enum FilterMode { None, Automatic }
 
-    public enum InheritableBoolean { Default, True, False }
+    public enum InheritableBoolean { Default, True }
 
     public enum TriState { Empty }
 

@@ -26,12 +26,11 @@ namespace Janus.Windows.GridEX
     /// <summary>Raised before an edited value goes into the row; Cancel keeps the old value.</summary>
     public class UpdatingCellEventArgs : CancelEventArgs
     {
-        public UpdatingCellEventArgs(GridEXColumn column, object initialValue, object value)
+        public UpdatingCellEventArgs(GridEXColumn column, object value)
         {
-            Column = column; InitialValue = initialValue; Value = value;
+            Column = column; Value = value;
         }
         public GridEXColumn Column { get; }
-        public object InitialValue { get; }
         public object Value { get; set; }
     }
 

@@ -359,7 +359,7 @@ namespace Janus.Windows.GridEX
             if (building || !View.IsCurrentCellDirty || e.RowIndex < 0) return;
             GridEXColumn c = ColumnAt(e.ColumnIndex);
             if (c == null || UpdatingCell == null) return;
-            UpdatingCellEventArgs u = new UpdatingCellEventArgs(c, View.Rows[e.RowIndex].Cells[e.ColumnIndex].Value, e.FormattedValue);
+            UpdatingCellEventArgs u = new UpdatingCellEventArgs(c, e.FormattedValue);
             UpdatingCell(this, u);
             if (u.Cancel) View.CancelEdit();
         }

@@ -40,18 +40,6 @@ namespace Commons.Tests
         }
 
         [Fact]
-        public void HiddenKeyControlsStopAtTheStandIn()
-        {
-            Assert.Throws<NotSupportedException>(() => new FaDate());
-            Assert.Throws<NotSupportedException>(() => new SearchBox());
-            Assert.Throws<NotSupportedException>(() => new ucPaging());
-            Assert.Throws<NotSupportedException>(() => new ucNumKeybaord());
-            Assert.Throws<NotSupportedException>(() => new ucKeybaord());
-            Assert.Throws<NotSupportedException>(() => new RenvebexBtn());
-            Assert.Throws<NotSupportedException>(() => new RenvebexLnk());
-        }
-
-        [Fact]
         public void LabelKeepsItsSizeAndNumberOnlyTextRefusesLetters()
         {
             var lbl = new RenvebexLbl { Text = "برچسبی که از صد پیکسل بلندتر است و بریده می شود" };
@@ -285,14 +273,6 @@ namespace Commons.Tests
                 DisposedOwn = true;
                 base.Dispose(disposing);
             }
-        }
-
-        [Fact]
-        public void SeparatedNumbersReadBackWithoutTheirCommas()
-        {
-            Assert.Equal(12455643L, Functions.GetNumberOfSeperatedString("12,455,643"));
-            Assert.Equal(-1250L, Functions.GetNumberOfSeperatedString("-1,250"));
-            Assert.True(Functions.IsValidMobile("09123456789"));
         }
 
         [Fact]

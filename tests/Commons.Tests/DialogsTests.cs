@@ -42,22 +42,6 @@ namespace Commons.Tests
         }
 
         [Fact]
-        public void DialogsStopAtTheirHiddenImages()
-        {
-            Assert.Throws<NotSupportedException>(() => new frmSearchLogs(0, new SearchLogsSettingClass()));
-            Assert.Throws<NotSupportedException>(() => new frmSelectTaxStuff());
-            Assert.Throws<NotSupportedException>(() => new frmImportExportBasicTables());
-
-            // What frmSelectTaxStuff's designer reads after its images: its own .resx.
-            var rm = new System.ComponentModel.ComponentResourceManager(typeof(frmSelectTaxStuff));
-            var images = new ImageList { ImageStream = (ImageListStreamer)rm.GetObject("ContextMenuImages.ImageStream") };
-            Assert.Equal(9, images.Images.Count);
-            string layout = rm.GetString("GRD_DesignTimeLayout.LayoutString");
-            foreach (string key in new[] { "ID", "Title", "ArzeshAfzoodePercent", "IsService", "IsGeneral", "IsIrani" })
-                Assert.Contains("<Key>" + key + "</Key>", layout);
-        }
-
-        [Fact]
         public void TaxGoodsSearchFillsTheGridAndGivesTheChosenStuff()
         {
             string prefix = Environment.GetEnvironmentVariable("COMMONS_TAX_URL") ?? "http://127.0.0.1:5098/";

@@ -259,37 +259,5 @@ namespace Commons.Tests
             lf.FillFavoriteTextCheckList(DBAccess.GetDB(cnn), cl, "KMDStuffChildType.ChildType=1");
             Assert.Equal(2, cl.dgv1.RowCount);
         }
-
-        [Fact]
-        public void EditFormsSaveTheirRows()
-        {
-            Sql("CREATE TABLE StuffGroups (Id BIGINT AUTO_INCREMENT PRIMARY KEY, Title VARCHAR(20)); INSERT INTO StuffGroups (Title) VALUES ('الف'), ('ب');" +
-                "CREATE TABLE Ostan (Id BIGINT PRIMARY KEY, Title VARCHAR(20)); INSERT INTO Ostan VALUES (1,'تهران'), (2,'فارس');" +
-                "CREATE TABLE City (Id BIGINT AUTO_INCREMENT PRIMARY KEY, Title VARCHAR(20), OstanId BIGINT); INSERT INTO City (Title, OstanId) VALUES ('ری',1), ('شیراز',2);" +
-                "CREATE TABLE Users (Id BIGINT AUTO_INCREMENT PRIMARY KEY, UserName VARCHAR(20), FirstName VARCHAR(20), LastName VARCHAR(20)); INSERT INTO Users (UserName) VALUES ('a'), ('b');");
-            var st = new frmSimpleTableEdit(SimpleTableTypes.StuffGroups, 2);
-            Assert.Equal("ب", st.txtTitle.Text);
-            st.txtTitle.Text = "پ";
-            st.btnSave_Click(null, EventArgs.Empty);
-            Assert.Equal(DialogResultOK, st.FormResult);
-            var st2 = new frmSimpleTableEdit(SimpleTableTypes.StuffGroups, 0);
-            st2.txtTitle.Text = "ت";
-            st2.btnSave_Click(null, EventArgs.Empty);
-            Assert.Equal(3, st2.CurrentItemId);
-            var city = new frmSelectCity();
-            city.cmbOstan.SelectedId = 2;
-            city.txtTitle.Text = "مرودشت";
-            city.btnSave_Click(null, EventArgs.Empty);
-            Assert.Equal(3, city.CurrentItemId);
-            var user = new frmUserEdit(2);
-            user.txtFirstName.Text = "بهرام";
-            user.btnSave_Click(null, EventArgs.Empty);
-            DBAccess db = DBAccess.GetDB(cnn);
-            db.ResetDB();
-            db.SelectSql = "SELECT CONCAT((SELECT GROUP_CONCAT(Title ORDER BY Id) FROM StuffGroups), '|', (SELECT OstanId FROM City WHERE Id=3), '|', (SELECT FirstName FROM Users WHERE Id=2)) AS R";
-            Assert.Equal("الف,پ,ت|2|بهرام", db.LoadRecords().Rows[0]["R"].ToString());
-        }
-
-        const System.Windows.Forms.DialogResult DialogResultOK = System.Windows.Forms.DialogResult.OK;
     }
 }

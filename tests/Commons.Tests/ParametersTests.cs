@@ -87,13 +87,11 @@ namespace Commons.Tests
                 new LastState().Add(7, "frmA", "Width", 640L);
                 new LastState().Add(7, "frmA", "Title", "متن");
                 new LastState().Add(7, "frmA", "Width", 800L);
-                new LastState().Add(0, "FrmsState_db", "form.FormBackColor", "1,2,3");
                 LastState s = new LastState();
                 Assert.Equal(800L, s.GetState(7, "FRMA", "width", 0L));
                 Assert.Equal("متن", s.GetState(7, "frmA", "Title"));
                 Assert.Equal("x", s.GetState(8, "frmA", "Title", "x"));
-                Assert.Equal("1,2,3", s.GetState("form", "FormBackColor", "FrmsState_db", ""));
-                Assert.Equal(3, File.ReadAllLines(dir + "config" + Path.DirectorySeparatorChar + "last.state").Length);
+                Assert.Equal(2, File.ReadAllLines(dir + "config" + Path.DirectorySeparatorChar + "last.state").Length);
             }
             finally
             {

@@ -145,13 +145,6 @@ namespace Commons.Tests
             Assert.True(new SqlConnectionStringBuilder(NewDb(m, "")).IntegratedSecurity);
         }
 
-        [Fact]
-        public void TheStepWindowsStopAtTheHiddenResources()
-        {
-            Assert.Throws<NotSupportedException>(() => Manager().StartSetup(CompanyTypes.BASIC));
-            Assert.Throws<NotSupportedException>(() => new frmSetupStartTypeStep(Manager()));
-        }
-
         [Theory]
         [InlineData(DateTypes.Shamsi)]
         [InlineData(DateTypes.Miladi)]

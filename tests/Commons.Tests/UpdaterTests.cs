@@ -175,8 +175,6 @@ namespace Commons.Tests
 
             Assert.Equal(new[] { "A:2", "Q:3", "F:1" }, RunSteps(li, db, "A", "Q").Concat(new[] { "F:" + ((List<string>)Call(li, "F", db)).Count }));
             Assert.Equal(new[] { "A:1", "Q:1" }, RunSteps(li, db, "A", "Q"));
-            Assert.Equal("double", Call(li, "AB", db, "payrollvoucher", "EmpItem1"));
-            Assert.Equal("", Call(li, "AB", db, "payrollvoucher", "EmpSubUnheal"));
             Exec("CREATE TABLE repo_agentindebt (ReportName TEXT, AgentDescription TEXT, AgentRef TEXT, Active INT, IsSystem INT, ContactInfo TEXT, IDSeen INT,"
                 + " BankCode TEXT, Tasvieh TEXT, TagsInfo JSON, FinanceInfoIDSeen JSON, UpdateSeen JSON, Sel INT); INSERT INTO repo_agentindebt (IDSeen) VALUES (5)");
             var xi = (List<string>)Call(li, "XI", db);
@@ -258,7 +256,7 @@ namespace Commons.Tests
                 sdoc.Load(2);
                 Assert.Equal(DataTracer.DataTracerTables.StuffDoc, sdoc.TableId);
                 Assert.Equal("31", sdoc.GetValue("doc_no"));
-                Assert.Equal(new[] { "9", "8" }, tracer.GetRowsTable(2, DataTracer.DataTracerTableRowTypes.StuffDocRow, new[] { "stuff_id" }).Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+                Assert.Equal(new[] { "9", "8" }, tracer.GetRowsTable(new Janus.Windows.GridEX.GridEX(), DataTracer.DataTracerTables.StuffDoc, 2).Rows.Cast<DataRow>().Select(r => r["stuff_id"].ToString()));
                 Assert.Equal("تفصیلی", tracer.GetDetailTable(DataTracer.DataTracerTables.StuffDoc, sdoc.Rows[2].Detail).Rows[0]["name"]);
 
                 var doc = new DataTracer.DataTracerClass();

@@ -13,7 +13,6 @@ namespace Commons
         /// </summary>
         public static string RemoveNonNumericChar(string str, bool AcceptPoint)
         {
-            if (str == null) return "";
             string sep = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
             string ret = "";
             bool hasPoint = false;

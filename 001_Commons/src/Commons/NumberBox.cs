@@ -180,7 +180,7 @@ namespace Commons
         /// </summary>
         private void CleanText()
         {
-            if (IsFormatting || txtValue == null) return;
+            if (IsFormatting) return;
             string raw = txtValue.Text;
             string clean = Functions.RemoveNonNumericChar(raw, _UseAsDouble);
             if (_UseAsCurrency && !clean.Equals("")) clean = Functions.SeperateNumber(clean);

@@ -9,10 +9,6 @@ namespace Commons
     /// </summary>
     public class frmBackups : RenvebexForm
     {
-        public frmBackups()
-        {
-        }
-
         /// <summary>
         /// NewDbString holds "{database}" where the database name goes. The restored database is
         /// named after the backup file without its extension. A MySQL backup is an SQL script, run

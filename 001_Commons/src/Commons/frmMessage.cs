@@ -17,7 +17,6 @@ namespace Commons
         private Label lblMessage;
         private Panel pnlButtons;
         private List<Button> Buttons = new List<Button>();
-        private System.ComponentModel.IContainer components = null;
 
         public frmMessage(string msg)
             : this(msg, "", FarsiMSGBtn.OK, FarsiMSGDefaultBtn.Btn1)
@@ -89,15 +88,6 @@ namespace Commons
             btn.TabIndex = Buttons.Count;
             Buttons.Add(btn);
             this.pnlButtons.Controls.Add(btn);
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

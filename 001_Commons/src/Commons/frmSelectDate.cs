@@ -25,7 +25,6 @@ namespace Commons
         private Label lblMonth;
         private Label[] lblDayNames = new Label[7];
         private Button[] btnDays = new Button[42];
-        private System.ComponentModel.IContainer components = null;
 
         public frmSelectDate(FaDate owner)
         {
@@ -173,15 +172,6 @@ namespace Commons
                 e.Cancel = true;
                 CloseSelector();
             }
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

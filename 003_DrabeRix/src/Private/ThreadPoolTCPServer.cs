@@ -317,8 +317,6 @@ namespace DrabeRix.Private
             CalmeniaClientThread clientThread;
             lock (Connections.ListcConnectionThreads)
                 clientThread = Connections.ListcConnectionThreads.Where(c => c.scaleIp.Equals(scaleIp)).LastOrDefault();
-            if (clientThread == null)
-                throw new InvalidOperationException("ترازو " + scaleIp + " وصل نیست");
             clientThread.OnSendDataToClient("@S" + scaleName + ",I" + command + ",A" + argument + ",D" + data + ",$");
         }
 
