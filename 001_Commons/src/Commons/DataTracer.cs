@@ -455,6 +455,43 @@ group by tafsili.title,docno,issue_date,sdocpay.tafsili_id;";
         }
 
         /// <summary>
+        /// Saves a trace of the row of table whose id is ItemId (its doc_no and description, and
+        /// the named fields as detail) with the rows addRows adds. On MSSQL nothing is written, but
+        /// true is returned, as UserTracer does.
+        /// </summary>
+        public bool SaveDocumentTrace(string table, DataTracerTables tableId, long ItemId, DataTracerOperations op, string[] fields, Action<DBAccess, DataTracerClass> addRows)
+        {
+            DBAccess db = DBAccess.GetDB(GetConnectionString());
+            if (db.DatabaseType == DatabaseTypes.MSSQL)
+                return true;
+            db.KeepConnection = false;
+
+            db.ResetDB();
+            db.SelectSql = "select * from " + table + " where id = " + ItemId;
+            DataTable dt = db.LoadRecords();
+
+            DataTracerClass item = new DataTracerClass
+            {
+                UserId = CommonsCF.CurrentUser.ID,
+                Firstname = CommonsCF.CurrentUser.Firstname,
+                Lastname = CommonsCF.CurrentUser.Lastname,
+                IssueTime = DateTimeManager.GetNowTime(),
+                IssueDate = DateTimeManager.GetNowDateLong(),
+                Operation = op,
+                TableId = tableId,
+                ItemId = ItemId,
+                ItemNo = Convert.ToInt64(dt.Rows[0]["doc_no"].ToString()),
+                Comment = dt.Rows[0]["description"].ToString(),
+                Detail = GetDetail(dt.Rows[0], fields),
+            };
+            addRows(db, item);
+
+            bool ValRes = Save(db, item);
+            db.DisConnect();
+            return ValRes;
+        }
+
+        /// <summary>
         /// Adds one trace row of type for each row of table whose column key equals id.
         /// </summary>
         public void AddRows(DBAccess db, DataTracerClass item, string table, string key, long id, DataTracerTableRowTypes type, string[] fields)

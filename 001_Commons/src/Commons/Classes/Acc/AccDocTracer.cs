@@ -19,35 +19,8 @@ namespace Commons.Classes.Acc
         public bool SaveDocTrace(long ItemId, DataTracer.DataTracerOperations op)
         {
             DataTracer trc = new DataTracer();
-            DBAccess db = DBAccess.GetDB(trc.GetConnectionString());
-            // On MSSQL nothing is written, but true is returned, as UserTracer does.
-            if (db.DatabaseType == DatabaseTypes.MSSQL)
-                return true;
-            db.KeepConnection = false;
-
-            db.ResetDB();
-            db.SelectSql = "select * from documents where id = " + ItemId;
-            DataTable dt = db.LoadRecords();
-
-            DataTracer.DataTracerClass item = new DataTracer.DataTracerClass
-            {
-                UserId = Commons.CommonsCF.CurrentUser.ID,
-                Firstname = Commons.CommonsCF.CurrentUser.Firstname,
-                Lastname = Commons.CommonsCF.CurrentUser.Lastname,
-                IssueTime = DateTimeManager.GetNowTime(),
-                IssueDate = DateTimeManager.GetNowDateLong(),
-                Operation = op,
-                TableId = DataTracer.DataTracerTables.Doc,
-                ItemId = ItemId,
-                ItemNo = System.Convert.ToInt64(dt.Rows[0]["doc_no"].ToString()),
-                Comment = dt.Rows[0]["description"].ToString(),
-                Detail = trc.GetDetail(dt.Rows[0], DocFields),
-            };
-            trc.AddRows(db, item, "document_rows", "document_id", ItemId, DataTracer.DataTracerTableRowTypes.DocRow, RowFields);
-
-            bool ValRes = trc.Save(db, item);
-            db.DisConnect();
-            return ValRes;
+            return trc.SaveDocumentTrace("documents", DataTracer.DataTracerTables.Doc, ItemId, op, DocFields, (db, item) =>
+                trc.AddRows(db, item, "document_rows", "document_id", ItemId, DataTracer.DataTracerTableRowTypes.DocRow, RowFields));
         }
         /// <summary>
         /// Unknown keys fall through unchanged.

@@ -21,38 +21,13 @@ namespace Commons.Classes.Stuff
         public bool SaveStuffDocTrace(long ItemId, DataTracer.DataTracerOperations op)
         {
             DataTracer trc = new DataTracer();
-            DBAccess db = DBAccess.GetDB(trc.GetConnectionString());
-            // On MSSQL nothing is written, but true is returned, as UserTracer does.
-            if (db.DatabaseType == DatabaseTypes.MSSQL)
-                return true;
-            db.KeepConnection = false;
-
-            db.ResetDB();
-            db.SelectSql = "select * from stuff_documents where id = " + ItemId;
-            DataTable dt = db.LoadRecords();
-
-            DataTracer.DataTracerClass item = new DataTracer.DataTracerClass
+            return trc.SaveDocumentTrace("stuff_documents", DataTracer.DataTracerTables.StuffDoc, ItemId, op, DocFields, (db, item) =>
             {
-                UserId = Commons.CommonsCF.CurrentUser.ID,
-                Firstname = Commons.CommonsCF.CurrentUser.Firstname,
-                Lastname = Commons.CommonsCF.CurrentUser.Lastname,
-                IssueTime = DateTimeManager.GetNowTime(),
-                IssueDate = DateTimeManager.GetNowDateLong(),
-                Operation = op,
-                TableId = DataTracer.DataTracerTables.StuffDoc,
-                ItemId = ItemId,
-                ItemNo = System.Convert.ToInt64(dt.Rows[0]["doc_no"].ToString()),
-                Comment = dt.Rows[0]["description"].ToString(),
-                Detail = trc.GetDetail(dt.Rows[0], DocFields),
-            };
-            trc.AddRows(db, item, "stuff_document_rows", "stuff_document_id", ItemId, DataTracer.DataTracerTableRowTypes.StuffDocRow, RowFields);
-            trc.AddRows(db, item, "stuff_document_extra_rows", "stuff_document_id", ItemId, DataTracer.DataTracerTableRowTypes.StuffDocExtraRow, ExtraFields);
-            trc.AddRows(db, item, "stuff_document_payments", "stuff_document_id", ItemId, DataTracer.DataTracerTableRowTypes.StuffDocPayment, PayFields);
-            trc.AddRows(db, item, "stuff_document_receives", "stuff_document_id", ItemId, DataTracer.DataTracerTableRowTypes.StuffDocReceive, PayFields);
-
-            bool ValRes = trc.Save(db, item);
-            db.DisConnect();
-            return ValRes;
+                trc.AddRows(db, item, "stuff_document_rows", "stuff_document_id", ItemId, DataTracer.DataTracerTableRowTypes.StuffDocRow, RowFields);
+                trc.AddRows(db, item, "stuff_document_extra_rows", "stuff_document_id", ItemId, DataTracer.DataTracerTableRowTypes.StuffDocExtraRow, ExtraFields);
+                trc.AddRows(db, item, "stuff_document_payments", "stuff_document_id", ItemId, DataTracer.DataTracerTableRowTypes.StuffDocPayment, PayFields);
+                trc.AddRows(db, item, "stuff_document_receives", "stuff_document_id", ItemId, DataTracer.DataTracerTableRowTypes.StuffDocReceive, PayFields);
+            });
         }
         /// <summary>
         /// Unknown keys fall through unchanged.
