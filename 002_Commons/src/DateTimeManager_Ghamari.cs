@@ -545,11 +545,11 @@ namespace Commons
         public static int GetYearDays(int year)
         {
             int n = GetMonthDays(year, 12);
-            // Month 12 has 30 days only in a leap year, so its length decides between 366 and 365.
+            // Month 12 has 30 days only in a leap year, so its length decides between 355 and 354.
             if (n == 30) 
-                return 366;
+                return 355;
             else 
-                return 365;
+                return 354;
         }
 
         //این تابع تفاضل دو تاریخ را بر حسب روز بر می گرداند
@@ -588,8 +588,9 @@ namespace Commons
                 else
                 {
                     // A partial first year counts the days up to the last day of month 12 by
-                    // calling this method itself with both dates in the same year.
-                    nDiff += GetDiffPerDay(d1, nTempDate);
+                    // calling this method itself with both dates in the same year, and one day more
+                    // to the first day of the next year.
+                    nDiff += GetDiffPerDay(d1, nTempDate) + 1;
                 }
                 YearInDate1++;
                 d1 = Convert.ToInt64(YearInDate1.ToString() + "0101");
@@ -600,11 +601,9 @@ namespace Commons
             // now year1 = year2 so compare month
             while (MonthInDate1 < MonthInDate2)
             {
-                // With a day of 1 the whole month is counted; otherwise the days left after
-                // DayInDate1 are added.
+                // The days from DayInDate1 up to the first day of the next month are added.
                 nDiff += GetMonthDays(YearInDate1, MonthInDate1) - DayInDate1;
-                if (DayInDate1 == 1)
-                    nDiff++;
+                nDiff++;
                 DayInDate1 = 1;
                 MonthInDate1++;
             }
@@ -616,7 +615,7 @@ namespace Commons
             }
             else
             {
-                nDiff += DayInDate2;
+                nDiff += DayInDate2 - 1;
             }
 
             // The sign is negative when d1 came after d2, and also when they are equal, where -0

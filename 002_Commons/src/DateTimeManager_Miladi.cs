@@ -616,14 +616,14 @@ namespace Commons
                 end_date = Convert.ToInt64(yy1.ToString() + "12" + m.ToString());
 
                 // A year that starts on January 1 adds its full length; a partial first year
-                // recurses on the span up to its end.
+                // recurses on the span up to its end and adds the step to the next January 1.
                 if (mm1 == 1 && dd1 == 1)
                 {
                     d += GetYearDays(yy1);
                 }
                 else
                 {
-                    d += GetDiffPerDay(d1, end_date);
+                    d += GetDiffPerDay(d1, end_date) + 1;
                 }
 
                 //goto next year
@@ -638,7 +638,7 @@ namespace Commons
             while (mm1 < mm2)
             {
                 d += (GetMonthDays(yy1, mm1) - dd1);
-                if (dd1 == 1) d++;
+                d++;
                 dd1 = 1;
                 mm1 = mm1 + 1;
             }
@@ -649,7 +649,7 @@ namespace Commons
             }
             else
             {
-                d = d + dd2;
+                d = d + dd2 - 1;
             }
 
             // After the swap, the magnitude is computed from earlier to later, and the sign is

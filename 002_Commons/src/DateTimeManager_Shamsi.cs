@@ -628,7 +628,7 @@ namespace Commons
                 long tmp = 0;
                 int monthsOfYear = GetMonthDays(d1YY, 12);
                 // Builds the last day of d1's year as yyyy12dd and counts up to it with a
-                // recursive call.
+                // recursive call, and one day more to the first day of the next year.
                 tmp = Convert.ToInt64(d1YY.ToString() + @"12" + monthsOfYear.ToString());
                 // From the first day of a year the whole year length is added directly.
                 if (d1MM == 1 && d1DD == 1)
@@ -637,7 +637,7 @@ namespace Commons
                 }
                 else
                 {
-                    diff = diff + GetDiffPerDay(d1, tmp);
+                    diff = diff + GetDiffPerDay(d1, tmp) + 1;
                 }
                 d1YY++;
                 // After each year the count starts again from the first day of the next year.
@@ -649,7 +649,7 @@ namespace Commons
             while (d1MM < d2MM)
             {
                 diff = diff + GetMonthDays(d1YY, d1MM) - d1DD;
-                if (d1DD == 1) diff++;
+                diff++;
                 d1DD = 1;
                 d1MM++;
             }
@@ -659,7 +659,7 @@ namespace Commons
             }
             else
             {
-                diff = diff + d2DD;
+                diff = diff + d2DD - 1;
             }
             if (!inc) diff *= -1;
             return diff;

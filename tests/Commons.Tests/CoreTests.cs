@@ -50,6 +50,26 @@ namespace Commons.Tests
         }
 
         [Fact]
+        public void DayCountsMatchGetDateDiffInEachCalendar()
+        {
+            try
+            {
+                Functions.DateType = DateTypes.Shamsi;
+                // From the first of a month, across one year from mid-year, and across a whole year.
+                Assert.Equal(new long[] { 22, -22, 604, 365 }, new[] { DateTimeManager.GetDiffPerDay(14050901, 14050923),
+                    DateTimeManager.GetDiffPerDay(14050923, 14050901), DateTimeManager.GetDiffPerDay(14020219, 14031013), DateTimeManager.GetDiffPerDay(14040101, 14050101) });
+                Functions.DateType = DateTypes.Miladi;
+                Assert.Equal(new long[] { 59, 710 }, new[] { DateTimeManager.GetDiffPerDay(20260101, 20260301), DateTimeManager.GetDiffPerDay(20240321, 20260301) });
+                Functions.DateType = DateTypes.Ghamari;
+                Assert.Equal(DateTimeManager.GetDateDiff(14440101, 14460401), DateTimeManager.GetDiffPerDay(14440101, 14460401));
+            }
+            finally
+            {
+                Functions.DateType = DateTypes.Shamsi;
+            }
+        }
+
+        [Fact]
         public void GetDateLongReadsTenAndEightCharacterForms()
         {
             Functions.DateType = DateTypes.Shamsi;
@@ -95,6 +115,9 @@ namespace Commons.Tests
             Assert.Equal("", e);
 
             Assert.False(MathEvaluator.IsValid("RND(@42+1"));
+            // A call without '@' is malformed and answers at once.
+            var noAt = System.Threading.Tasks.Task.Run(() => MathEvaluator.GetVariableIds("RND(42)+1", ref err));
+            Assert.True(noAt.Wait(10000) && err);
             Assert.Equal(0m, MathEvaluator.Evaluate("1+*", ref e));
             Assert.NotEqual("", e);
         }
@@ -104,7 +127,12 @@ namespace Commons.Tests
         {
             // شمس: sheen initial, meem medial, seen final; lam before alef gives one character.
             Assert.Equal("\uFEB7\uFEE4\uFEB2", ArabicGlyphConverter.ConvertToArabicGlyphs("شمس"));
-            Assert.Equal("\uFEDD", ArabicGlyphConverter.ConvertToArabicGlyphs("لا"));
+            Assert.Equal("\uFEB3\uFEFC\uFEE1", ArabicGlyphConverter.ConvertToArabicGlyphs("سلام"));
+            // Letters that never join the next one, beh and yeh's forms, waw, and no join across a space.
+            Assert.Equal("\uFB90\uFE98\uFE8E\uFE8F", ArabicGlyphConverter.ConvertToArabicGlyphs("کتاب"));
+            Assert.Equal("\uFE8D\uFBFE\uFEAE\uFE8D\uFEE5", ArabicGlyphConverter.ConvertToArabicGlyphs("ایران"));
+            Assert.Equal("\uFEAD\uFEED\uFEAF", ArabicGlyphConverter.ConvertToArabicGlyphs("روز"));
+            Assert.Equal("\uFEE7\uFE8E\uFEE3\uFEEA \uFEE3\uFE8E", ArabicGlyphConverter.ConvertToArabicGlyphs("نامه ما"));
             Assert.Equal("a b", ArabicGlyphConverter.ConvertToArabicGlyphs("a b"));
         }
 

@@ -251,6 +251,7 @@ namespace Commons.Tests
                 user.Load(1);
                 Assert.Equal(new object[] { 2L, "Sara", 7L, 7L, "ali", "7", "Rezaei" },
                     new object[] { user.UserId, user.Firstname, user.ItemId, user.ItemNo, user.Comment, user.GetValue("userid"), user.GetValue("lastname") });
+                Assert.Equal(DataTracer.DataTracerOperations.Edit, user.Operation);
 
                 var sdoc = new DataTracer.DataTracerClass();
                 sdoc.Load(2);

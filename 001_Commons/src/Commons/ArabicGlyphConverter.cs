@@ -9,8 +9,9 @@ namespace Commons
     {
         /// <summary>
         /// Letters that count as neighbours when choosing a joined form. Every entry also has a row
-        /// in GLYPHS. Any other character is passed over while searching for the previous or next
-        /// letter. HashSet.Add ignores repeats, so listing a letter twice does not throw.
+        /// in GLYPHS. The harakat are passed over while searching for the previous or next letter;
+        /// any other character ends the search. HashSet.Add ignores repeats, so listing a letter
+        /// twice does not throw.
         /// </summary>
         private static readonly HashSet<Char> PERSIANCHARSET = new HashSet<Char>
         {
@@ -50,6 +51,7 @@ namespace Commons
           , '\u0645'
           , '\u0646'
           , '\u0647'
+          , '\u0648'
           , '\u06CC'
           , '\u0649'
           , '\u06D2'
@@ -62,23 +64,23 @@ namespace Commons
         /// </summary>
         private static readonly IDictionary<Char, ArabicGlyph> GLYPHS = new Dictionary<Char, ArabicGlyph>
         {
-            {'\u0627', new ArabicGlyph('\uFE8D', '\u0627', '\uFE8E', '\uFE8E', '\uFE8E')},
-            {'\u0623', new ArabicGlyph('\uFE83', '\u0623', '\uFE84', '\uFE84', '\uFE84')},
-            {'\u0625', new ArabicGlyph('\uFE87', '\u0625', '\uFE88', '\uFE88', '\uFE88')},
-            {'\u0622', new ArabicGlyph('\uFE81', '\u0622', '\uFE82', '\uFE82', '\uFE82')},
-            {'\u0628', new ArabicGlyph('\uFE8F', '\uFE91', '\uFE90', '\uFE92', '\uFE90')},
-            {'\u067E', new ArabicGlyph('\uFB56', '\uFB58', '\uFB57', '\uFB59', '\uFB57')},
+            {'\u0627', new ArabicGlyph('\uFE8D', '\0', '\uFE8E', '\uFE8E', '\uFE8E')},
+            {'\u0623', new ArabicGlyph('\uFE83', '\0', '\uFE84', '\uFE84', '\uFE84')},
+            {'\u0625', new ArabicGlyph('\uFE87', '\0', '\uFE88', '\uFE88', '\uFE88')},
+            {'\u0622', new ArabicGlyph('\uFE81', '\0', '\uFE82', '\uFE82', '\uFE82')},
+            {'\u0628', new ArabicGlyph('\uFE8F', '\uFE91', '\uFE92', '\uFE90', '\uFE90')},
+            {'\u067E', new ArabicGlyph('\uFB56', '\uFB58', '\uFB59', '\uFB57', '\uFB57')},
             {'\u062A', new ArabicGlyph('\uFE95', '\uFE97', '\uFE98', '\uFE96', '\uFE98')},
             {'\u062B', new ArabicGlyph('\uFE99', '\uFE9B', '\uFE9C', '\uFE9A', '\uFE9C')},
             {'\u062C', new ArabicGlyph('\uFE9D', '\uFE9F', '\uFEA0', '\uFE9E', '\uFEA0')},
             {'\u0686', new ArabicGlyph('\uFB7A', '\uFB7C', '\uFB7D', '\uFB7B', '\uFB7D')},
             {'\u062D', new ArabicGlyph('\uFEA1', '\uFEA3', '\uFEA4', '\uFEA2', '\uFEA4')},
             {'\u062E', new ArabicGlyph('\uFEA5', '\uFEA7', '\uFEA8', '\uFEA6', '\uFEA8')},
-            {'\u062F', new ArabicGlyph('\uFEA9', '\uFEA9', '\uFEAA', '\uFEAA', '\uFEAA')},
-            {'\u0630', new ArabicGlyph('\uFEAB', '\uFEAB', '\uFEAC', '\uFEAC', '\uFEAC')},
-            {'\u0631', new ArabicGlyph('\uFEAD', '\uFEAD', '\uFEAE', '\uFEAE', '\uFEAE')},
-            {'\u0632', new ArabicGlyph('\uFEAF', '\uFEAF', '\uFEB0', '\uFEB0', '\uFEB0')},
-            {'\u0698', new ArabicGlyph('\uFB8A', '\uFB8A', '\uFB8B', '\uFB8B', '\uFB8B')},
+            {'\u062F', new ArabicGlyph('\uFEA9', '\0', '\uFEAA', '\uFEAA', '\uFEAA')},
+            {'\u0630', new ArabicGlyph('\uFEAB', '\0', '\uFEAC', '\uFEAC', '\uFEAC')},
+            {'\u0631', new ArabicGlyph('\uFEAD', '\0', '\uFEAE', '\uFEAE', '\uFEAE')},
+            {'\u0632', new ArabicGlyph('\uFEAF', '\0', '\uFEB0', '\uFEB0', '\uFEB0')},
+            {'\u0698', new ArabicGlyph('\uFB8A', '\0', '\uFB8B', '\uFB8B', '\uFB8B')},
             {'\u0633', new ArabicGlyph('\uFEB1', '\uFEB3', '\uFEB4', '\uFEB2', '\uFEB4')},
             {'\u0634', new ArabicGlyph('\uFEB5', '\uFEB7', '\uFEB8', '\uFEB6', '\uFEB8')},
             {'\u0635', new ArabicGlyph('\uFEB9', '\uFEBB', '\uFEBC', '\uFEBA', '\uFEBC')},
@@ -96,12 +98,13 @@ namespace Commons
             {'\u0645', new ArabicGlyph('\uFEE1', '\uFEE3', '\uFEE4', '\uFEE2', '\uFEE4')},
             {'\u0646', new ArabicGlyph('\uFEE5', '\uFEE7', '\uFEE8', '\uFEE6', '\uFEE8')},
             {'\u0647', new ArabicGlyph('\uFEE9', '\uFEEB', '\uFEEC', '\uFEEA', '\uFEEC')},
-            {'\u06CC', new ArabicGlyph('\uFBFD', '\uFBFF', '\uFBFE', '\uFBFE', '\uFBFE')},
+            {'\u0648', new ArabicGlyph('\uFEED', '\0', '\uFEEE', '\uFEEE', '\uFEEE')},
+            {'\u06CC', new ArabicGlyph('\uFBFC', '\uFBFE', '\uFBFF', '\uFBFD', '\uFBFE')},
             {'\u0649', new ArabicGlyph('\uFEEF', '\uFEEF', '\uFEF0', '\uFEF0', '\uFEF0')},
             {'\u06d2', new ArabicGlyph('\uFBAE', '\uFBAE', '\uFBAF', '\uFBAF', '\uFBAF')},
             {'\u064a', new ArabicGlyph('\uFEF3', '\uFEF5', '\uFEF6', '\uFEF4', '\uFEF4')},
             {'\u0626', new ArabicGlyph('\uFE8B', '\uFE8D', '\uFE8E', '\uFE8C', '\uFE8C')},
-            {'\u0624', new ArabicGlyph('\uFE85', '\u0627', '\uFE86', '\uFE86', '\uFE86')},
+            {'\u0624', new ArabicGlyph('\uFE85', '\0', '\uFE86', '\uFE86', '\uFE86')},
             {'\u0671', new ArabicGlyph('\uFB50', '\u0627', '\uFB51', '\uFB51', '\uFB51')},
             {'\u0621', new ArabicGlyph('\uFE80', '\u0627', '\uFE80', '\uFE80', '\uFE80')},
             {'\u0650', new ArabicGlyph('\uFE77', '\u0627', '\uFE78', '\uFE78', '\uFE78')}
@@ -142,15 +145,15 @@ namespace Commons
 
                 Int32 previousCharIndex = currentCharIndex - 1;
                 Int32 nextCharIndex = currentCharIndex + 1;
-                // Walks back to the nearest letter in PERSIANCHARSET. If none is found, the index
-                // ends at -1 and there is no previous neighbour.
+                // Walks back over harakat to the nearest letter in PERSIANCHARSET. If another
+                // character comes first, the index ends at -1 and there is no previous neighbour.
                 while (previousCharIndex >= 0)
                 {
                     if (PERSIANCHARSET.Contains(text[previousCharIndex]))
                     {
                         break;
                     }
-                    previousCharIndex--;
+                    previousCharIndex = text[previousCharIndex] >= '\u064B' && text[previousCharIndex] <= '\u0652' ? previousCharIndex - 1 : -1;
                 }
 
                 // '\0' means "no joining neighbour". The assignment inside the condition keeps the
@@ -170,7 +173,7 @@ namespace Commons
                     {
                         break;
                     }
-                    nextCharIndex++;
+                    nextCharIndex = text[nextCharIndex] >= '\u064B' && text[nextCharIndex] <= '\u0652' ? nextCharIndex + 1 : textLength;
                 }
 
                 Char nextChar;
@@ -184,17 +187,18 @@ namespace Commons
                 }
 
                 Char presentationForm;
-                // Lam followed by an alef variant emits a single character, taken from lam's Final
-                // or Isolated field.
+                // Lam followed by an alef variant emits a single character, the lam-alef ligature
+                // of that alef: its isolated form, or the next code point, its final form.
                 if ((currentChar == '\u0644' && nextChar != '\0') &&
                     (nextChar == '\u0622' ||
                      nextChar == '\u0623' ||
                      nextChar == '\u0625' ||
                      nextChar == '\u0627'))
                 {
+                    Char ligature = nextChar == '\u0622' ? '\uFEF5' : nextChar == '\u0623' ? '\uFEF7' : nextChar == '\u0625' ? '\uFEF9' : '\uFEFB';
                     presentationForm = previousChar != '\0'
-                                           ? currentGlyph.Final
-                                           : currentGlyph.Isolated;
+                                           ? (Char)(ligature + 1)
+                                           : ligature;
 
                     // Together with the loop increment, this moves past the character right after
                     // the lam. For "لا" (length 2) the output is one character.

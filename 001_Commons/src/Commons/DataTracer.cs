@@ -172,6 +172,7 @@ group by tafsili.title,docno,issue_date,sdocpay.tafsili_id;";
                 ItemNo = row.Long("item_no");
                 IssueDate = row.Long("issue_date");
                 IssueTime = row.Long("issue_time");
+                Operation = (DataTracerOperations)row.Int("operation");
                 Comment = row.String("comment");
                 Detail = row.String("detail");
                 Contents = trc.GetTextContent(Detail);

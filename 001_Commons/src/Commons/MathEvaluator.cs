@@ -55,9 +55,8 @@ namespace Commons
             int chpos = expr.IndexOf(func) + func.Length;
             if (chpos >= expr.Length)
                 return "";
-            // The character right after func may not be a space. Apart from that it is not
-            // checked, and the returned text always puts '@' in its place.
-            if (expr.Substring(chpos, 1).Equals(" "))
+            // The character right after func must be '@'.
+            if (!expr.Substring(chpos, 1).Equals("@"))
             {
                 return "";
             }
