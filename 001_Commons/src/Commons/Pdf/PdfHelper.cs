@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using iTextSharp.text;
@@ -70,8 +71,36 @@ namespace Commons.Pdf
             {
                 PdfWriter.GetInstance(doc, fs);
                 doc.Open();
-                foreach (IElement element in HtmlWorker.ParseToList(new StringReader(html), null))
-                    doc.Add(element);
+                FontFactory.RegisterDirectories();
+                // RegisterDirectories reads Windows' font folder but not the subfolders of
+                // /usr/share/fonts, where Linux keeps its fonts.
+                if (Directory.Exists("/usr/share/fonts"))
+                    foreach (string dir in Directory.GetDirectories("/usr/share/fonts", "*", SearchOption.AllDirectories))
+                        FontFactory.RegisterDirectory(dir);
+                StyleSheet style = new StyleSheet();
+                style.LoadTagStyle("body", "face", FontName);
+                style.LoadTagStyle("body", "encoding", BaseFont.IDENTITY_H);
+                PdfPCell page = new PdfPCell { Border = 0, Padding = 0, RunDirection = PdfWriter.RUN_DIRECTION_RTL };
+                foreach (IElement element in HtmlWorker.ParseToList(new StringReader(html), style))
+                {
+                    List<IElement> texts = new List<IElement> { element };
+                    if (element is PdfPTable)
+                        foreach (PdfPRow row in ((PdfPTable)element).Rows)
+                            foreach (PdfPCell cell in row.GetCells())
+                            {
+                                cell.RunDirection = PdfWriter.RUN_DIRECTION_RTL;
+                                texts.AddRange(cell.CompositeElements ?? new List<IElement>());
+                            }
+                    // Right to left, iText writes ALIGN_LEFT text on the right and ALIGN_RIGHT text
+                    // on the left, so a right-aligned item is set ALIGN_LEFT to stay on the right.
+                    foreach (IElement text in texts)
+                        if (text is Paragraph && ((Paragraph)text).Alignment == Element.ALIGN_RIGHT)
+                            ((Paragraph)text).Alignment = Element.ALIGN_LEFT;
+                    page.AddElement(element);
+                }
+                PdfPTable table = new PdfPTable(1) { WidthPercentage = 100 };
+                table.AddCell(page);
+                doc.Add(table);
                 doc.Close();
             }
         }
