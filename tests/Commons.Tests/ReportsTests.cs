@@ -376,5 +376,42 @@ namespace Commons.Tests
                 Assert.Contains("(" + text + ")", content);
             reader.Close();
         }
+
+        [Fact]
+        public void PdfWritesPersianInTheParametersFont()
+        {
+            var dt = new DataTable();
+            dt.Columns.Add("Item");
+            foreach (string item in new[] { "زعفران", "پسته", "خرما" })
+                dt.Rows.Add(item);
+            var pdf = new Commons.Pdf.PdfHelper();
+            pdf.Rows = new Commons.Pdf.PdfBody { dt = dt };
+            pdf.Rows.Cols.Add(new Commons.Pdf.PdfCol { Key = "Item", Caption = "Item 1" });
+            string path = Path.Combine(dir, "persian.pdf");
+            // FontName holds the DashboardFontNmae parameter (read once); DejaVu Sans has the Persian letters.
+            string oldFont = Commons.Pdf.PdfHelper.FontName;
+            try
+            {
+                Commons.Pdf.PdfHelper.FontName = "DejaVu Sans";
+                pdf.CreatePdf(path);
+            }
+            finally
+            {
+                Commons.Pdf.PdfHelper.FontName = oldFont;
+            }
+
+            // The text is written in the embedded font, whose ToUnicode map names the joined
+            // letters (presentation forms) of every word and the Latin caption.
+            var reader = new iTextSharp.text.pdf.PdfReader(path);
+            var fonts = reader.GetPageN(1).GetAsDict(iTextSharp.text.pdf.PdfName.Resources).GetAsDict(iTextSharp.text.pdf.PdfName.Font);
+            var font = fonts.GetAsDict(fonts.Keys.Single());
+            Assert.Contains("+DejaVuSans", font.GetAsName(iTextSharp.text.pdf.PdfName.Basefont).ToString());
+            string map = System.Text.Encoding.ASCII.GetString(iTextSharp.text.pdf.PdfReader.GetStreamBytes((iTextSharp.text.pdf.PrStream)iTextSharp.text.pdf.PdfReader.GetPdfObject(font.Get(iTextSharp.text.pdf.PdfName.Tounicode))));
+            string letters = string.Concat(System.Text.RegularExpressions.Regex.Matches(map, "<\\w{4}><\\w{4}><(\\w{4})>").Cast<System.Text.RegularExpressions.Match>().Select(m => (char)Convert.ToInt32(m.Groups[1].Value, 16)));
+            Assert.True(letters.All(c => c < 0x600 || c >= 0xFB50), "Persian letters are written joined");
+            foreach (char c in "زعفرانپستهخرماI1")
+                Assert.Contains(c, letters.Normalize(System.Text.NormalizationForm.FormKC));
+            reader.Close();
+        }
     }
 }
