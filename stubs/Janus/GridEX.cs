@@ -64,7 +64,8 @@ namespace Janus.Windows.GridEX
             View.CellContentClick += View_CellContentClick;
             View.CellFormatting += View_CellFormatting;
             View.Scroll += (s, e) => Scroll?.Invoke(this, EventArgs.Empty);
-            View.MouseClick += (s, e) => OnMouseClick(e);
+            // Raised after the view's own click work: Mono raises MouseClick before a click ticks a box.
+            View.MouseClick += (s, e) => BeginInvoke((Action)(() => OnMouseClick(e)));
             View.MouseLeave += (s, e) => OnMouseLeave(e);
             RootTable = new GridEXTable();
         }
@@ -194,6 +195,8 @@ namespace Janus.Windows.GridEX
             SuppressSizing++;
             try
             {
+                // Mono's view throws when its columns go while a cell is being edited.
+                View.CurrentCell = null;
                 View.Columns.Clear();
                 foreach (GridEXColumn c in rootTable.Columns)
                 {

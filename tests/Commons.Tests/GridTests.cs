@@ -144,6 +144,43 @@ namespace Commons.Tests
             }
         }
 
+        /// <summary>A left click on a cell of the shown grid as Mono's message loop gives it: down, click, up.</summary>
+        static void Click(DataGridView view, int col, int row)
+        {
+            Rectangle r = view.GetCellDisplayRectangle(col, row, false);
+            var e = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+            foreach (string m in new[] { "OnMouseDown", "OnMouseClick", "OnMouseUp" })
+                TestForms.Call(typeof(DataGridView), view, m, e);
+            Pump();
+        }
+
+        [Fact]
+        public void CheckListTicksByMouseAndLoadsAgain()
+        {
+            var dt = Items();
+            var cl = CheckList(dt, null);
+            cl.Width = 400;
+            using (Host(cl))
+            {
+                int changed = 0;
+                cl.ItemsCheckChanged += (s, e) => changed++;
+                var view = (DataGridView)cl.dgv1.Controls[0];
+                foreach (int row in new[] { 1, 3, 1 }) Click(view, 0, row);
+                Assert.Equal(new List<long> { 4 }, cl.GetCheckedItems());
+                Assert.Equal(false, dt.Rows[1]["RowCheck"]);
+                Assert.Equal(false, view.Rows[1].Cells[0].EditedFormattedValue);
+                Assert.Equal(3, changed);
+
+                view.CurrentCell = view.Rows[3].Cells[0];
+                dt = Items();
+                dt.Rows.RemoveAt(0);
+                cl.LoadData(dt, cl.Fields, "ID", new List<long> { 3 });
+                Click(view, 0, 0);
+                Assert.Equal(new List<long> { 2, 3 }, cl.GetCheckedItems());
+                Assert.Equal(true, dt.Rows[0]["RowCheck"]);
+            }
+        }
+
         [Fact]
         public void CheckListStringKeysAndClearData()
         {
