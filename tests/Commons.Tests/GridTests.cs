@@ -311,6 +311,7 @@ namespace Commons.Tests
                 int set = 0;
                 helper.ValueSet += (s, e) => set++;
                 Pump();
+                Assert.True(combo.Visible);
                 Assert.Equal(1L, helper.OldValue);
                 combo.SelectedIndex = 1;
                 Pump();
@@ -319,7 +320,7 @@ namespace Commons.Tests
                 Assert.Equal(2L, g.GetRows()[2].Cells["CityId"].Value);
                 Assert.Equal(1, set);
 
-                combo = new Combo();
+                // The same Combo serves the next cells; the earlier helper no longer reacts.
                 GridInputComboHelper.PrepareInput(combo, items);
                 Edit(g, 3, "City");
                 helper = new GridInputComboHelper(g, dt.Rows[3], "CityId", combo, false);
@@ -331,6 +332,15 @@ namespace Commons.Tests
                 Assert.Equal("تهران", dt.Rows[3]["City"]);
                 Assert.Equal(1L, dt.Rows[3]["CityId"]);
                 Assert.Equal(0, set);
+
+                GridInputComboHelper.PrepareInput(combo, items);
+                Edit(g, 0, "City");
+                new GridInputComboHelper(g, dt.Rows[0], "CityId", combo, false);
+                Pump();
+                combo.SelectedIndex = 1;
+                Pump();
+                Assert.Equal(2L, dt.Rows[0]["CityId"]);
+                Assert.Equal(new object[] { 2L, 1L, 1L }, new[] { dt.Rows[2]["CityId"], dt.Rows[1]["CityId"], dt.Rows[3]["CityId"] });
             }
         }
 

@@ -81,6 +81,7 @@ namespace Commons
             Input.Size = new System.Drawing.Size(cellBound.Width, 21);
             Input.TabIndex = dgv.TabIndex;
 
+            Input.Visible = true;
             Input.BringToFront();
             Input.Focus();
 
@@ -114,6 +115,7 @@ namespace Commons
             //Adding Events handlers
             Input.KeyDown += new System.Windows.Forms.KeyEventHandler(Input_KeyDown);
             Input.SelectedIndexChanged += new System.EventHandler(Input_SelectedIndexChanged);
+            Input.Leave += new System.EventHandler(Input_Leave);
          
 
             try
@@ -190,6 +192,10 @@ namespace Commons
         private void Input_Leave(object sender, EventArgs e)
         {
             RaisInputExitedEvent();
+            Input.KeyDown -= Input_KeyDown;
+            Input.SelectedIndexChanged -= Input_SelectedIndexChanged;
+            Input.Leave -= Input_Leave;
+            dgv.Scroll -= dgv_Scroll;
         }
 
 
@@ -248,6 +254,7 @@ namespace Commons
                         grRow.Cells[ValueFeild].Value = Input.SelectedId;
 
                     Input.Visible = false;
+                    dgv.Focus();
 
 
                 }
@@ -308,8 +315,8 @@ namespace Commons
         #region Shared
 
         /// <summary>
-        /// Call this before each new helper that reuses the same Combo. It strips handlers attached
-        /// by earlier helpers so they no longer react to it.
+        /// Call this before each new helper that reuses the same Combo. Earlier helpers no longer
+        /// react to it: each one unhooks its own handlers when the Combo loses the focus.
         /// </summary>
         public static void PrepareInput(Combo Input, List<ComboItem> ComboItems)
         {
