@@ -148,8 +148,8 @@ namespace Commons.Tests
             }
         }
 
-        /// <summary>Shows a FarsiMSG box and presses key in it once it is up.</summary>
-        static DialogResult Answer(Func<DialogResult> show, Keys key)
+        /// <summary>Shows a FarsiMSG box, lets look see it once it is up, and presses key in it.</summary>
+        static DialogResult Answer(Func<DialogResult> show, Keys key, Action<Form> look = null)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
@@ -158,6 +158,7 @@ namespace Commons.Tests
                     if (f is frmMessage)
                     {
                         timer.Stop();
+                        look?.Invoke(f);
                         Call(typeof(Form), f, "ProcessDialogKey", key);
                         return;
                     }
@@ -170,7 +171,17 @@ namespace Commons.Tests
         [Fact]
         public void FarsiMsgEnterPressesTheDefaultButtonAndEscapeTheLast()
         {
-            Assert.Equal(DialogResult.No, Answer(() => FarsiMSG.Show("آیا حذف شود؟", "تایید حذف", FarsiMSGBtn.YesNo, FarsiMSGDefaultBtn.Btn2), Keys.Enter));
+            string msg = string.Concat(System.Linq.Enumerable.Repeat("این ردیف در سندهای دیگر به کار رفته است و با حذف آن، آن سندها ناقص می شوند. ", 5)) + "آیا حذف شود؟";
+            int lines = 0, gap = -1;
+            Assert.Equal(DialogResult.No, Answer(() => FarsiMSG.Show(msg, "تایید حذف", FarsiMSGBtn.YesNo, FarsiMSGDefaultBtn.Btn2), Keys.Enter, f =>
+            {
+                Control text = f.Controls["lblMessage"];
+                lines = text.Height / text.Font.Height;
+                gap = f.Controls["pnlButtons"].Top - text.Bottom;
+            }));
+            // The whole long text shows, wrapped, above the buttons.
+            Assert.True(lines >= 4, lines + " lines");
+            Assert.True(gap >= 0);
             Assert.Equal(DialogResult.Cancel, Answer(() => FarsiMSG.Show("ذخیره شود؟", FarsiMSGBtn.YesNoCancel, FarsiMSGDefaultBtn.Btn1), Keys.Escape));
         }
 

@@ -67,11 +67,12 @@ namespace Commons
             this.ActiveControl = Buttons[index];
 
             // The box is as wide as the text or the buttons need, but at least 260 pixels.
-            Size text = this.lblMessage.PreferredSize;
+            Size text = this.lblMessage.GetPreferredSize(this.lblMessage.MaximumSize);
             int buttonsWidth = Buttons.Count * 86 + 10;
             int width = Math.Max(260, Math.Max(text.Width + 40, buttonsWidth + 20));
             this.ClientSize = new Size(width, text.Height + 30 + this.pnlButtons.Height);
             this.lblMessage.Location = new Point(width - 20 - text.Width, 15);
+            this.lblMessage.Size = text;
             for (int i = 0; i < Buttons.Count; i++)
             {
                 Buttons[i].Location = new Point(width - 10 - (i + 1) * 86, 8);
@@ -95,7 +96,7 @@ namespace Commons
             this.lblMessage = new Label();
             this.pnlButtons = new Panel();
             this.SuspendLayout();
-            this.lblMessage.AutoSize = true;
+            this.lblMessage.AutoSize = false;
             this.lblMessage.MaximumSize = new Size(460, 0);
             this.lblMessage.Location = new Point(20, 15);
             this.lblMessage.Name = "lblMessage";
