@@ -191,7 +191,10 @@ namespace Commons.Tests
             var txt = new TextBox { Location = new Point(200, 40) };
             using (Host(txt))
             {
+                txt.Focus();
                 BalloonMSG b = BalloonMSG.Show(txt, "فقط عدد وارد کنید");
+                // The user goes on typing into the box while the note shows.
+                Assert.True(txt.Focused);
                 bool closed = false;
                 b.FormClosed += (s, e) => closed = true;
                 Assert.True(b.Visible);
