@@ -144,6 +144,43 @@ namespace Commons.Tests
             }
         }
 
+        /// <summary>A left click on a cell of the shown grid as Mono's message loop gives it: down, click, up.</summary>
+        static void Click(DataGridView view, int col, int row)
+        {
+            Rectangle r = view.GetCellDisplayRectangle(col, row, false);
+            var e = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+            foreach (string m in new[] { "OnMouseDown", "OnMouseClick", "OnMouseUp" })
+                TestForms.Call(typeof(DataGridView), view, m, e);
+            Pump();
+        }
+
+        [Fact]
+        public void CheckListTicksByMouseAndLoadsAgain()
+        {
+            var dt = Items();
+            var cl = CheckList(dt, null);
+            cl.Width = 400;
+            using (Host(cl))
+            {
+                int changed = 0;
+                cl.ItemsCheckChanged += (s, e) => changed++;
+                var view = (DataGridView)cl.dgv1.Controls[0];
+                foreach (int row in new[] { 1, 3, 1 }) Click(view, 0, row);
+                Assert.Equal(new List<long> { 4 }, cl.GetCheckedItems());
+                Assert.Equal(false, dt.Rows[1]["RowCheck"]);
+                Assert.Equal(false, view.Rows[1].Cells[0].EditedFormattedValue);
+                Assert.Equal(3, changed);
+
+                view.CurrentCell = view.Rows[3].Cells[0];
+                dt = Items();
+                dt.Rows.RemoveAt(0);
+                cl.LoadData(dt, cl.Fields, "ID", new List<long> { 3 });
+                Click(view, 0, 0);
+                Assert.Equal(new List<long> { 2, 3 }, cl.GetCheckedItems());
+                Assert.Equal(true, dt.Rows[0]["RowCheck"]);
+            }
+        }
+
         [Fact]
         public void CheckListStringKeysAndClearData()
         {
@@ -274,6 +311,7 @@ namespace Commons.Tests
                 int set = 0;
                 helper.ValueSet += (s, e) => set++;
                 Pump();
+                Assert.True(combo.Visible);
                 Assert.Equal(1L, helper.OldValue);
                 combo.SelectedIndex = 1;
                 Pump();
@@ -282,7 +320,7 @@ namespace Commons.Tests
                 Assert.Equal(2L, g.GetRows()[2].Cells["CityId"].Value);
                 Assert.Equal(1, set);
 
-                combo = new Combo();
+                // The same Combo serves the next cells; the earlier helper no longer reacts.
                 GridInputComboHelper.PrepareInput(combo, items);
                 Edit(g, 3, "City");
                 helper = new GridInputComboHelper(g, dt.Rows[3], "CityId", combo, false);
@@ -294,6 +332,15 @@ namespace Commons.Tests
                 Assert.Equal("تهران", dt.Rows[3]["City"]);
                 Assert.Equal(1L, dt.Rows[3]["CityId"]);
                 Assert.Equal(0, set);
+
+                GridInputComboHelper.PrepareInput(combo, items);
+                Edit(g, 0, "City");
+                new GridInputComboHelper(g, dt.Rows[0], "CityId", combo, false);
+                Pump();
+                combo.SelectedIndex = 1;
+                Pump();
+                Assert.Equal(2L, dt.Rows[0]["CityId"]);
+                Assert.Equal(new object[] { 2L, 1L, 1L }, new[] { dt.Rows[2]["CityId"], dt.Rows[1]["CityId"], dt.Rows[3]["CityId"] });
             }
         }
 
