@@ -92,6 +92,20 @@ namespace Commons.Tests
             return dt;
         }
 
+        /// <summary>The sales in a grid shown on host, their amounts summed and formatted N0.</summary>
+        static GridEX SalesGrid(Form host)
+        {
+            var grid = new GridEX();
+            host.Controls.Add(grid);
+            host.Show();
+            DataTable dt = Sales();
+            dt.Columns["Amount"].Prefix = "";
+            grid.DataSource = dt;
+            grid.RootTable.Columns["Amount"].AggregateFunction = AggregateFunction.Sum;
+            grid.RootTable.Columns["Amount"].FormatString = "N0";
+            return grid;
+        }
+
         [Fact]
         public void DataTableExportFollowsTheDialogChoicesAndReadsBack()
         {
@@ -141,15 +155,8 @@ namespace Commons.Tests
             var host = new Form();
             try
             {
-                var grid = new GridEX();
-                host.Controls.Add(grid);
-                host.Show();
-                DataTable dt = Sales();
-                dt.Columns["Amount"].Prefix = "";
-                grid.DataSource = dt;
+                GridEX grid = SalesGrid(host);
                 grid.RootTable.Columns["Code"].Visible = false;
-                grid.RootTable.Columns["Amount"].AggregateFunction = AggregateFunction.Sum;
-                grid.RootTable.Columns["Amount"].FormatString = "N0";
 
                 List<string> shown = Answer(() => ExcelReportClass.Export(grid, "فروش", "Grid", new List<ExcelLastRowValuesClass> { new ExcelLastRowValuesClass("Title", "جمع", "") }),
                     SaveAs(path));
@@ -252,15 +259,8 @@ namespace Commons.Tests
             var host = new Form();
             try
             {
-                var grid = new GridEX();
-                host.Controls.Add(grid);
-                host.Show();
-                DataTable dt = Sales();
-                dt.Columns["Amount"].Prefix = "";
-                grid.DataSource = dt;
+                GridEX grid = SalesGrid(host);
                 grid.RootTable.Columns["Code"].FormatString = "d0";
-                grid.RootTable.Columns["Amount"].AggregateFunction = AggregateFunction.Sum;
-                grid.RootTable.Columns["Amount"].FormatString = "N0";
 
                 Answer(() => ExcelReportClass.Export(grid, "فروش"), f => ((frmSelectExcelColumns)f).btnOk.PerformClick(), SaveAs(path));
 

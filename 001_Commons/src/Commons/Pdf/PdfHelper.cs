@@ -30,6 +30,19 @@ namespace Commons.Pdf
         public PdfSummary Summary;
         public PdfFooter Footer;
 
+        /// <summary>
+        /// The machine's fonts are registered once, where CreatePdf looks FontName up.
+        /// RegisterDirectories reads Windows' font folder but not the subfolders of
+        /// /usr/share/fonts, where Linux keeps its fonts.
+        /// </summary>
+        static PdfHelper()
+        {
+            FontFactory.RegisterDirectories();
+            if (Directory.Exists("/usr/share/fonts"))
+                foreach (string dir in Directory.GetDirectories("/usr/share/fonts", "*", SearchOption.AllDirectories))
+                    FontFactory.RegisterDirectory(dir);
+        }
+
         public PdfHelper()
         {
 
@@ -71,12 +84,6 @@ namespace Commons.Pdf
             {
                 PdfWriter.GetInstance(doc, fs);
                 doc.Open();
-                FontFactory.RegisterDirectories();
-                // RegisterDirectories reads Windows' font folder but not the subfolders of
-                // /usr/share/fonts, where Linux keeps its fonts.
-                if (Directory.Exists("/usr/share/fonts"))
-                    foreach (string dir in Directory.GetDirectories("/usr/share/fonts", "*", SearchOption.AllDirectories))
-                        FontFactory.RegisterDirectory(dir);
                 StyleSheet style = new StyleSheet();
                 style.LoadTagStyle("body", "face", FontName);
                 style.LoadTagStyle("body", "encoding", BaseFont.IDENTITY_H);
