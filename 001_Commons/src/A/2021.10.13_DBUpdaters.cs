@@ -34,7 +34,6 @@ namespace A
             if (ExistTable(c, tableName) == false)
             {
                 sqlalter = "CREATE TABLE " + tableName;
-                sqlList.Add(sqlalter + ";");
 
                 // Every column fragment ends with a comma so the key clause below can be appended
                 // directly. A column added to this list must keep that trailing comma.
@@ -110,7 +109,6 @@ namespace A
             if (ExistTable(c, tableName) == false)
             {
                 sqlalter = "CREATE TABLE " + tableName;
-                sqlList.Add(sqlalter + ";");
 
                 // Column fragments end in commas so the PRIMARY KEY clause can follow without a
                 // separator. del_yn has no NULL or NOT NULL clause, so MySQL makes it nullable.
@@ -119,7 +117,7 @@ namespace A
                         + "META text NULL , "
                         + "COMMENT text NULL , "
                         + "USE_YN text NULL , "
-                        + "USAGE text NULL , "
+                        + "`USAGE` text NULL , "
                         + "CATEGORY text NULL , "
                         + "OBJ_CATE text NULL , "
                         + "INDEX_ID text NULL , "
@@ -169,7 +167,6 @@ namespace A
             if (ExistTable(c, tableName) == false)
             {
                 sqlalter = "CREATE TABLE " + tableName;
-                sqlList.Add(sqlalter + ";");
 
                 // USERID and USER_NM are the only NOT NULL columns besides RID. REQSTDT is a DATE
                 // column, while the other columns are TEXT or VARCHAR(1). DEL_YN has no NULL
