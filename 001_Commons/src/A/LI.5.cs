@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Commons;
 using Commons.Classes;
 using System.Data;
+using System.Globalization;
 
 namespace A
 {
@@ -188,9 +189,9 @@ namespace A
                             else
                             {
                                 // For example, 150.75 - 100.25 gives 50.50, and decimal keeps the
-                                // two places in the text. Parsing and ToString both follow the
-                                // current culture, so the decimal separator written into the
-                                // statement depends on it. An empty or non-numeric value throws,
+                                // two places in the text. Parsing follows the current culture,
+                                // while the statement text is written with the invariant culture.
+                                // An empty or non-numeric value throws,
                                 // and the method then returns no list at all.
                                 decimal amountDifference = Convert.ToDecimal(row[CE.M(452354)].ToString()) - Convert.ToDecimal(row[CE.M(452385)].ToString());
                                 // For example, 7 - 4 gives 3. Each value must fit in Int32 or
@@ -202,7 +203,7 @@ namespace A
                                 // The row's CE.M(448705) and CE.M(3077) values are inserted as
                                 // their ToString text, not as parameters.
                                 t = CE.M(46236) + TableName
-                                    + CE.M(452478) + amountDifference.ToString() + CE.M(452519) + countDifference.ToString() + CE.M(452550)
+                                    + CE.M(452478) + amountDifference.ToString(CultureInfo.InvariantCulture) + CE.M(452519) + countDifference.ToString() + CE.M(452550)
                                     + row[CE.M(448705)].ToString()
                                     + CE.M(452593) + row[CE.M(3077)].ToString()
                                     + CE.M(45460);
