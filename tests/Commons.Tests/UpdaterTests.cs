@@ -176,11 +176,12 @@ namespace Commons.Tests
             Assert.Equal(new[] { "A:2", "Q:3", "F:1" }, RunSteps(li, db, "A", "Q").Concat(new[] { "F:" + ((List<string>)Call(li, "F", db)).Count }));
             Assert.Equal(new[] { "A:1", "Q:1" }, RunSteps(li, db, "A", "Q"));
             Exec("CREATE TABLE repo_agentindebt (ReportName TEXT, AgentDescription TEXT, AgentRef TEXT, Active INT, IsSystem INT, ContactInfo TEXT, IDSeen INT,"
-                + " BankCode TEXT, Tasvieh TEXT, TagsInfo JSON, FinanceInfoIDSeen JSON, UpdateSeen JSON, Sel INT); INSERT INTO repo_agentindebt (IDSeen) VALUES (5)");
+                + " BankCode TEXT, Tasvieh TEXT, TagsInfo JSON, FinanceInfoIDSeen JSON, UpdateSeen JSON, Sel INT); INSERT INTO repo_agentindebt (IDSeen) VALUES (5), (6)");
             var xi = (List<string>)Call(li, "XI", db);
             Assert.Equal(17, xi.Count);
             Assert.Contains("UPDATE repo_agentindebt SET AgentRef = REPLACE(AgentRef,' ','');\r\n", xi);
             Assert.StartsWith("INSERT INTO mosadmin_FinanceInfo(ID,AddUser,AddTime) VALUES (5,VALUES_NOT_CHANGED,'", xi.Last());
+            Assert.Contains("'),(6,VALUES_NOT_CHANGED,'", xi.Last());
             // LI.7's ExistTable is behind the hidden strings, so Z, N, S, II, EI, U, K, D, T, L and V stop there.
             Assert.Throws<NotSupportedException>(() => Call(li, "Z", db));
         }

@@ -143,7 +143,7 @@ WHERE InvoiceProcess <> 0 AND InvoiceProcess IS NOT NULL AND InvoiceProcess NOT 
                     // The batch always holds at least one value, because the outer loop only
                     // enters while i < Rows.Count, so Substring(1) only ever strips the leading
                     // comma.
-                    sqlTx = inserSql + "(" + ids.Substring(1) + ",VALUES_NOT_CHANGED,'" + dt_Now + "', VALUES_NOT_CHANGED);";
+                    sqlTx = inserSql + "(" + ids.Substring(1).Replace(",", ",VALUES_NOT_CHANGED,'" + dt_Now + "', VALUES_NOT_CHANGED),(") + ",VALUES_NOT_CHANGED,'" + dt_Now + "', VALUES_NOT_CHANGED);";
                     sql.Add(sqlTx);
                     // Progress is updated after each batch from the rows consumed so far. With 120
                     // rows it moves through i = 50, 100, 120.
@@ -416,7 +416,7 @@ WHERE IDSeen IS NOT NULL
                 }
                 string insertSql = "INSERT INTO mosadmin_FinanceInfo(ID,AddUser,AddTime) VALUES ";
                 string dt_Now = Commons.Classes.DT.Now;
-                sqlTx = insertSql + "(" + ids.Substring(1) + ",VALUES_NOT_CHANGED,'"+dt_Now+ "');";
+                sqlTx = insertSql + "(" + ids.Substring(1).Replace(",", ",VALUES_NOT_CHANGED,'" + dt_Now + "'),(") + ",VALUES_NOT_CHANGED,'"+dt_Now+ "');";
                 sql.Add(sqlTx);
                 pgs.SetValue(pgs.CalcPercent(dt.Rows.Count, i));
             }
@@ -487,7 +487,7 @@ WHERE IDSeen IS NOT NULL
                     sql.Add(sqlTx + Commons.Util.CTR);
                 }
                 field = "RowID";
-                if (ExistColumn(xda, tableName, field) == false)
+                if (ExistColumn(xda, tableName, field) == true)
                 {
                     sqlTx = "ALTER TABLE" + " " + tableName + " CHANGE COLUMN " + field 
                         + " ID int NOT NULL AUTO_INCREMENT,ADD PRIMARY KEY (ID);";
