@@ -511,7 +511,7 @@ namespace A
                     }
                     else
                     {
-                        tFrom = max1;
+                        secFrom = max1;
                     }
 
                     // The row query embeds two BE.C values as text and is loaded at once. Its rows
@@ -2121,7 +2121,7 @@ namespace A
                     queries.Add(sl + CE.M(20153));
                 }
                 col = CE.M(19313);
-                if ((ExistColumn(db, table, col) ? 1 : 0) == BE.C(131514))
+                if ((ExistColumn(db, table, col) ? 1 : 0) == BE.C(131514) && !queries.Contains(CE.M(349876) + table + CE.M(349901) + col + CE.M(388382) + CE.M(20153)))
                 {
                     sl = CE.M(349876) + table + CE.M(349901) + col + CE.M(388382);
                     queries.Add(sl + CE.M(20153));
