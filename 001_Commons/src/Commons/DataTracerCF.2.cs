@@ -176,6 +176,9 @@ namespace Commons
                     case "strCompanyArticleNo":
                         Dr["strCompanyArticleNo"] = Data[S];
                         break;
+                    case "strModel2":
+                        Dr["strModel2"] = Data[S];
+                        break;
                     case "intArticleState":
                         Dr["intArticleState"] = Data[S];
                         break;
