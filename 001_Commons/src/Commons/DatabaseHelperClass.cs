@@ -564,7 +564,7 @@ VALUES (" + ((int)Functions.PanelTypes.Aeen_Hesab_Panels) + @", 'آیین حسا
             dataSql += "INSERT INTO " + A.GetParamName() + "Catalogs(CatalogId, CatalogTypeId, Title, Name, Details) VALUES(";
             // The catalog gets CatalogId 0, and every EmpPaymentReduceTypes row below refers to
             // it. It is added to the list before them, and its title is prefixed with "0000. ".
-            dataSql += "0, " + A.GetParamName() + "CatalogTypeId, '0000. " + myTitle + "', '" + CatalogTitle + "', '" + CatalogTitle + "');";
+            dataSql += "0, " + A.GetParamName() + "CatalogTypeId, '0000. " + myTitle.Replace("'", "''") + "', '" + CatalogTitle + "', '" + CatalogTitle + "');";
 
             dataCommands.Add(dataSql);
 
