@@ -511,7 +511,7 @@ namespace Commons
                 dd2 -= dd1;
                 dd1 = 0;
                 day1 = (dist * conday) + (th1 * 60) + tm1;
-                day2 = ((dd2 * 12 * conday)) + (dist2 * conday) + (th2 * 60) + tm2;
+                day2 = ((GetYearsDays(d1, d2) * conday)) + (dist2 * conday) + (th2 * 60) + tm2;
             }
             return Math.Abs(day2 - day1);
         }
@@ -572,7 +572,7 @@ namespace Commons
                 dd2 -= dd1;
                 dd1 = 0;
                 day1 = (dist * conday) + (th1 * 60 * 60) + (tm1 * 60) + ts1;
-                day2 = ((dd2 * 12 * conday)) + (dist2 * conday) + (th2 * 60 * 60) + (tm2 * 60) + ts2;
+                day2 = ((GetYearsDays(d1, d2) * conday)) + (dist2 * conday) + (th2 * 60 * 60) + (tm2 * 60) + ts2;
             }
             return Math.Abs(day2 - day1);
         }
@@ -582,6 +582,16 @@ namespace Commons
             int k = GetMonthDays(year, 12);
             // A year is taken as 366 days exactly when Esfand has 30 days.
             if (k == 30) return 366; else return 365;
+        }
+
+        private static long GetYearsDays(long d1, long d2)
+        {
+            long days = 0;
+            int fromYear = Convert.ToInt32(d1.ToString().Substring(0, 4));
+            int toYear = Convert.ToInt32(d2.ToString().Substring(0, 4));
+            for (int y = fromYear; y < toYear; y++)
+                days += GetYearDays(y);
+            return days;
         }
 
         // محاسبه تعداد روزهای فاصله دو تاریخ بدون درنظر گرفتن ساعات
@@ -613,14 +623,14 @@ namespace Commons
                 // are counted correctly when finishing a partial year.
                 tmpday = Convert.ToInt64(yy1.ToString() + "12" + tmpMonth.ToString()); //ایجاد تاریخ پایان سال جهت محاسبه وضعیت سال کبیسه و غیر کبیسه
                 // A year entered on its first day counts in full through GetYearDays; otherwise
-                // only the days left up to Esfand's last day are counted.
+                // only the days left up to the first day of the next year are counted.
                 if (mm1 == 1 && dd1 == 1)
                 {
                     diff += GetYearDays(yy1);
                 }
                 else
                 {
-                    diff += GetDiffPerDay(d1, tmpday);
+                    diff += GetDiffPerDay(tmpday, d1) + 1;
                 }
                 yy1 = yy1 + 1;
                 d1 = Convert.ToInt64(yy1.ToString() + "0101");
@@ -630,7 +640,6 @@ namespace Commons
             while (mm1 < mm2)
             {
                 diff += GetMonthDays(yy1, mm1) - dd1;
-                if (dd1 == 0) diff = diff + 1;
                 // After the first partial month, dd1 is zeroed so every later month is counted in
                 // full.
                 dd1 = 0;
@@ -677,7 +686,7 @@ namespace Commons
             // as one whole month with no days.
             if (yy1 == yy2 && mm1 == mm2)
             {
-                dd = (int)GetDiffPerDay(d1, d2) - 1;
+                dd = (int)GetDiffPerDay(d2, d1) - 1;
                 monthdays = GetMonthDays(yy1, mm1);
                 if (dd == monthdays || dd == monthdays - 1 || dd == monthdays + 1)
                 {
