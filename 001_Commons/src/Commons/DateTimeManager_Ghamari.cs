@@ -348,14 +348,14 @@ namespace Commons
             else if (outTime.Length == 4)
             {
                 if (RemoveSeconds)
-                    outTime = "0" + outTime[0].ToString() + ":" + outTime[1].ToString() + outTime[2].ToString();
+                    outTime = "00:" + outTime[0].ToString() + outTime[1].ToString();
                 else
-                    outTime = "0" + outTime[0].ToString() + outTime[1].ToString() + ":" + outTime[2].ToString() + outTime[3].ToString();
+                    outTime = "00:" + outTime[0].ToString() + outTime[1].ToString() + ":" + outTime[2].ToString() + outTime[3].ToString();
             }
             else if (outTime.Length == 5)
             {
                 if (RemoveSeconds)
-                    outTime = outTime[0].ToString() + outTime[1].ToString() + ":" + outTime[2].ToString() + outTime[3].ToString();
+                    outTime = "0" + outTime[0].ToString() + ":" + outTime[1].ToString() + outTime[2].ToString();
                 else
                     outTime = "0" + outTime[0].ToString() + ":" + outTime[1].ToString() + outTime[2].ToString() + ":" + outTime[3].ToString() + outTime[4].ToString();
 
@@ -509,12 +509,12 @@ namespace Commons
             else
             {
                 int alldd1 = dd1;
-                for (int i = 0; i < mm3; i += 1)
+                for (int i = 1; i < mm3; i += 1)
                 {
                     alldd1 = alldd1 + DateTimeManager.GetMonthDays(yy1, i);
                 }
                 int alldd2 = dd2;
-                for (int i = 0; i < mm4; i += 1)
+                for (int i = 1; i < mm4; i += 1)
                 {
                     alldd2 = alldd2 + DateTimeManager.GetMonthDays(yy2, i);
                 }
@@ -522,8 +522,8 @@ namespace Commons
                 yy2 = yy2 - yy1;
                 yy1 = 0;
 
-                newT1 = (alldd1 * min) + (hh1 * 60) + mm1;
-                newT2 = (yy2 * 60 * min) + (alldd2 * min) + (hh2 * 60) + mm2;
+                newT1 = (hh1 * 60) + mm1;
+                newT2 = ((long)GetDateDiff(d1, d2) * 24 * min) + (hh2 * 60) + mm2;
             }
             return Math.Abs(newT2 - newT1);
         }
@@ -585,12 +585,12 @@ namespace Commons
             else
             {
                 int alldd1 = dd1;
-                for (int i = 0; i < mm3; i += 1)
+                for (int i = 1; i < mm3; i += 1)
                 {
                     alldd1 = alldd1 + DateTimeManager.GetMonthDays(yy1, i);
                 }
                 int alldd2 = dd2;
-                for (int i = 0; i < mm4; i += 1)
+                for (int i = 1; i < mm4; i += 1)
                 {
                     alldd2 = alldd2 + DateTimeManager.GetMonthDays(yy2, i);
                 }
@@ -598,16 +598,16 @@ namespace Commons
                 yy2 = yy2 - yy1;
                 yy1 = 0;
 
-                newT1 = alldd1 * min + (hh1 * 60 * 60) + (mm1 * 60) + ss1;
-                newT2 = (yy2 * 60 * min) + (alldd2 * min) + (hh2 * 60 * 60) + (mm2 * 60) + ss2;
+                newT1 = (hh1 * 60 * 60) + (mm1 * 60) + ss1;
+                newT2 = ((long)GetDateDiff(d1, d2) * 24 * 60 * min) + (hh2 * 60 * 60) + (mm2 * 60) + ss2;
             }
             return Math.Abs(newT2 - newT1);
         }
         public static int GetYearDays(int year)
         {
             int f = GetMonthDays(year, 12);
-            if (f == 29) return 365;
-            else return 366;
+            if (f == 29) return 354;
+            else return 355;
         }
         /// <summary>
         /// The result is positive when d1 is the later date and negative when d2 is later. For
@@ -643,7 +643,7 @@ namespace Commons
                 }
                 else
                 {
-                    ss = ss + GetDiffPerDay(d1, t1);
+                    ss = ss + GetDiffPerDay(t1, d1) + 1;
                 }
                 yy1 = yy1 + 1;
                 d1 = Convert.ToInt64(yy1.ToString() + "0101");
@@ -653,7 +653,7 @@ namespace Commons
             while (mm1 < mm2)
             {
                 ss = ss + (GetMonthDays(yy1, mm1) - dd1);
-                if (dd1 == 1) ss = ss + 1;
+                ss = ss + 1;
                 dd1 = 1;
                 mm1 = mm1 + 1;
             }
@@ -662,7 +662,7 @@ namespace Commons
                 ss = ss + (dd2 - dd1);
             }
             else
-                ss = ss + dd2;
+                ss = ss + dd2 - 1;
             if (Swaped == true)
                 ss = ss * -1;
             return ss;
@@ -695,7 +695,7 @@ namespace Commons
             int dd2 = Convert.ToInt32(d2.ToString().Substring(6, 2));
             if ((yy1 == yy2) && (mm1 == mm2))
             {
-                dd = (int)GetDiffPerDay(d1, d2) - 1;
+                dd = (int)GetDiffPerDay(d2, d1) - 1;
                 DaysInMonth = GetMonthDays(yy1, mm1);
                 if ((dd == DaysInMonth) || (dd == DaysInMonth - 1) || (dd == DaysInMonth + 1))
                 {
@@ -757,18 +757,18 @@ namespace Commons
         {
             switch (month)
             {
-                case 1: return "فروردین";
-                case 2: return "اردیبهشت";
-                case 3: return "خرداد";
-                case 4: return "تیر";
-                case 5: return "مرداد";
-                case 6: return "شهریور";
-                case 7: return "مهر";
-                case 8: return "آبان";
-                case 9: return "آذر";
-                case 10: return "دی";
-                case 11: return "بهمن";
-                case 12: return "اسفند";
+                case 1: return "محرم";
+                case 2: return "صفر";
+                case 3: return "ربیع الاول";
+                case 4: return "ربیع الثانی";
+                case 5: return "جمادی الاول";
+                case 6: return "جمادی الثانی";
+                case 7: return "رجب";
+                case 8: return "شعبان";
+                case 9: return "رمضان";
+                case 10: return "شوال";
+                case 11: return "ذیقعده";
+                case 12: return "ذیحجه";
                 default: return month.ToString();
             }
         }
@@ -825,7 +825,16 @@ namespace Commons
                     {
                         for (int i = 0; i < (step); i++)
                         {
-                            if (dd == 28) dd = 7;
+                            if (dd == 28)
+                            {
+                                dd = 7;
+                                mm += 1;
+                                if (mm > 12)
+                                {
+                                    mm -= 12;
+                                    yy += 1;
+                                }
+                            }
                             else
                             {
                                 dd = 8;
@@ -854,7 +863,16 @@ namespace Commons
                     {
                         for (int i = 0; i < (step); i++)
                         {
-                            if (dd == 26) dd = 12;
+                            if (dd == 26)
+                            {
+                                dd = 12;
+                                mm += 1;
+                                if (mm > 12)
+                                {
+                                    mm -= 12;
+                                    yy += 1;
+                                }
+                            }
                             else if (dd == 27)
                             {
                                 dd = 13;
