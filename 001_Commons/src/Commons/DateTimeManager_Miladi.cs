@@ -537,6 +537,10 @@ namespace Commons
 				yy2 -= yy1;
 				yy1=0;
 
+				for(int y=(int)(d1/10000);y<(int)(d2/10000);y+=1)
+				{
+					sum_days2 += GetYearDays(y) - 365;
+				}
 				sum_minute1 = sum_days1 * mm_day + hh1*60+ mn1;
 				sum_minute2 = (yy2*365 + sum_days2)*mm_day + hh2*60+mn2;
 			}
@@ -613,6 +617,10 @@ namespace Commons
 				yy2 -= yy1;
 				yy1=0;
 
+				for(int y=(int)(d1/10000);y<(int)(d2/10000);y+=1)
+				{
+					sum_days2 += GetYearDays(y) - 365;
+				}
 				sum_second1 = sum_days1 * mm_day + hh1*60*60+ mn1*60 + ss1;
 				sum_second2 = (yy2*365 + sum_days2)*mm_day + hh2*60*60+mn2*60 + ss2;
 			}
@@ -655,8 +663,8 @@ namespace Commons
 			{
 				long tdate=0;
 				int tdays=GetMonthDays(yy1,12);
-				tdate =System.Convert.ToInt64(yy1.ToString() +"/"+tdays.ToString() );
-				if(mm1==0 && dd1==0)
+				tdate =System.Convert.ToInt64(yy1.ToString() +"12"+tdays.ToString() );
+				if(mm1==1 && dd1==0)
 				{
 					res = res + GetYearDays(yy1);
 				}
@@ -665,16 +673,14 @@ namespace Commons
 					res = res + GetDiffPerDay(d1,tdate);
 				}
 				yy1 = yy1 + 1;
-				d1 =System.Convert.ToInt64(yy1.ToString() +"01/01");
-				mm1= 0;
+				d1 =System.Convert.ToInt64(yy1.ToString() +"0101");
+				mm1= 1;
 				dd1= 0;
 						
 			}
 			while(mm1<mm2)
 			{
 				res = res + GetMonthDays(yy1,mm1)- dd1;
-				if(dd1==0)
-					res = res+1;
 				dd1=0;
 				mm1= mm1+1;
 			}
