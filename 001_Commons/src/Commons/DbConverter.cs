@@ -205,6 +205,9 @@ namespace Commons
             Values.Add("[dbo].[cutomer_category_price]");
             Values.Add("[dbo].[customer_credit]");
             Values.Add("[dbo].[customer_price_category]");
+            Values.Add("[dbo].[Customers]");
+            Values.Add("[dbo].[payments]");
+            Values.Add("[dbo].[account_checking]");
             Values.Add("[dbo].[customers_phone]");
             Values.Add("[dbo].[donations_forms]");
             Values.Add("[dbo].[donations_forms_item]");
@@ -406,12 +409,14 @@ namespace Commons
                     num2++;
                     string str = "";
 
-                    // A DataRow returns DBNull.Value for a database null, not a C# null, so such
-                    // cells reach the empty-text branch below because DBNull.ToString() is empty.
-                    // Either way a missing value is written as 0 or as an empty quoted string
-                    // rather than NULL, and a null and an empty string look the same in the
-                    // destination.
-                    if (dr[dc.ColumnName] == null)
+                    // A DataRow returns DBNull.Value for a database null, not a C# null; such
+                    // cells are written as NULL. A C# null or empty text is written as 0 or as an
+                    // empty quoted string.
+                    if (dr.IsNull(dc.ColumnName))
+                    {
+                        str = "NULL";
+                    }
+                    else if (dr[dc.ColumnName] == null)
                     {
                         if (dc.DataType == typeof(Boolean))
                         {
