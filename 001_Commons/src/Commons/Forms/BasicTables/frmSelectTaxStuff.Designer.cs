@@ -82,7 +82,7 @@ namespace Commons.Forms.BasicTables
             // chkIsIrani
             // 
             this.chkIsIrani.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
-            this.chkIsIrani.Location = new System.Drawing.Point(13, 113);
+            this.chkIsIrani.Location = new System.Drawing.Point(13, 143);
             this.chkIsIrani.Name = "chkIsIrani";
             this.chkIsIrani.Size = new System.Drawing.Size(228, 30);
             this.chkIsIrani.TabIndex = 64;
