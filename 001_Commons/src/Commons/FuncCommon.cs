@@ -123,7 +123,7 @@ namespace Commons
         /// <param name="UserId">users id to be logged</param>
        public static void AddUserEvent(DBAccess db, LogOperations op,long UserId)
        {
-           int EventTable = (int)LogTables.حسابداری;
+           int EventTable = (int)LogTables.User;
            int Event =(int)op;
            long EventDate = DateTimeManager.GetNowDateLong();
            long EventTime = DateTimeManager.GetNowTime();
