@@ -270,9 +270,8 @@ namespace Commons
         #region Change Event
         public void RaisValueSetEvent()
         {
-            // Only the numeric ids are compared, also in key mode. A change of key with the same
-            // id raises nothing.
-            if (OldValue == NewValue)
+            // In key mode the keys are compared, otherwise the numeric ids.
+            if (BasedOnKey ? OldKey == NewKey : OldValue == NewValue)
             {
                 return;
 
@@ -351,6 +350,7 @@ namespace Commons
         public GridEXRow grRow = null;
         public DataRow dtRow = null;
         private SearchBox Input = null;
+        private static Dictionary<SearchBox, GridInputSearchBoxHelper> ScrollHelpers = new Dictionary<SearchBox, GridInputSearchBoxHelper>();
 
         private string ValueFeild = "";
         private bool SelectedIndexChanged_Executing = false;
@@ -415,6 +415,11 @@ namespace Commons
             Input.KeyDown += new System.Windows.Forms.KeyEventHandler(Input_KeyDown);
             Input.ItemSelected += new SearchBox.ItemSelectedCompletedEventHandler(Input_ItemSelected);
             Input.AfterSelectItemFormClosed += new SearchBox.AfterSelectItemFormClosedCompletedEventHandler(Input_AfterSelectItemFormClosed);
+
+            GridInputSearchBoxHelper previous;
+            if (ScrollHelpers.TryGetValue(Input, out previous) && previous != this)
+                previous.dgv.Scroll -= previous.dgv_Scroll;
+            ScrollHelpers[Input] = this;
 
             try
             {
