@@ -598,6 +598,7 @@ namespace Commons
                 dtRow[Col.Key] = txtInput.GetDateLong();
             }
             NewValue = txtInput.GetDateLong();
+            dgv.Scroll -= new EventHandler(dgv_Scroll);
             dgv.Parent.Controls.Remove(txtInput);
             txtInput.Dispose();
             RaisValueSetEvent();
@@ -606,6 +607,7 @@ namespace Commons
         public void CloseInput()
         {
             if (dgv == null) return;
+            dgv.Scroll -= new EventHandler(dgv_Scroll);
             if (dgv.Parent == null) return;
             if (dgv.Parent.Controls.Contains(txtInput) == false) return;
             dgv.Parent.Controls.Remove(txtInput);
