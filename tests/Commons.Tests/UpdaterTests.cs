@@ -86,13 +86,13 @@ namespace Commons.Tests
             Exec("CREATE TABLE sys_log (id_log BIGINT PRIMARY KEY, mac VARCHAR(100));"
                 + "CREATE TABLE sys_login_log (id INT); CREATE TABLE sys_user_device (id INT, serial VARCHAR(100), mac VARCHAR(100));"
                 + "CREATE TABLE sys_user (idx INT, red_mark INT, grade INT); INSERT INTO sys_user VALUES (1, 0, 2);"
-                + "CREATE TABLE sys_user_option (idx INT, title TEXT, state INT); INSERT INTO sys_user_option VALUES (7, 'x', 1);"
+                + "CREATE TABLE sys_user_option (idx INT, title TEXT, state INT); INSERT INTO sys_user_option VALUES (7, 'x', 1), (8, 'y', 0);"
                 + "CREATE TABLE sys_chat_refuse (id INT)");
             DBAccess db = DBAccess.GetDB(cnn);
             object li = New("Commons.LI");
             string[] steps = { "CE", "UE", "KE", "WE", "BE", "JE", "GE", "YE" };
 
-            Assert.Equal(new[] { "CE:1", "UE:4", "KE:0", "WE:11", "BE:1", "JE:2", "GE:4", "YE:1" }, RunSteps(li, db, steps));
+            Assert.Equal(new[] { "CE:1", "UE:4", "KE:0", "WE:12", "BE:1", "JE:2", "GE:4", "YE:1" }, RunSteps(li, db, steps));
             // BE, JE and GE restate their definitions on every run.
             Assert.Equal(new[] { "CE:0", "UE:0", "KE:0", "WE:0", "BE:2", "JE:1", "GE:4", "YE:0" }, RunSteps(li, db, steps));
             Assert.Equal(2L, Convert.ToInt64(Scalar("SELECT sub_grade FROM sys_user")));

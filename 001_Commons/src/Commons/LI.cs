@@ -235,10 +235,13 @@ namespace Commons
 
             foreach (DataRow row in dtUserOption.Rows)
             {
-                // The column name comes from the option's idx, so idx 7 gives option_7. Unlike the
-                // columns above, this runs without an ExistColumn check.
-                sql = "ALTER TABLE sys_user ADD COLUMN option_" + row["idx"].ToString() + " varchar(255) DEFAULT NULL;";
-                listResult.Add(sql + EndOfLine);
+                // The column name comes from the option's idx, so idx 7 gives option_7. Like the
+                // columns above, it is added only when ExistColumn does not find it.
+                if (ExistColumn(dbAccess, tableName, "option_" + row["idx"].ToString()) == false)
+                {
+                    sql = "ALTER TABLE sys_user ADD COLUMN option_" + row["idx"].ToString() + " varchar(255) DEFAULT NULL;";
+                    listResult.Add(sql + EndOfLine);
+                }
             }
 
             return listResult;
@@ -328,8 +331,8 @@ namespace Commons
         #region Modify In Column Options
         /// <summary>
         /// In MySQL, MODIFY replaces the whole column definition. Any attribute left out of the
-        /// text, such as a DEFAULT, is not carried over. currency restates its DEFAULT '0';
-        /// user_state and grade do not.
+        /// text, such as a DEFAULT, is not carried over. currency, user_state and grade each
+        /// restate their DEFAULT '0'.
         /// </summary>
         public List<string> GE(DBAccess dbAccess)
         {
@@ -342,14 +345,14 @@ namespace Commons
             columnName = "user_state";
             if (ExistColumn(dbAccess, tableName, columnName) == true)
             {
-                sql = AlterTableDefaultPrefix + tableName + " MODIFY `" + columnName + "` int(3) NOT NULL COMMENT '0:대기 1:승인 2:차단'";
+                sql = AlterTableDefaultPrefix + tableName + " MODIFY `" + columnName + "` int(3) NOT NULL DEFAULT '0' COMMENT '0:대기 1:승인 2:차단'";
                 listResult.Add(sql + EndOfLine);
 
             }
             columnName = "grade";
             if (ExistColumn(dbAccess, tableName, columnName) == true)
             {
-                sql = AlterTableDefaultPrefix + tableName + " MODIFY `" + columnName + "` int(3) NOT NULL COMMENT '0:회원 1:관리자 2:총관리 3:테스트'";
+                sql = AlterTableDefaultPrefix + tableName + " MODIFY `" + columnName + "` int(3) NOT NULL DEFAULT '0' COMMENT '0:회원 1:관리자 2:총관리 3:테스트'";
                 listResult.Add(sql + EndOfLine);
 
             }
