@@ -105,6 +105,7 @@ namespace Commons
             db.TableName = CommonsCF.TblOffice;
 
             string Parts = GetSotfwareParts(db);
+            db.DisConnect();
 
             List<MenuClass> Menus = new List<MenuClass>();
             MenuClass Cat, item, subItem;
