@@ -72,12 +72,16 @@ namespace Commons
             catch (Exception ex)
             {
                 ErrorMessage = "اتصال به پایگاه داده مورد نظر امکان پذیر نیست" + Environment.NewLine + ex.Message;
+                conn.Dispose();
+                conn = null;
                 return false;
             }
 
             if (conn.State != System.Data.ConnectionState.Open)
             {
                 ErrorMessage = "اتصال به پایگاه داده مورد نظر امکان پذیر نیست";
+                conn.Dispose();
+                conn = null;
                 return false;
             }
             IsLocalConnection = false;
