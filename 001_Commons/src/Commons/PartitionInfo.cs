@@ -85,7 +85,7 @@ namespace Commons
         {
             List<PartitionInfo> rt = new List<PartitionInfo>();
 
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher("select * from win32_encryptablevolume");
+            ManagementObjectSearcher searcher = new ManagementObjectSearcher(@"root\CIMV2\Security\MicrosoftVolumeEncryption", "select * from win32_encryptablevolume");
 
             // The using block disposes the enumerator even when a conversion throws.
             using (ManagementObjectCollection.ManagementObjectEnumerator enumerator = searcher.Get().GetEnumerator())
