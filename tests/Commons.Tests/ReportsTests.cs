@@ -382,7 +382,7 @@ namespace Commons.Tests
         {
             var dt = new DataTable();
             dt.Columns.Add("Item");
-            foreach (string item in new[] { "زعفران", "پسته", "خرما" })
+            foreach (string item in new[] { "زعفران", "پسته", "خرما", "<2 & 3>" })
                 dt.Rows.Add(item);
             var pdf = new Commons.Pdf.PdfHelper();
             pdf.Rows = new Commons.Pdf.PdfBody { dt = dt };
@@ -401,7 +401,8 @@ namespace Commons.Tests
             }
 
             // The text is written in the embedded font, whose ToUnicode map names the joined
-            // letters (presentation forms) of every word and the Latin caption.
+            // letters (presentation forms) of every word, the Latin caption and a value's markup
+            // characters, written as text.
             var reader = new iTextSharp.text.pdf.PdfReader(path);
             var fonts = reader.GetPageN(1).GetAsDict(iTextSharp.text.pdf.PdfName.Resources).GetAsDict(iTextSharp.text.pdf.PdfName.Font);
             var font = fonts.GetAsDict(fonts.Keys.Single());
@@ -409,7 +410,7 @@ namespace Commons.Tests
             string map = System.Text.Encoding.ASCII.GetString(iTextSharp.text.pdf.PdfReader.GetStreamBytes((iTextSharp.text.pdf.PrStream)iTextSharp.text.pdf.PdfReader.GetPdfObject(font.Get(iTextSharp.text.pdf.PdfName.Tounicode))));
             string letters = string.Concat(System.Text.RegularExpressions.Regex.Matches(map, "<\\w{4}><\\w{4}><(\\w{4})>").Cast<System.Text.RegularExpressions.Match>().Select(m => (char)Convert.ToInt32(m.Groups[1].Value, 16)));
             Assert.True(letters.All(c => c < 0x600 || c >= 0xFB50), "Persian letters are written joined");
-            foreach (char c in "زعفرانپستهخرماI1")
+            foreach (char c in "زعفرانپستهخرماI1<&>")
                 Assert.Contains(c, letters.Normalize(System.Text.NormalizationForm.FormKC));
             reader.Close();
         }

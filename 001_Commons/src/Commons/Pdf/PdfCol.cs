@@ -101,7 +101,7 @@ namespace Commons.Pdf
             strHeaderItems += "style=\"";
             strHeaderItems += "font-size:" + FontSize.ToString() + "pt; ";
             strHeaderItems += "\">"; //for style
-            strHeaderItems += dr[Key].ToString();
+            strHeaderItems += System.Net.WebUtility.HtmlEncode(dr[Key].ToString());
             strHeaderItems += "</span>"; //for span
             if (IsBold)
                 strHeaderItems += "</b>";
