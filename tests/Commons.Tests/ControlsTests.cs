@@ -57,12 +57,15 @@ namespace Commons.Tests
         {
             var r1 = new RenvebexRadio { Group = "g", TabOrder = 1, Top = 0 };
             var r2 = new RenvebexRadio { Group = "g", TabOrder = 2, Top = 30 };
-            var other = new RenvebexRadio { Group = "h", Top = 60 };
+            var other = new RenvebexRadio { Group = "h", Top = 60, Checked = true };
+            int changes = 0;
+            r2.CheckedChanged += (s, e) => changes++;
             using (Host(r1, r2, other))
             {
-                other.Checked = true;
                 r1.Checked = true;
                 r2.Checked = true;
+                // Checked before the radio has a parent; each change is raised once.
+                Assert.Equal(1, changes);
                 Assert.False(r1.Checked);
                 Assert.True(other.Checked);
 

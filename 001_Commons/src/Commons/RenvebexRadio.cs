@@ -76,11 +76,9 @@ namespace Commons
          }
          set 
          {
-            // Compared after the assignment to tell whether the state really changed.
-            bool lastCheck = rdo.Checked;
+            // The inner radio's CheckedChanged handler raises this control's event on a real change.
             rdo.Checked = value;
             if (rdo.Checked) UnCheckOtherRadio();
-            if (lastCheck != rdo.Checked) RaisCheckedChangedEvent();
          }
       }
 
@@ -96,7 +94,7 @@ namespace Commons
       /// </summary>
       private void UnCheckOtherRadio() 
       {
-         if (rdo.Checked == false) 
+         if (rdo.Checked == false || this.Parent == null) 
          {
             return;
          }
