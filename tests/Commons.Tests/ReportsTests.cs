@@ -217,33 +217,34 @@ namespace Commons.Tests
                 {
                     ExcelWorksheet ws = p.Workbook.Worksheets[1];
                     string[] merged = ws.MergedCells.Cast<string>().ToArray();
-                    // Every column counts as income unless listed in ListB and as a deduction unless
-                    // listed in ListC: 11 income and 9 deduction columns, each rounded up to a pair.
-                    // The section headers span exactly the columns the rows fill.
+                    // The row-number, name and notes columns are not repeated in the sections. The
+                    // other five count as income unless listed in ListB and as deductions unless
+                    // listed in ListC, each section rounded up to a pair. The section headers span
+                    // exactly the columns the rows fill.
                     Assert.Equal("گزارش اکسل  -  مرداد ۱۴۰۳", ws.Cells[3, 1].Text);
                     Assert.Equal("درآمد", ws.Cells[4, 6].Text);
-                    Assert.Contains("F4:Q4", merged);
-                    Assert.Equal("کسور", ws.Cells[4, 18].Text);
-                    Assert.Contains("R4:AA4", merged);
-                    Assert.Equal("توضیحات", ws.Cells[4, 28].Text);
-                    Assert.Contains("AB4:AB6", merged);
+                    Assert.Contains("F4:K4", merged);
+                    Assert.Equal("کسور", ws.Cells[4, 12].Text);
+                    Assert.Contains("L4:Q4", merged);
+                    Assert.Equal("توضیحات", ws.Cells[4, 18].Text);
+                    Assert.Contains("R4:R6", merged);
                     Assert.Equal(new[] { "1", "101", "P-101", "علی", "رضایی" }, Enumerable.Range(1, 5).Select(c => ws.Cells[7, c].Text).ToArray());
-                    Assert.Equal("5000", ws.Cells[7, 11].Text);
-                    Assert.Equal("120", ws.Cells[7, 26].Text);
-                    Assert.Equal("مرخصی", ws.Cells[8, 28].Text);
-                    Assert.Equal(28, ws.Dimension.End.Column);
+                    Assert.Equal("5000", ws.Cells[7, 6].Text);
+                    Assert.Equal("120", ws.Cells[7, 16].Text);
+                    Assert.Equal("مرخصی", ws.Cells[8, 18].Text);
+                    Assert.Equal(18, ws.Dimension.End.Column);
 
-                    // The totals row, then the signers in force on 1403/05/16: three blocks of 9 columns.
+                    // The totals row, then the signers in force on 1403/05/16: three blocks of 6 columns.
                     Assert.Equal("جمع کل", ws.Cells[9, 1].Text);
                     Assert.Contains("A9:E9", merged);
-                    Assert.Equal("11000", ws.Cells[9, 11].Text);
-                    Assert.Equal("770", ws.Cells[9, 25].Text);
-                    Assert.Equal("-", ws.Cells[9, 28].Text);
+                    Assert.Equal("11000", ws.Cells[9, 6].Text);
+                    Assert.Equal("770", ws.Cells[9, 15].Text);
+                    Assert.Equal("-", ws.Cells[9, 18].Text);
                     Assert.Equal("تهیه کننده", ws.Cells[10, 1].Text);
                     Assert.Equal("رضا کریمی", ws.Cells[11, 1].Text);
-                    Assert.Equal("حسابدار", ws.Cells[10, 10].Text);
-                    Assert.Equal("مدیر عامل", ws.Cells[10, 19].Text);
-                    Assert.Contains("S11:AA12", merged);
+                    Assert.Equal("حسابدار", ws.Cells[10, 7].Text);
+                    Assert.Equal("مدیر عامل", ws.Cells[10, 13].Text);
+                    Assert.Contains("M11:R12", merged);
                     Assert.Equal(12, ws.Dimension.End.Row);
                 }
             }

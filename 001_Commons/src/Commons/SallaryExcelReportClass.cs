@@ -179,16 +179,17 @@ namespace Commons
         }
         bool IsIncomeColumn(string s)
         {
-            // A column is income when its name is not an exact entry of ListB, does not start with
-            // "سنوات " and does not contain " پ.".
-            bool result =
+            // A column is income when its name is not in ListA, is not the row-number or notes
+            // column, is not an exact entry of ListB, does not start with "سنوات " and does not
+            // contain " پ.".
+            bool result = !IsInListA(s) && s != "ردیف" && s != "توضیحات" &&
                 ListB.IndexOf(s) < 0 && s.IndexOf("سنوات ") != 0 && !s.Contains(" پ.");
             return result;
         }
         bool IsDecreaseColumn(string s)
         {
-            // Same rule as IsIncomeColumn, but checked against ListC.
-            bool result =
+            // Like IsIncomeColumn, but checked against ListC.
+            bool result = !IsInListA(s) &&
                 ListC.IndexOf(s) < 0 && s.IndexOf("سنوات ") != 0 && !s.Contains(" پ.");
             return result;
         }
@@ -307,6 +308,7 @@ namespace Commons
             int number = 0;
             int columnIndex = 0;
             int row = 0;
+            int pageRow = 0;
             ExcelRange range = null;
             // startRow is incremented before each title row is written, so row 1 always stays
             // empty and the first title lands on row 2.
@@ -618,14 +620,14 @@ namespace Commons
                     CellTextFormats.String, backColor, TextColor, FontName, false, true, true);
               
                 startRow++;
-                // The break test uses the running count of all data rows, not the rows since the
-                // last break. With FirstPageRows 20 and OtherPageRows 25, breaks come after rows
-                // 20, 25, 50 and 75. A page size setting of zero makes this throw
-                // DivideByZeroException.
-                if (row % PageRows == 0)
+                pageRow++;
+                // The break test counts the data rows since the last break. With FirstPageRows 20
+                // and OtherPageRows 25, breaks come after rows 20, 45 and 70.
+                if (pageRow == PageRows)
                 {
                     workSheet.Row(startRow).PageBreak = true;
                     PageRows = OtherPageRows;
+                    pageRow = 0;
                 }
             }
 
