@@ -50,7 +50,7 @@ namespace Commons
                 if (cond1.Equals("")==true) cond1 += " 1=1 ";
                 // Doubling quotes keeps the type inside the string literal; null becomes empty.
                 var itemType = (FavoriteItemType ?? "").Replace("'", "''");
-                cond1 = cond1 + " And (" + pk + " IN (Select F.ItemID From FavoritesInfo F Where F.UserID=" + CommonsCF.CurrentUser.ID + " AND  F.ItemType='" + itemType + "'))";
+                cond1 = "(" + cond1 + ") And (" + pk + " IN (Select F.ItemID From FavoritesInfo F Where F.UserID=" + CommonsCF.CurrentUser.ID + " AND  F.ItemType='" + itemType + "'))";
             }
 
             var sql = "";
