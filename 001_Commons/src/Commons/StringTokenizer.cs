@@ -35,7 +35,7 @@ namespace Commons
                         string Token = inStr.Substring(0, nextSep);
                         subStrings.Add(Token);
 
-                        if (nextSep == inStr.Length - 1)
+                        if (nextSep == inStr.Length - seperator.Length)
                         {
                             stillNewToken = false;
 
