@@ -296,7 +296,7 @@ namespace Commons
                 if (NumRowAffected > 0)
                 {
                     cmd.Parameters.Clear();
-                    cmd.CommandText = "SELECT MAX(IDENTITYCOL) FROM " + _TableName;
+                    cmd.CommandText = "SELECT @@IDENTITY";
                     
                     result = Convert.ToInt64(cmd.ExecuteScalar());
                 }
@@ -343,11 +343,10 @@ namespace Commons
                 da.Fill(ds);
                 da.Dispose();
                 cmd.Dispose();
-                if (KeepConnection == false) DisConnect();
-
                 table = ds.Tables[0];
 
                 trans.Commit();
+                if (KeepConnection == false) DisConnect();
                 
                 return table;
             }
@@ -593,11 +592,10 @@ namespace Commons
                 int rowsaffected = da.Fill(ds);
                 da.Dispose();
                 cmd.Dispose();
-                if (KeepConnection == false) DisConnect();
-
                 DataTable dt = ds.Tables[0];
 
                 trans.Commit();
+                if (KeepConnection == false) DisConnect();
                 if (dt == null)
                     return 0;
                 return (Convert.ToInt64(dt.Rows[0]["ID"].ToString()));
