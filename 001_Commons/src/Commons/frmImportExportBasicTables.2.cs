@@ -439,7 +439,7 @@ namespace Commons
                                         if (column > 1) template += ",";
                                         // Quotes inside the text are doubled. For example, O'Neil
                                         // becomes 'O''Neil'.
-                                        template += "'" + item[mycolumncurrent.ColumnName].ToString().Replace("'", "''") + "'";
+                                        template += "N'" + item[mycolumncurrent.ColumnName].ToString().Replace("'", "''") + "'";
                                     }
                                     else if ((BasicColumnNamesTypeString(mycolumncurrent)) == DataTableColumnTypes.NotStringType)
                                     {
@@ -829,12 +829,12 @@ namespace Commons
                     // The first seven lines take theirs from the positions in myInsertCount and
                     // myUpdateCount.
                     string f = "";
-                f += "داده های زیر در جدول استانها به روز رسانی شد" + "---" + myInsertCount[0].ToString() + "---تعداد" + myUpdateCount[0].ToString() + Environment.NewLine;
-                f += "داده های زیر در جدول شهرها به روز رسانی شد" + "---" + myInsertCount[1].ToString() + "---تعداد" + myUpdateCount[1].ToString() + Environment.NewLine;
-                f += "داده های زیر در جدول کشورها به روز رسانی شد" + "---" + myInsertCount[2].ToString() + "---تعداد" + myUpdateCount[2].ToString() + Environment.NewLine;
-                f += "داده های زیر در جدول مناسبتها به روز رسانی شد" + "---" + myInsertCount[3].ToString() + "---تعداد" + myUpdateCount[3].ToString() + Environment.NewLine;
-                f += "داده های زیر در جدول اطلاعات مالیاتی شرکت به روز رسانی شد" + "---" + myInsertCount[4].ToString() + "---تعداد" + myUpdateCount[4].ToString() + Environment.NewLine;
-                f += "داده های زیر در جدول مراکز ثقل به روز رسانی شد" + "---" + myInsertCount[5].ToString() + "---تعداد" + myUpdateCount[5].ToString() + Environment.NewLine;
+                f += "داده های زیر در جدول استانها به روز رسانی شد" + "---" + myInsertCount[4].ToString() + "---تعداد" + myUpdateCount[4].ToString() + Environment.NewLine;
+                f += "داده های زیر در جدول شهرها به روز رسانی شد" + "---" + myInsertCount[0].ToString() + "---تعداد" + myUpdateCount[0].ToString() + Environment.NewLine;
+                f += "داده های زیر در جدول کشورها به روز رسانی شد" + "---" + myInsertCount[1].ToString() + "---تعداد" + myUpdateCount[1].ToString() + Environment.NewLine;
+                f += "داده های زیر در جدول مناسبتها به روز رسانی شد" + "---" + myInsertCount[2].ToString() + "---تعداد" + myUpdateCount[2].ToString() + Environment.NewLine;
+                f += "داده های زیر در جدول اطلاعات مالیاتی شرکت به روز رسانی شد" + "---" + myInsertCount[5].ToString() + "---تعداد" + myUpdateCount[5].ToString() + Environment.NewLine;
+                f += "داده های زیر در جدول مراکز ثقل به روز رسانی شد" + "---" + myInsertCount[3].ToString() + "---تعداد" + myUpdateCount[3].ToString() + Environment.NewLine;
                 f += "داده های زیر در جدول لیست بانکها به روز رسانی شد" + "---" + myInsertCount[6].ToString() + "---تعداد" + myUpdateCount[6].ToString() + Environment.NewLine;
                 f += "داده های زیر در جدول افراد به روز رسانی شد" + "---" + myAddedstatusInsertCount.ToString() + "---تعداد" + myAddedstatusUpdateCount.ToString() + Environment.NewLine;
                 f += "داده های زیر در جدول اطلاعات شناسنامه ای افراد به روز رسانی شد" + "---" + myOrgcuradddetailInsertCount.ToString() + "---تعداد" + myOrgcuradddetailUpdateCount.ToString() + Environment.NewLine;
