@@ -545,7 +545,7 @@ namespace Commons
             cmbTable.FlatStyle = FlatStyle.Flat;
             cmbTable.Font = new Font("Tahoma", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             cmbTable.FormattingEnabled = false;
-            cmbTable.Location = new Point(74, 169);
+            cmbTable.Location = new Point(74, 88);
             cmbTable.Margin = new Padding(2, 2, 4, 3);
             cmbTable.Name = "cmbTable";
             cmbTable.ReturnValueIfNotSelected = 0;
