@@ -206,7 +206,7 @@ namespace Commons
         {
             if (this.radMySql.Checked)
             {
-                if (this.rbInstalledServer.Checked)
+                if (!this.rbAutoInstall.Checked)
                 {
                     string[] strArray1 = new string[8];
                     strArray1[0] = @"Database=mysql; data source=";
@@ -362,7 +362,7 @@ namespace Commons
                 }
             }
             Process process = new Process();
-            process.StartInfo.FileName = "7z.exe";
+            process.StartInfo.FileName = sourceFileName;
             process.StartInfo.Arguments = "x \"" + sourceFileName + "\" -o\"" + Functions.InstallPath + "Binary\" -w\"" + Functions.InstallPath + "\" -aoa";
             process.Start();
             // WaitForExit blocks the UI thread until the tool ends. The outcome is judged only by
