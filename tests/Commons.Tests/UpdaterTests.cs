@@ -111,7 +111,8 @@ namespace Commons.Tests
             object li = New("Finance2.LI");
 
             var first = (List<string>)Call(li, "J", db);
-            Assert.Contains("UPDATE nyushukko SET hatch_date = 2 WHERE product_pid = 2147200123 AND hatch_date = 5;\r\n", first);
+            // The tanaoroshi group takes tanaoroshi's next value.
+            Assert.Contains("UPDATE nyushukko SET hatch_date = 1 WHERE product_pid = 12 AND hatch_date = 5;\r\n", first);
             Assert.Equal(new[] { "G:2" }, RunSteps(li, db, "G"));
             foreach (string s in first) Exec(s);
 

@@ -219,9 +219,9 @@ namespace Finance2
           {
             long wPid = Convert.ToInt64(wRow["pid"].ToString());
             long whatch = Convert.ToInt64(wRow["pp_num"].ToString()) + Convert.ToInt64(wRow["an_num"].ToString());
-            long wed = Convert.ToInt64(wRow["pp_num"].ToString()) + Convert.ToInt64(wRow["an_num"].ToString());
-            // The query selects no minus_left. Every row counts at least one nid, so wed > 0
-            // decides before wleft is read.
+            long wed = Convert.ToInt64(wRow["pp_num"].ToString());
+            // The query selects no minus_left. Every row counts at least one nid, so the first two
+            // tests decide before wleft is read.
             long wleft = 0;
 
             long wCurrentValue = 0;
