@@ -480,7 +480,6 @@ namespace Commons
                 t2 = t1;
                 t1 = tmp;
             }
-            // This fucntion can handle dates for one year but can not handle two years diference between dates
             long MinutesPerDay = 1440;
             
             //time manupulation
@@ -529,13 +528,17 @@ namespace Commons
                 {
                     DaysCount2 += DateTimeManager.GetMonthDays(YearInDate2, i);
                 }
+                for (int i = YearInDate1; i < YearInDate2; i++)
+                {
+                    DaysCount2 += GetYearDays(i) - 365;
+                }
 
                 YearInDate2 -= YearInDate1;
                 YearInDate1 = 0;
 
                 nTimePart1 = (DaysCount1 * MinutesPerDay) + (HoursInTime1 * 60) + MinutesInTime1;
-                // Every whole year between the dates counts as 365 days here, so a span over a
-                // 354- or 355-day Hijri year comes out too long by about ten days per year.
+                // Every whole year between the dates counts as 365 days here; DaysCount2 takes off
+                // the 10 or 11 days each Hijri year has less.
                 nTimePart2 = (YearInDate2 * 365 * MinutesPerDay) + (DaysCount2 * MinutesPerDay) + (HoursInTime2 * 60) + MinutesInTime2;
             }
 

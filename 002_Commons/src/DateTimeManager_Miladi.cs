@@ -548,7 +548,7 @@ namespace Commons
             else
             {
                 // The days elapsed in each year are counted from January. Whole years between the
-                // dates are counted as 365 days each.
+                // dates are counted as 365 days each, and their leap days are added to d1s.
                 int d2s = dd1;
                 for (int i = 1; i < mm1; i++)
                 {
@@ -559,6 +559,10 @@ namespace Commons
                 for (int i = 1; i < mm2; i++)
                 {
                     d1s = d1s + DateTimeManager.GetMonthDays(yy2, i);
+                }
+                for (int i = yy1; i < yy2; i++)
+                {
+                    d1s = d1s + GetYearDays(i) - 365;
                 }
 
                 yy2 = yy2 - yy1;
@@ -695,7 +699,7 @@ namespace Commons
 
             if (yy1 == yy2 && mm1 == mm2)
             {
-                // GetDiffPerDay returns a negative count when d1 is the smaller date, and d1 is
+                // GetDiffPerDay returns a positive count when d1 is the smaller date, and d1 is
                 // always the smaller one after the swap above.
                 dd = (int)(GetDiffPerDay(d1, d2) - 1);
                 maxDay = GetMonthDays(yy1, mm1);

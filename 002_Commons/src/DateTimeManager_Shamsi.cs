@@ -572,11 +572,15 @@ namespace Commons
                 {
                     d2Days = d2Days + DateTimeManager.GetMonthDays(d2YY, i);
                 }
+                for (int i = d1YY; i < d2YY; i++)
+                {
+                    d2Days = d2Days + GetYearDays(i) - 365;
+                }
 
                 d2YY = d2YY - d1YY;
                 d1YY = 0;
                 d1nn = (d1Days * sum) + (t1HH * 60) + t1MM;
-                // Every whole year between the dates counts as 365 days, leap years included.
+                // Every whole year between the dates counts as 365 days; leap days are in d2Days.
                 d2nn = (d2YY * 365 * sum) + (d2Days * sum) + (t2HH * 60) + t2MM;
             }
 

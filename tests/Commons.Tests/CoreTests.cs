@@ -58,10 +58,14 @@ namespace Commons.Tests
                 // From the first of a month, across one year from mid-year, and across a whole year.
                 Assert.Equal(new long[] { 22, -22, 604, 365 }, new[] { DateTimeManager.GetDiffPerDay(14050901, 14050923),
                     DateTimeManager.GetDiffPerDay(14050923, 14050901), DateTimeManager.GetDiffPerDay(14020219, 14031013), DateTimeManager.GetDiffPerDay(14040101, 14050101) });
+                // Minutes across a leap year count its extra day.
+                Assert.Equal(527040L, DateTimeManager.GetDiffPerMinute(14030101, 0, 14040101, 0));
                 Functions.DateType = DateTypes.Miladi;
                 Assert.Equal(new long[] { 59, 710 }, new[] { DateTimeManager.GetDiffPerDay(20260101, 20260301), DateTimeManager.GetDiffPerDay(20240321, 20260301) });
+                Assert.Equal(527040L, DateTimeManager.GetDiffPerMinute(20240101, 0, 20250101, 0));
                 Functions.DateType = DateTypes.Ghamari;
                 Assert.Equal(DateTimeManager.GetDateDiff(14440101, 14460401), DateTimeManager.GetDiffPerDay(14440101, 14460401));
+                Assert.Equal(41760L, DateTimeManager.GetDiffPerMinute(14441215, 0, 14450115, 0));
             }
             finally
             {
