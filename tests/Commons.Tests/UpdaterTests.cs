@@ -86,13 +86,13 @@ namespace Commons.Tests
             Exec("CREATE TABLE sys_log (id_log BIGINT PRIMARY KEY, mac VARCHAR(100));"
                 + "CREATE TABLE sys_login_log (id INT); CREATE TABLE sys_user_device (id INT, serial VARCHAR(100), mac VARCHAR(100));"
                 + "CREATE TABLE sys_user (idx INT, red_mark INT, grade INT); INSERT INTO sys_user VALUES (1, 0, 2);"
-                + "CREATE TABLE sys_user_option (idx INT, title TEXT, state INT); INSERT INTO sys_user_option VALUES (7, 'x', 1);"
+                + "CREATE TABLE sys_user_option (idx INT, title TEXT, state INT); INSERT INTO sys_user_option VALUES (7, 'x', 1), (8, 'y', 0);"
                 + "CREATE TABLE sys_chat_refuse (id INT)");
             DBAccess db = DBAccess.GetDB(cnn);
             object li = New("Commons.LI");
             string[] steps = { "CE", "UE", "KE", "WE", "BE", "JE", "GE", "YE" };
 
-            Assert.Equal(new[] { "CE:1", "UE:4", "KE:0", "WE:11", "BE:1", "JE:2", "GE:4", "YE:1" }, RunSteps(li, db, steps));
+            Assert.Equal(new[] { "CE:1", "UE:4", "KE:0", "WE:12", "BE:1", "JE:2", "GE:4", "YE:1" }, RunSteps(li, db, steps));
             // BE, JE and GE restate their definitions on every run.
             Assert.Equal(new[] { "CE:0", "UE:0", "KE:0", "WE:0", "BE:2", "JE:1", "GE:4", "YE:0" }, RunSteps(li, db, steps));
             Assert.Equal(2L, Convert.ToInt64(Scalar("SELECT sub_grade FROM sys_user")));
@@ -111,7 +111,8 @@ namespace Commons.Tests
             object li = New("Finance2.LI");
 
             var first = (List<string>)Call(li, "J", db);
-            Assert.Contains("UPDATE nyushukko SET hatch_date = 2 WHERE product_pid = 2147200123 AND hatch_date = 5;\r\n", first);
+            // The tanaoroshi group takes tanaoroshi's next value.
+            Assert.Contains("UPDATE nyushukko SET hatch_date = 1 WHERE product_pid = 12 AND hatch_date = 5;\r\n", first);
             Assert.Equal(new[] { "G:2" }, RunSteps(li, db, "G"));
             foreach (string s in first) Exec(s);
 
@@ -176,11 +177,12 @@ namespace Commons.Tests
             Assert.Equal(new[] { "A:2", "Q:3", "F:1" }, RunSteps(li, db, "A", "Q").Concat(new[] { "F:" + ((List<string>)Call(li, "F", db)).Count }));
             Assert.Equal(new[] { "A:1", "Q:1" }, RunSteps(li, db, "A", "Q"));
             Exec("CREATE TABLE repo_agentindebt (ReportName TEXT, AgentDescription TEXT, AgentRef TEXT, Active INT, IsSystem INT, ContactInfo TEXT, IDSeen INT,"
-                + " BankCode TEXT, Tasvieh TEXT, TagsInfo JSON, FinanceInfoIDSeen JSON, UpdateSeen JSON, Sel INT); INSERT INTO repo_agentindebt (IDSeen) VALUES (5)");
+                + " BankCode TEXT, Tasvieh TEXT, TagsInfo JSON, FinanceInfoIDSeen JSON, UpdateSeen JSON, Sel INT); INSERT INTO repo_agentindebt (IDSeen) VALUES (5), (6)");
             var xi = (List<string>)Call(li, "XI", db);
             Assert.Equal(17, xi.Count);
             Assert.Contains("UPDATE repo_agentindebt SET AgentRef = REPLACE(AgentRef,' ','');\r\n", xi);
             Assert.StartsWith("INSERT INTO mosadmin_FinanceInfo(ID,AddUser,AddTime) VALUES (5,VALUES_NOT_CHANGED,'", xi.Last());
+            Assert.Contains("'),(6,VALUES_NOT_CHANGED,'", xi.Last());
             // LI.7's ExistTable is behind the hidden strings, so Z, N, S, II, EI, U, K, D, T, L and V stop there.
             Assert.Throws<NotSupportedException>(() => Call(li, "Z", db));
         }
