@@ -183,7 +183,7 @@ namespace Commons.Tests
             Assert.Contains("UPDATE repo_agentindebt SET AgentRef = REPLACE(AgentRef,' ','');\r\n", xi);
             Assert.StartsWith("INSERT INTO mosadmin_FinanceInfo(ID,AddUser,AddTime) VALUES (5,VALUES_NOT_CHANGED,'", xi.Last());
             Assert.Contains("'),(6,VALUES_NOT_CHANGED,'", xi.Last());
-            // LI.7's ExistTable is behind the hidden strings, so Z, N, S, II, EI, U, K, D, T, L and V stop there.
+            // A.LI's ExistTable is behind the hidden strings, so Z, N, S, II, EI, U, K, D, T, L and V stop there.
             Assert.Throws<NotSupportedException>(() => Call(li, "Z", db));
         }
 

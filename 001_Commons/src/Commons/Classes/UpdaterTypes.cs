@@ -1,7 +1,7 @@
 namespace Commons.Classes
 {
     /// <summary>
-    /// The updaters set these only by number (A.LI.6); the names of their members are not in
+    /// The updaters set these only by number (A.LI, LI.StepsOCToXB.cs); the names of their members are not in
     /// this source.
     /// </summary>
     public enum PaymentOutputTypes
