@@ -12,7 +12,7 @@ using static Commons.Tests.TestForms;
 namespace Commons.Tests
 {
     /// <summary>
-    /// Issue 6's controls and small dialogs in real windows. Keys go through the controls' own key
+    /// Controls and small dialogs in real windows. Keys go through the controls' own key
     /// methods (OnKeyPress, OnKeyDown, ProcessCmdKey, ProcessDialogKey) as the message loop calls
     /// them. Controls that stop at a hidden key (SearchBox, FaDate, the keypads) are run on an object
     /// whose designer fields the test makes.

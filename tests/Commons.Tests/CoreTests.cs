@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Commons.Tests
 {
-    /// <summary>Issue 2's jobs: calendars, the reply format, formulas, glyphs and Functions' helpers.</summary>
+    /// <summary>Calendars, the reply format, formulas, glyphs and Functions' helpers.</summary>
     public class CoreTests
     {
         [Fact]

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Commons.Tests
 {
-    /// <summary>Issue 4's jobs on MariaDB: DBAccess/MySQLAccess and the classes that query through them.</summary>
+    /// <summary>DBAccess/MySQLAccess on MariaDB and the classes that query through them.</summary>
     public class DatabaseTests
     {
         readonly string cnn = TestDb.Create("db");

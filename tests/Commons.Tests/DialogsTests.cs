@@ -14,7 +14,7 @@ using static Commons.Tests.TestForms;
 namespace Commons.Tests
 {
     /// <summary>
-    /// Issue 7's dialogs. Each one's InitializeComponent stops at an A.Resources image (hidden key),
+    /// The dialogs. Each one's InitializeComponent stops at an A.Resources image (hidden key),
     /// so their own code is run on a form object whose controls the test makes, as the designer would.
     /// </summary>
     public class DialogsTests

@@ -12,7 +12,7 @@ using Xunit;
 namespace Commons.Tests
 {
     /// <summary>
-    /// Issue 3's jobs on grids in real windows: the tick list, the cell editors, the column
+    /// Grids in real windows: the tick list, the cell editors, the column
     /// manager and Functions' row helpers. User actions go through the shown grid's own methods
     /// (key, mouse and double-click handlers) as the message loop calls them.
     /// </summary>

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Commons.Tests
 {
-    /// <summary>Issue 9: ListFiller's combos, lists and search settings on MariaDB tables made here.</summary>
+    /// <summary>ListFiller's combos, lists and search settings on MariaDB tables made here.</summary>
     public class ListFillerTests
     {
         string cnn;

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Commons.Tests
 {
-    /// <summary>Issue 9: MenuManager on MariaDB. No licence row exists, so only Tools and Help are licensed.</summary>
+    /// <summary>MenuManager on MariaDB. No licence row exists, so only Tools and Help are licensed.</summary>
     public class MenuTests
     {
         string cnn;

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Commons.Tests
 {
-    /// <summary>Issue 4's settings jobs: ParametersManager, CommonSettingClass and LastState.</summary>
+    /// <summary>ParametersManager, CommonSettingClass and LastState.</summary>
     public class ParametersTests
     {
         readonly string cnn = TestDb.Create("params");

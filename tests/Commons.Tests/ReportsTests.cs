@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Commons.Tests
 {
-    /// <summary>Issue 11's jobs: Excel exports and reads, the payroll sheet, printers.</summary>
+    /// <summary>Excel exports and reads, the payroll sheet, printers.</summary>
     public class ReportsTests : IDisposable
     {
         readonly string dir;

@@ -38,7 +38,7 @@ namespace Commons.Tests
         }
     }
 
-    /// <summary>Issue 8's jobs: the setup wizard's manager on MariaDB and against the vendor servers' stand-in.</summary>
+    /// <summary>The setup wizard's manager on MariaDB and against the vendor servers' stand-in.</summary>
     public class SetupWizardTests : IClassFixture<StandIn>, IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "commons_wiz") + Path.DirectorySeparatorChar;

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Commons.Tests
 {
-    /// <summary>Issue 5's jobs: GetUpdater and its probes, the script builders, the stuff-existence repair, the tracers.</summary>
+    /// <summary>GetUpdater and its probes, the script builders, the stuff-existence repair, the tracers.</summary>
     public class UpdaterTests
     {
         readonly string cnn = TestDb.Create("upd");

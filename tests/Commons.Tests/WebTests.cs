@@ -41,7 +41,7 @@ namespace Commons.Tests
         }
     }
 
-    /// <summary>Issue 10's jobs: web calls to the stand-in, downloads, the internet check.</summary>
+    /// <summary>Web calls to the stand-in, downloads, the internet check.</summary>
     public class WebTests : IClassFixture<StandIn>
     {
         delegate void Call(ref bool HasError, ref string Error);
