@@ -190,7 +190,7 @@ namespace Janus.Windows.GridEX
         /// <summary>Shows the root table's columns again after it changed.</summary>
         internal void RebuildColumns()
         {
-            bool was = building;
+            bool wasBuilding = building;
             building = true;
             SuppressSizing++;
             try
@@ -205,7 +205,7 @@ namespace Janus.Windows.GridEX
                 }
                 ApplyFrozen();
             }
-            finally { SuppressSizing--; building = was; }
+            finally { SuppressSizing--; building = wasBuilding; }
         }
 
         private void ApplyFrozen()

@@ -20,7 +20,7 @@ namespace Commons.Tests
     public class ControlsTests
     {
         /// <summary>Types text as a TextBox takes a key: KeyPress first, then the character unless handled.</summary>
-        static void Type(TextBox box, string text)
+        static void TypeText(TextBox box, string text)
         {
             foreach (char ch in text)
             {
@@ -47,7 +47,7 @@ namespace Commons.Tests
             using (Host(lbl, txt))
             {
                 Assert.Equal(100, lbl.Width);
-                Type(txt, "7a8");
+                TypeText(txt, "7a8");
                 Assert.Equal("78", txt.Text);
             }
         }
@@ -108,7 +108,7 @@ namespace Commons.Tests
             var nb = new NumberBox();
             using (Host(nb))
             {
-                Type(nb.txtValue, "12x345");
+                TypeText(nb.txtValue, "12x345");
                 Assert.Equal("12345", nb.Text);
                 Assert.Equal(12345, nb.Value);
                 Call(typeof(Control), nb.txtValue, "OnKeyDown", new KeyEventArgs(Keys.Up));
@@ -128,13 +128,13 @@ namespace Commons.Tests
             {
                 using (Host(money, dec, whole))
                 {
-                    Type(money.txtValue, "1234567");
+                    TypeText(money.txtValue, "1234567");
                     Assert.Equal("1,234,567", money.Text);
                     Assert.Equal(1234567, money.Value);
                     money.Value = -2500;
                     Assert.Equal("-2,500", money.Text);
 
-                    Type(dec.txtValue, "-1.2.5");
+                    TypeText(dec.txtValue, "-1.2.5");
                     Assert.Equal("-1.25", dec.Text);
                     Assert.Equal(-1.25m, dec.ValueDouble);
                     Assert.Equal(-1, dec.Value);
@@ -151,8 +151,8 @@ namespace Commons.Tests
             }
         }
 
-        /// <summary>Shows a FarsiMSG box, lets look see it once it is up, and presses key in it.</summary>
-        static DialogResult Answer(Func<DialogResult> show, Keys key, Action<Form> look = null)
+        /// <summary>Shows a FarsiMSG box, lets inspect see it once it is up, and presses key in it.</summary>
+        static DialogResult Answer(Func<DialogResult> show, Keys key, Action<Form> inspect = null)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
@@ -161,7 +161,7 @@ namespace Commons.Tests
                     if (f is frmMessage)
                     {
                         timer.Stop();
-                        look?.Invoke(f);
+                        inspect?.Invoke(f);
                         Call(typeof(Form), f, "ProcessDialogKey", key);
                         return;
                     }

@@ -360,7 +360,7 @@ namespace Commons.Tests
                 var g1 = Grid(Items());
                 using (var f1 = Host(g1))
                 {
-                    var m1 = new GridEXUiManager(g1, f1, Button(), "frmTest", false);
+                    var m1 = new GridEXUiManager(g1, f1, UnbuiltButton(), "frmTest", false);
                     m1.FillGridShowHideColumns();
                     RenvebexCheckList list = null;
                     foreach (Control c in f1.Controls)
@@ -377,7 +377,7 @@ namespace Commons.Tests
                 var g2 = Grid(Items());
                 using (var f2 = Host(g2))
                 {
-                    new GridEXUiManager(g2, f2, Button(), "frmTest", false);
+                    new GridEXUiManager(g2, f2, UnbuiltButton(), "frmTest", false);
                     Assert.False(g2.RootTable.Columns["City"].Visible);
                     Assert.True(g2.RootTable.Columns["Name"].Visible);
                     Assert.Equal(220, g2.RootTable.Columns["Name"].Width);
@@ -389,7 +389,7 @@ namespace Commons.Tests
             }
         }
 
-        static RenvebexBtn Button()
+        static RenvebexBtn UnbuiltButton()
         {
             return (RenvebexBtn)FormatterServices.GetUninitializedObject(typeof(RenvebexBtn));
         }

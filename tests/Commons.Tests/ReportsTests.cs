@@ -115,12 +115,12 @@ namespace Commons.Tests
                 f =>
                 {
                     // The user unticks the code, moves the amount up above the title and sorts by it.
-                    var sec = (frmSelectExcelColumns)f;
-                    sec.lstColumns.SetItemChecked(0, false);
-                    sec.lstColumns.SelectedIndex = 2;
-                    sec.btnUp.PerformClick();
-                    sec.cmbSort.SelectedKey = "Amount";
-                    sec.btnOk.PerformClick();
+                    var columns = (frmSelectExcelColumns)f;
+                    columns.lstColumns.SetItemChecked(0, false);
+                    columns.lstColumns.SelectedIndex = 2;
+                    columns.btnUp.PerformClick();
+                    columns.cmbSort.SelectedKey = "Amount";
+                    columns.btnOk.PerformClick();
                 },
                 SaveAs(path));
 
@@ -334,9 +334,9 @@ namespace Commons.Tests
                 // the user leaves the printer dialog.
                 Answer(() => up = PrinterManager.GetUserPrinter(false), f =>
                 {
-                    var sp = (frmSetPrinters)f;
-                    listed = sp.cmbPrinter.ComboItems.Count;
-                    sp.btnCancel.PerformClick();
+                    var printers = (frmSetPrinters)f;
+                    listed = printers.cmbPrinter.ComboItems.Count;
+                    printers.btnCancel.PerformClick();
                 });
                 Assert.Equal(System.Drawing.Printing.PrinterSettings.InstalledPrinters.Count, listed);
                 Assert.Equal("", up.DefaultPrinter);

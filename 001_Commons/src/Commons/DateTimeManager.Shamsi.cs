@@ -511,7 +511,7 @@ namespace Commons
                 dd2 -= dd1;
                 dd1 = 0;
                 day1 = (dist * conday) + (th1 * 60) + tm1;
-                day2 = ((GetYearsDays(d1, d2) * conday)) + (dist2 * conday) + (th2 * 60) + tm2;
+                day2 = ((GetDaysOfYearsBetween(d1, d2) * conday)) + (dist2 * conday) + (th2 * 60) + tm2;
             }
             return Math.Abs(day2 - day1);
         }
@@ -572,7 +572,7 @@ namespace Commons
                 dd2 -= dd1;
                 dd1 = 0;
                 day1 = (dist * conday) + (th1 * 60 * 60) + (tm1 * 60) + ts1;
-                day2 = ((GetYearsDays(d1, d2) * conday)) + (dist2 * conday) + (th2 * 60 * 60) + (tm2 * 60) + ts2;
+                day2 = ((GetDaysOfYearsBetween(d1, d2) * conday)) + (dist2 * conday) + (th2 * 60 * 60) + (tm2 * 60) + ts2;
             }
             return Math.Abs(day2 - day1);
         }
@@ -584,7 +584,7 @@ namespace Commons
             if (k == 30) return 366; else return 365;
         }
 
-        private static long GetYearsDays(long d1, long d2)
+        private static long GetDaysOfYearsBetween(long d1, long d2)
         {
             long days = 0;
             int fromYear = Convert.ToInt32(d1.ToString().Substring(0, 4));

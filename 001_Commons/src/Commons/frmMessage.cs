@@ -67,12 +67,12 @@ namespace Commons
             this.ActiveControl = Buttons[index];
 
             // The box is as wide as the text or the buttons need, but at least 260 pixels.
-            Size text = this.lblMessage.GetPreferredSize(this.lblMessage.MaximumSize);
+            Size textSize = this.lblMessage.GetPreferredSize(this.lblMessage.MaximumSize);
             int buttonsWidth = Buttons.Count * 86 + 10;
-            int width = Math.Max(260, Math.Max(text.Width + 40, buttonsWidth + 20));
-            this.ClientSize = new Size(width, text.Height + 30 + this.pnlButtons.Height);
-            this.lblMessage.Location = new Point(width - 20 - text.Width, 15);
-            this.lblMessage.Size = text;
+            int width = Math.Max(260, Math.Max(textSize.Width + 40, buttonsWidth + 20));
+            this.ClientSize = new Size(width, textSize.Height + 30 + this.pnlButtons.Height);
+            this.lblMessage.Location = new Point(width - 20 - textSize.Width, 15);
+            this.lblMessage.Size = textSize;
             for (int i = 0; i < Buttons.Count; i++)
             {
                 Buttons[i].Location = new Point(width - 10 - (i + 1) * 86, 8);
