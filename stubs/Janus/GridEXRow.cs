@@ -42,8 +42,7 @@ namespace Janus.Windows.GridEX
         {
             get
             {
-                DataRowView v = ViewRow?.DataBoundItem as DataRowView;
-                return v?.Row;
+                return (ViewRow?.DataBoundItem as DataRowView)?.Row;
             }
         }
 
@@ -116,8 +115,7 @@ namespace Janus.Windows.GridEX
                 string member = Column.BoundMember;
                 if (dr != null && member != null && dr.Table.Columns.Contains(member) && dr.RowState != DataRowState.Deleted)
                     return dr[member];
-                DataGridViewCell cell = ViewCell;
-                return cell?.Value;
+                return ViewCell?.Value;
             }
             set
             {

@@ -187,7 +187,7 @@ namespace Commons.Tests
             DataRow r = DBAccess.GetDB(cnn).GetFirstRow("select * from tblLogs");
             Assert.Equal("درج تفصیل صندوق", r["Title"]);
             Assert.Contains("عنوان تفصیل : صندوق", r["description"].ToString());
-            string hash = "7####F####L####" + (int)LogTables.تفصیل + "####1####" + r["EventDate"] + "####" + r["EventTime"] + "####5####" + r["Title"] + "####" + r["description"];
+            string hash = "7####F####L####" + (int)LogTables.تفصیل + "####" + (int)LogOperations.Insert + "####" + r["EventDate"] + "####" + r["EventTime"] + "####5####" + r["Title"] + "####" + r["description"];
             Assert.Equal(Functions.Hash(hash), r["HashCode"]);
         }
 

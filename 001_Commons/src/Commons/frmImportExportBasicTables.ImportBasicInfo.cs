@@ -47,7 +47,7 @@ namespace Commons
         // Column names read from the backup files and written to the tables. In the files,
         // Corporation and JobState stand for OrganizationUnitID and EmploymentStatus, and a Users
         // row names its personal-info row in PersonnelIDrelativeCode.
-        private const string txtID = "ID";
+        private const string txtID = SLVCode.txtID;
         private const string txtAdded_status = "Added_status";
         private const string txtAdditionDate = "AdditionDate";
         private const string txtProportionalAdvantage = "ProportionalAdvantage";
