@@ -350,7 +350,6 @@ namespace Commons
         public GridEXRow grRow = null;
         public DataRow dtRow = null;
         private SearchBox Input = null;
-        private static Dictionary<SearchBox, GridInputSearchBoxHelper> ScrollHelpers = new Dictionary<SearchBox, GridInputSearchBoxHelper>();
 
         private string ValueFeild = "";
         private bool SelectedIndexChanged_Executing = false;
@@ -415,11 +414,6 @@ namespace Commons
             Input.KeyDown += new System.Windows.Forms.KeyEventHandler(Input_KeyDown);
             Input.ItemSelected += new SearchBox.ItemSelectedCompletedEventHandler(Input_ItemSelected);
             Input.AfterSelectItemFormClosed += new SearchBox.AfterSelectItemFormClosedCompletedEventHandler(Input_AfterSelectItemFormClosed);
-
-            GridInputSearchBoxHelper previous;
-            if (ScrollHelpers.TryGetValue(Input, out previous) && previous != this)
-                previous.dgv.Scroll -= previous.dgv_Scroll;
-            ScrollHelpers[Input] = this;
 
             try
             {
@@ -487,6 +481,9 @@ namespace Commons
 
         private void Input_AfterSelectItemFormClosed(object sender, EventArgs e)
         {
+            // The edit is over: like the Combo helper on Leave, this helper stops following the
+            // grid's Scroll, so a later helper on the same SearchBox is the only one to react.
+            dgv.Scroll -= dgv_Scroll;
             Input.Visible = false;
             dgv.CurrentColumn = Col;
             dgv.Focus();
