@@ -496,10 +496,11 @@ namespace DrabeRix
             }
             catch (Exception)
             {
+                return false;
             }
 
-            // Any exception while sending, for example no matching connection thread, is swallowed
-            // and reported as true, as is a reply seen in time.
+            // Any exception while sending, for example no matching connection thread, is reported
+            // as false; a reply seen in time is reported as true.
             return true;
         }
 

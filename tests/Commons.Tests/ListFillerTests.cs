@@ -194,13 +194,13 @@ namespace Commons.Tests
             Combo c = new Combo();
             lf.FillUsersCombo(db, c, true, 2);
             Assert.Equal("ali : علی رضایی", c.SelectedItemText);
-            lf.FillUserSubUsersCombo(db, c, 1, false, false, 2);
-            Assert.Equal(3, c.ComboItems.Count);
-            Assert.Equal(" ali / رضایی علی", c.SelectedItemText);
-            // A system administrator sees the main user and its sub-users only.
-            CommonsCF.CurrentUser.Roles.Add(UserRoles.DS_SystemAdministrator);
+            // A user without the system administrator role sees the main user and its sub-users only.
             lf.FillUserSubUsersCombo(db, c, 1, false, false, 2);
             Assert.Equal(new long[] { 1, 2 }, Ids(c));
+            Assert.Equal(" ali / رضایی علی", c.SelectedItemText);
+            CommonsCF.CurrentUser.Roles.Add(UserRoles.DS_SystemAdministrator);
+            lf.FillUserSubUsersCombo(db, c, 1, false, false, 2);
+            Assert.Equal(3, c.ComboItems.Count);
             lf.FillRebatesCombo(db, c, true, false, false, 3);
             Assert.Equal(new long[] { 2, 3 }, Ids(c));
             Assert.Equal(" درصد : 5 / مشخصه : ویژه", c.SelectedItemText);

@@ -199,11 +199,11 @@ namespace Commons.Tests
         {
             Exec("CREATE TABLE stuffexistance (id INT PRIMARY KEY, stuff_id INT, date VARCHAR(10), amount DECIMAL(10,2), buy_cost_one_unit DECIMAL(10,2),"
                 + " factor_number VARCHAR(20), document_id INT, document_line_id INT, shamsi_year INT, is_system INT, record_state_id INT, document_date INT);"
-                + "CREATE TABLE financialyear (shamsi_year INT, record_state_id INT); INSERT INTO financialyear VALUES (1402, 3), (1401, 2);"
+                + "CREATE TABLE financialyear (shamsi_year INT, record_state_id INT); INSERT INTO financialyear VALUES (1402, 3), (1401, 3), (1400, 2);"
                 + "CREATE TABLE document (id INT, shamsi_year INT, record_state_id INT); INSERT INTO document VALUES (1, 1402, 3), (2, 1402, 3);"
                 + "CREATE TABLE documentline (id INT, document_id INT); INSERT INTO documentline VALUES (10, 1), (11, 1), (20, 2);"
                 + "INSERT INTO stuffexistance VALUES (10, 1, '1402/02/01', -2, 5, NULL, 1, NULL, 1402, 0, 3, 14020201),"
-                + " (50, 2, '1402/02/01', -1, 5, '0', 1, 11, 1402, 0, 3, 14020201), (100, 3, '1402/03/01', 5, 5, '7', 2, 20, 1402, 0, 3, 14020301);"
+                + " (99, 2, '1402/02/01', -1, 5, '0', 1, 11, 1402, 0, 3, 14020201), (100, 3, '1402/03/01', 5, 5, '7', 2, 20, 1402, 0, 3, 14020301);"
                 + "CREATE FUNCTION GetDocumentNotInStuffExistanceLineId(se INT, doc INT) RETURNS INT RETURN (SELECT MIN(id) FROM documentline WHERE document_id = doc)");
             string old = CommonsCF.cnnString;
             CommonsCF.cnnString = cnn;
@@ -216,9 +216,11 @@ namespace Commons.Tests
                 CommonsCF.cnnString = old;
             }
 
-            Assert.Equal("99,98", Scalar("SELECT GROUP_CONCAT(id ORDER BY id DESC) FROM stuffexistance WHERE is_system = 1 AND date = '1402/01/01'"));
+            // Two years in state 3, and a row just below the max id: the placeholders take new ids above it.
+            Assert.Equal("101,102,103,104", Scalar("SELECT GROUP_CONCAT(id ORDER BY id) FROM stuffexistance WHERE is_system = 1"));
+            Assert.Equal("1401/01/01,1402/01/01", Scalar("SELECT GROUP_CONCAT(DISTINCT date ORDER BY date) FROM stuffexistance WHERE is_system = 1"));
             Assert.Equal(0, Convert.ToInt32(Scalar("SELECT document_line_id FROM stuffexistance WHERE id = 10")));
-            Assert.Equal(10, Convert.ToInt32(Scalar("SELECT document_line_id FROM stuffexistance WHERE id = 50")));
+            Assert.Equal(10, Convert.ToInt32(Scalar("SELECT document_line_id FROM stuffexistance WHERE id = 99")));
             Assert.Equal("0", Scalar("SELECT factor_number FROM stuffexistance WHERE id = 10"));
         }
 
@@ -285,6 +287,9 @@ namespace Commons.Tests
                 Exec("INSERT INTO data_detail VALUES (5, 6, 1, '" + manifest.Rows.Single().Detail + "')");
                 var changes = (DataTable)Call(cf, "Get_Row_Shortage_Detail", 5L);
                 Assert.Equal(12L, changes.Rows.Cast<DataRow>().Single()["intCompanyId"]);
+                // An Exrcode version whose amount has a fractional part loads as it was stored.
+                Exec("INSERT INTO data_detail VALUES (6, " + (int)DataTracer.DataTracerTables.Exrcode + ", 1, 'dblConfirmAmount" + Functions.SUB_SEPERATOR + "12.5')");
+                Assert.Equal(12.5, ((DataTable)Call(cf, "Get_Row_EXGShortageDetail", 6L)).Rows[0]["dblConfirmAmount"]);
             }
             finally
             {

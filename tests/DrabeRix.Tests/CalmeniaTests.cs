@@ -155,6 +155,8 @@ namespace DrabeRix.Tests
 
             Assert.False(calmenia.GetLastFactor("1", "127.0.0.2", PortOf("127.0.0.2")));
             Assert.DoesNotContain(scale.Received, f => f.Contains("I204"));
+            // No connection from that address: the send fails at once.
+            Assert.False(calmenia.GetLastFactor("1", "127.0.0.9", "1"));
         }
 
         [Fact]

@@ -51,9 +51,9 @@ namespace Commons
             tbl.Columns.Add("intNoInGoods");
             tbl.Columns.Add("intManifestID");
             tbl.Columns.Add("intVersionId");
-            // intConfirmUnitPrice, intConfirmValue and dblConfirmAmount are typed long, so their
-            // stored text must be whole-number text for the setter to accept it. The other columns
-            // keep the text unchanged.
+            // intConfirmUnitPrice and intConfirmValue are typed long, so their stored text must be
+            // whole-number text for the setter to accept it; dblConfirmAmount is typed double. The
+            // other columns keep the text unchanged.
             tbl.Columns.Add("intConfirmUnitPrice", typeof(long));
             tbl.Columns.Add("intConfirmValue", typeof(long));
             tbl.Columns.Add("strTechDescription");
@@ -66,7 +66,7 @@ namespace Commons
             tbl.Columns.Add("dblBis");
             tbl.Columns.Add("intShowPackCodeInPrint");
             tbl.Columns.Add("intItemNo");
-            tbl.Columns.Add("dblConfirmAmount", typeof(long));
+            tbl.Columns.Add("dblConfirmAmount", typeof(double));
             tbl.Columns.Add("intDefaultQty");
             tbl.Columns.Add("intRefManifestID");
             tbl.Columns.Add("strDescription");

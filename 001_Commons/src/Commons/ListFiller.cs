@@ -1010,7 +1010,7 @@ namespace Commons
 		{
 			db.ResetDB();
 			db.TableName = "Users";
-			if(CommonsCF.CurrentUser.Roles.IndexOf(UserRoles.DS_SystemAdministrator) >= 0)
+			if(CommonsCF.CurrentUser.Roles.IndexOf(UserRoles.DS_SystemAdministrator) < 0)
 			{
 				db.Condition = "MainUserId =" + MainUserId.ToString() + " OR " + "Id =" + MainUserId.ToString() + "";
 			}

@@ -46,8 +46,9 @@ namespace Commons.Classes
             db.KeepConnection = true;
 
             // For each financial year with record_state_id 3, this adds placeholder rows whose ids
-            // count down from the current max id. The sequence comes from Document rows, capped at
-            // 10000. With max id 5000, seq 1, 2, 3 gives ids 4999, 4998, 4997.
+            // count up from the current max id across all those years. The sequence comes from
+            // Document rows, capped at 10000. With max id 5000 and two years of 3 rows, the ids are
+            // 5001 to 5006.
             string sql = "" +
             db.GetIdentityInsertBefor($"StuffExistance")
             + @"
@@ -57,7 +58,7 @@ INSERT INTO stuffexistance
     shamsi_year, is_system, record_state_id)
 
 (SELECT
-			last_id - VhSed.seq id,
+			last_id + (@newRow := @newRow + 1) id,
             0 stuff_id,
             CONCAT(shamsi_year, '/01/01') date,
             0 amount,
@@ -73,7 +74,7 @@ SELECT (SELECT max(id) FROM stuffexistance) last_id, shamsi_year FROM `financial
 ) tbl ,
 
 (SELECT (@currRow := @currRow + 1) AS seq FROM document VhSed , 
-(SELECT @currRow := 0 FROM DUAL) Dum  
+(SELECT @currRow := 0, @newRow := 0 FROM DUAL) Dum  
 LIMIT 0, 10000 ) VhSed
 
 ) 
