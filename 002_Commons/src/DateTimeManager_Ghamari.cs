@@ -235,10 +235,10 @@ namespace Commons
             int mm = Convert.ToInt32(tTime.ToString().Substring(2, 2));
             int ss = Convert.ToInt32(tTime.ToString().Substring(4, 2));
 
-            // Only one borrow from the hour is made, so minutes above 60 leave mm still negative.
+            // One hour is borrowed for each 60 minutes.
             mm = mm - additional;
 
-            if (mm < 0)
+            while (mm < 0)
             {
                 hh--;
                 mm += 60;

@@ -242,13 +242,13 @@ namespace Commons
             int ss = Convert.ToInt32(initial_time.ToString().Substring(4, 2));
 
             mm = mm - additional;
-            if (mm < 0)
+            while (mm < 0)
             {
                 hh--;
                 mm = mm + 60;
 
-                // Going back past midnight sets the hour to 11, not 23.
-                if (hh < 0) hh = 11;
+                // Going back past midnight wraps the hour to 23.
+                if (hh < 0) hh = 23;
             }
             string new_time = ss.ToString();
             if (ss < 10) new_time = "0" + new_time;

@@ -276,9 +276,9 @@ namespace Commons
             int nn = Convert.ToInt32(stime.ToString().Substring(2, 2));
             int ss = Convert.ToInt32(stime.ToString().Substring(4, 2));
             nn = nn - additional;
-            // Borrows one hour at most. Going below midnight wraps to hour 23 without changing any
-            // date, e.g. 001500 minus 20 gives 235500.
-            if (nn < 0)
+            // Borrows an hour for each 60 minutes. Going below midnight wraps to hour 23 without
+            // changing any date, e.g. 001500 minus 20 gives 235500.
+            while (nn < 0)
             {
                 hh--;
                 nn = nn + 60;

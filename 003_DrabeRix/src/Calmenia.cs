@@ -633,9 +633,9 @@ namespace DrabeRix
                 // memory 5 give "@S3,I200,A5,D0,$".
                 string data = "@S" + ScaleName + ",I200,A" + MemoryNumber + ",D0,$";
 
-                // The result of SendData is not checked, so a timeout still returns true; false
-                // comes only from an exception thrown while the frame is built.
-                SendData(data, ScaleIp, ScalePort);
+                // A scale that does not answer within SendData's wait gives false.
+                if (!SendData(data, ScaleIp, ScalePort))
+                    return false;
             }
             catch
             {//در زمان ارسال فرمان مشکل پیش امده است
@@ -654,7 +654,8 @@ namespace DrabeRix
             try
             {
                 string data = "@S" + ScaleName + ",I204,A" + MemoryNumber + ",D0,$";
-                SendData(data, ScaleIp, ScalePort);
+                if (!SendData(data, ScaleIp, ScalePort))
+                    return false;
             }
             catch
             {

@@ -29,6 +29,7 @@ namespace Commons.Tests
             Assert.Equal("1403/01/05", DateTimeManager.ChangeDate(14030105));
             Assert.True(DateTimeManager.IsValidDate(14030631));
             Assert.False(DateTimeManager.IsValidDate(14030731));
+            Assert.Equal(84000L, DateTimeManager.SubtractMinutesFromTime(101000, 90));
         }
 
         [Fact]
@@ -40,8 +41,10 @@ namespace Commons.Tests
                 Assert.Equal(29, DateTimeManager.GetMonthDays(2024, 2));
                 Assert.Equal(20240301L, DateTimeManager.addInteger(20240229, 1));
                 Assert.False(DateTimeManager.IsValidDate(20230229));
+                Assert.Equal(235000L, DateTimeManager.SubtractMinutesFromTime(1000, 20));
                 Functions.DateType = DateTypes.Ghamari;
                 Assert.True(DateTimeManager.IsValidDate(14450915));
+                Assert.Equal(84000L, DateTimeManager.SubtractMinutesFromTime(101000, 90));
             }
             finally
             {
@@ -147,6 +150,7 @@ namespace Commons.Tests
             Assert.Equal("-12,345", Functions.SeperateNumber("-12345"));
             Assert.Equal("صفر", Functions.GetCharactricalOfNumber(0));
             Assert.Contains("هزار", Functions.GetCharactricalOfNumber(1200));
+            Assert.Equal(Functions.GetCharactricalOfNumber(1200), Functions.GetCharactricalOfNumber(1200.50m));
             Assert.Equal("1234", Functions.RepairFarsiNum("۱۲۳۴"));
             Assert.Equal("۱۲۳۴", Functions.GetFarsiText("1234"));
         }

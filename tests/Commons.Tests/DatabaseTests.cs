@@ -2,7 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Text.RegularExpressions;
+using System.Threading;
 using MySql.Data.MySqlClient;
 using Xunit;
 
@@ -89,6 +92,80 @@ namespace Commons.Tests
             db.RunSQL("insert into CATEGORY (title) values ('GO');" + db.GetLastIdentityInsertSql("@cid") + "insert into CATEGORY_LOG values (@cid);");
             Assert.Equal(1, Convert.ToInt32(Scalar("select category_id from CATEGORY_LOG")));
             Assert.Equal("GO", Scalar("select title from CATEGORY"));
+        }
+
+        [Fact]
+        public void TransferDataWritesADecimalTheDestinationReadsUnderAnyCulture()
+        {
+            Exec("CREATE TABLE prices (id INT PRIMARY KEY, amount DECIMAL(10,2)); INSERT INTO prices VALUES (1, 12.5)");
+            string dest = TestDb.Create("dbcopy");
+            using (var c = new MySqlConnection(dest))
+            {
+                c.Open();
+                new MySqlCommand("CREATE TABLE prices (id INT PRIMARY KEY, amount DECIMAL(10,2))", c).ExecuteNonQuery();
+            }
+            var culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                Assert.True(new DbConverter().TransferData(DBAccess.GetDB(cnn), DBAccess.GetDB(dest), "prices", null));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Equal(12.5m, DBAccess.GetDB(dest).GetFirstRow("select amount from prices")["amount"]);
+        }
+
+        static void Pipe(TcpClient from, TcpClient to)
+        {
+            new Thread(() => { try { from.GetStream().CopyTo(to.GetStream()); } catch (Exception) { } }) { IsBackground = true }.Start();
+        }
+
+        [Fact]
+        public void AConnectionThatOpensAfterTheWaitIsNotKept()
+        {
+            // Passes connections on to MariaDB, holding the first one back for five seconds.
+            var server = new MySqlConnectionStringBuilder(cnn);
+            var proxy = new TcpListener(IPAddress.Loopback, 0);
+            proxy.Start();
+            int accepted = 0;
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        TcpClient client = proxy.AcceptTcpClient();
+                        bool first = Interlocked.Increment(ref accepted) == 1;
+                        new Thread(() =>
+                        {
+                            if (first)
+                                Thread.Sleep(5000);
+                            var db = new TcpClient(server.Server, (int)server.Port);
+                            Pipe(client, db);
+                            Pipe(db, client);
+                        }) { IsBackground = true }.Start();
+                    }
+                }
+                catch (SocketException) { }
+            }) { IsBackground = true }.Start();
+            try
+            {
+                DBAccess db = DBAccess.GetDB(Regex.Replace(cnn, "Port=[0-9]+", "Port=" + ((IPEndPoint)proxy.LocalEndpoint).Port));
+                db.KeepConnection = true;
+                Assert.False(db.Connect(false));
+                Assert.False(db.IsConnected());
+                Assert.True(db.Connect(false));
+                object id = db.GetFirstRow("select CONNECTION_ID() id")["id"];
+                Thread.Sleep(4000);
+                Assert.Equal(id, db.GetFirstRow("select CONNECTION_ID() id")["id"]);
+                db.DisConnect();
+            }
+            finally
+            {
+                proxy.Stop();
+            }
         }
 
         [Fact]

@@ -145,6 +145,12 @@ namespace Commons.Tests
                 hasError = false;
                 CommonsCF.GetWebResponseByText(CommonsCF.GetDradarelUrl() + "x", new Dictionary<string, string>(), false, ref hasError, ref error);
                 Assert.True(hasError);
+                Assert.StartsWith("خطا در فراخوانی وب سرویس:", error);
+
+                hasError = false;
+                DradarelPortal.GetWebResponseByText(prefix + "x", new Dictionary<string, string>(), ref hasError, ref error);
+                Assert.True(hasError);
+                Assert.StartsWith("Error sending request!", error);
             }
             finally
             {
@@ -245,7 +251,8 @@ namespace Commons.Tests
                 bool completed = false;
                 int lastPercent = -1;
                 d.DownloadCompleted += (s, e) => completed = true;
-                d.DownloadingProgressChanged += (s, e) => lastPercent = e.percent;
+                var speeds = new List<decimal>();
+                d.DownloadingProgressChanged += (s, e) => { lastPercent = e.percent; speeds.Add(e.speed); };
 
                 d.StartDownload(url, target);
                 Assert.Equal(100, bar.Maximum);
@@ -256,6 +263,8 @@ namespace Commons.Tests
                 Assert.Equal(0, d.errorNumber);
                 Assert.Equal(100, lastPercent);
                 Assert.Equal(100, bar.Value);
+                // Bytes per second: four reads of 255 bytes on this machine take far less than half a second.
+                Assert.Contains(speeds, v => v > 2000);
                 Assert.Equal(body, File.ReadAllBytes(target));
             }
             File.Delete(target);

@@ -149,11 +149,13 @@ namespace DrabeRix.Tests
         }
 
         [Fact]
-        public void GetLastFactor_ScaleDoesNotAnswer_ReturnsFalse()
+        public void GetLastFactorAndGetFactor_ScaleDoesNotAnswer_ReturnFalse()
         {
             StandInScale scale = Connect("1", "127.0.0.2");
 
             Assert.False(calmenia.GetLastFactor("1", "127.0.0.2", PortOf("127.0.0.2")));
+            // No factor at memory 8, so the scale sends nothing back.
+            Assert.False(calmenia.GetFactor("1", "127.0.0.2", PortOf("127.0.0.2"), "8"));
             Assert.DoesNotContain(scale.Received, f => f.Contains("I204"));
             // No connection from that address: the send fails at once.
             Assert.False(calmenia.GetLastFactor("1", "127.0.0.9", "1"));

@@ -521,8 +521,8 @@ namespace Commons
 
         /// <summary>
         /// Same request building as GetWebResponseByJson, but the reply is parsed with Res.Read.
-        /// HasError and msg come only from that parse. An empty reply, including one caused by a
-        /// send or receive exception, gives HasError true and the no-response message.
+        /// HasError comes from that parse, so an empty reply gives HasError true. msg is the
+        /// exception text of a failed send or receive, else the message of that parse.
         /// </summary>
         public static Dictionary<string, string> GetWebResponseByText(string url, Dictionary<string, string> parameters, string fileParamName, string FilePath, string FileName, bool ShowProgress, int MaxDelay, ref Boolean HasError, ref string msg)
         {
@@ -719,9 +719,10 @@ namespace Commons
             bool AllResponsesIsOk = true;
             string AllResponsesMsg = "";
             List<R> responses = Res.Read(httpResultText, ref AllResponsesIsOk, ref AllResponsesMsg);
-            // Replaces any exception text from the request steps with the message Res.Read
+            // Keeps the exception text of a failed request step; else the message Res.Read
             // produces.
-            HttpErrMsg = AllResponsesMsg;
+            if (!flagHttpError)
+                HttpErrMsg = AllResponsesMsg;
             foreach (R rr in responses)
             {
                 // Dictionary.Add throws if the reply repeats a name, for example two Msg entries.

@@ -871,12 +871,12 @@ namespace Commons
                     // Besides the starting day, two nearby days are kept as anchors that a
                     // drifting day snaps back to.
                     int dd1 = dd, dd2 = 15, dd3 = 29; // تغییر روزی 15 و ماهی 28 باعث ایجاد مشکل 31 و 30 می گردد
-                    if (dd <= 30)
+                    if (dd <= 16)
                     {
                         dd2 = dd + 1;
                         dd3 = dd + 1 + 1;
                     }
-                    else if (dd <= 16)
+                    else if (dd <= 30)
                     {
                         dd2 = dd - 1;
                         dd3 = dd + 1;

@@ -462,10 +462,9 @@ namespace Commons
                         else
                         {
                             // Text is wrapped in double quotes and each embedded double quote is
-                            // doubled, e.g. He said "hi" becomes "He said ""hi""". ToString uses
-                            // the current culture, so dates and decimals come out in that
-                            // culture's format.
-                            str = "\"" + dr[dc.ColumnName].ToString().Replace("\"", "\"\"") + "\"";
+                            // doubled, e.g. He said "hi" becomes "He said ""hi""". Dates and
+                            // decimals are written in the invariant culture, whatever the user's.
+                            str = "\"" + Convert.ToString(dr[dc.ColumnName], System.Globalization.CultureInfo.InvariantCulture).Replace("\"", "\"\"") + "\"";
                         }
                     }
 

@@ -76,6 +76,7 @@ namespace Commons
             long fileSize;
             FileStream fs;
             long readedsize;
+            long speedStart;
             Stopwatch sw;
             decimal speed;
             int speedTimer;
@@ -145,6 +146,7 @@ namespace Commons
             // the fourth read.
             speed = -1;
             speedTimer = 0;
+            speedStart = 0;
             reading = true;
             while (reading)
             {
@@ -200,13 +202,13 @@ namespace Commons
                 {
                     try
                     {
-                        // This is integer arithmetic. Four reads taking 100 ms give 2000 / 50 =
-                        // 40. Under 2 ms the divisor is 0, and the caught DivideByZeroException
-                        // reports 0.
-                        speed = (decimal)(2000 / (sw.ElapsedMilliseconds / 2));
+                        // Bytes per second over the last four reads: 1020 bytes in 100 ms give
+                        // 10200. A time too short to measure overflows the cast, which reports 0.
+                        speed = (decimal)((readedsize - speedStart) / sw.Elapsed.TotalSeconds);
                     }
                     catch { speed = 0; }
                     sw.Reset();
+                    speedStart = readedsize;
                     speedTimer = 0;
                 }
                 // Updated after the write, so it counts bytes already written to the file.

@@ -700,7 +700,7 @@ namespace Commons
             bool _HasError = false;
             string _msg = "";
             var list = Res.Read(RetData, ref _HasError, ref _msg);
-            msg = _msg;
+            msg = hasError ? error : _msg;
 
             foreach (var res in list)
             {

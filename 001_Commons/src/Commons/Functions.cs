@@ -451,7 +451,7 @@ namespace Commons
             }
             string res = "";
             string s = "";
-            string number = num.ToString();
+            string number = decimal.Truncate(num).ToString();
             while (number.Length < 15)
                 number = "0" + number;
 

@@ -59,10 +59,21 @@ namespace Commons
             {
                 try
                 {
-                    MySQL = new MySqlConnection();
-                    MySQL.ConnectionString = str;
-                    MySQL.Open();
-                    IsConnectedSuccessfully = true;
+                    MySqlConnection connection = new MySqlConnection();
+                    connection.ConnectionString = str;
+                    connection.Open();
+                    // A connection that opens after the wait has given up is closed, so it
+                    // neither replaces the field nor turns the returned false into true.
+                    lock (source)
+                    {
+                        if (token.IsCancellationRequested)
+                            connection.Close();
+                        else
+                        {
+                            MySQL = connection;
+                            IsConnectedSuccessfully = true;
+                        }
+                    }
                 }
                 catch
                 {
@@ -75,7 +86,8 @@ namespace Commons
                 System.Threading.Thread.Sleep(50);//don't deadlock
                 if (watch.Elapsed.Seconds >= timeoutSeconds)
                 {
-                    source.Cancel();
+                    lock (source)
+                        source.Cancel();
                     break;
                 }
             }

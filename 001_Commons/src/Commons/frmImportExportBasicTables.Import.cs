@@ -835,8 +835,8 @@ namespace Commons
             queries.Add($"set identity_insert BasicInfoDiscountType off");
             queries.Add($"set identity_insert BasicInfoFactor off");
             queries.Add($"set identity_insert BasicInfoFactorBrief off");
-            queries.Add($"set identity_insert InfoFactorOperToSemeseter off");
-            queries.Add($"set identity_insert InfoFactorOperToDiscountType off");
+            queries.Add($"set identity_insert BasicInfoFactorOperToSemes off");
+            queries.Add($"set identity_insert BasicInfoFactorOperToDiscountType off");
             queries.Add($"set identity_insert BasicInfoDiscountClmFact off");
             queries.Add($"set identity_insert BasicInfoOfflineReg off");
             queries.Add($"set identity_insert BasicInfoOnlineReg off");
