@@ -133,14 +133,18 @@ namespace Commons.Tests
 
             var sql = (List<string>)Call(scripts, "PH2021", db);
             Assert.Equal(7, sql.Count);
-            Assert.Equal("DROP TABLE ph_2021;\r\n", sql[0]);
+            Assert.StartsWith("CREATE TABLE ph_2021 (id INT AUTO_INCREMENT PRIMARY KEY, ", sql[0]);
             Assert.Equal("INSERT INTO ph_2021 (colorReason, init, final, numPlates, name, CoberturaExceptuar, exception, codigo, exceptuar) VALUES(1, 100, 222, 2, 'Carril A', '', '0', '88', '0');\r\n", sql[1]);
             Assert.StartsWith("INSERT INTO ph_2021 (colorReason, init, final, numPlates, name, CoberturaExceptuar, exception, codigo, exceptuar) VALUES(1, 636, 639, 0, 'Noche', '', '4', '93', '0')", sql[6]);
 
-            Exec("CREATE TABLE ph_2021 (id INT AUTO_INCREMENT PRIMARY KEY, colorReason INT, init INT, final INT, numPlates INT, name VARCHAR(50), codigo INT, exception INT,"
-                + " mostrarM BOOL, mostrarT BOOL, mostrarW BOOL, mostrarHC BOOL, CoberturaExceptuar VARCHAR(100), tiempoEvento INT, coberturaEvento VARCHAR(100),"
-                + " prioridadEvento INT, adminExcepciones INT, exceptuar BOOL, exceptuarEvento BOOL)");
-            foreach (string s in sql.Skip(1)) Exec(s);
+            foreach (string s in sql) Exec(s);
+            Assert.Empty((List<string>)Call(scripts, "PH2021", db));
+
+            // A filled table that lacks a column only gets that column back.
+            Exec("ALTER TABLE ph_2021 DROP COLUMN exceptuarEvento");
+            sql = (List<string>)Call(scripts, "PH2021", db);
+            Assert.Equal(2, sql.Count);
+            foreach (string s in sql) Exec(s);
             Assert.Empty((List<string>)Call(scripts, "PH2021", db));
         }
 

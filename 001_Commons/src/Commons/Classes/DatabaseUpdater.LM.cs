@@ -19,41 +19,42 @@ namespace Commons.Classes
             string cn = "";
             string str = "";
             bool RecrearTablaPH2021 = false;
-            // When the table is absent, no column checks run and the table is flagged for
-            // rebuilding.
+            // When the table is absent, it is created with every column this method writes, no
+            // column checks run and the table is flagged for rebuilding.
             if (!ExistTable(dbAccess, tn))
             {
-                str = $"DROP TABLE {tn};";
+                str = $"CREATE TABLE {tn} (id INT AUTO_INCREMENT PRIMARY KEY, colorReason INT, init BIGINT, final BIGINT, numPlates INT, name VARCHAR(100), CoberturaExceptuar VARCHAR(100), exception INT, codigo INT, exceptuar BOOL, "
+                    + "mostrarM BOOL, mostrarT BOOL, mostrarW BOOL, mostrarHC BOOL, tiempoEvento INT, coberturaEvento VARCHAR(100), prioridadEvento INT, adminExcepciones INT, exceptuarEvento BOOL);";
                 StrAux.Add(str + "\r\n");
                 RecrearTablaPH2021 = true;
             }
             else
             {
-                // Each absent column adds a DROP and an ADD statement as a pair; a column already
+                // Each absent column adds a DROP IF EXISTS and an ADD statement as a pair; a column already
                 // present adds nothing. The column type is BOOL, INT or VARCHAR(100) depending on
                 // the column.
                 cn = "mostrarM";
-                if (!ExistColumn(dbAccess, tn, cn)) { str = "ALTER TABLE " + tn + " DROP COLUMN " + cn + ";"; StrAux.Add(str + "\r\n"); str = "ALTER TABLE " + tn + " ADD COLUMN " + cn + " BOOL;"; StrAux.Add(str + "\r\n"); }
+                if (!ExistColumn(dbAccess, tn, cn)) { str = "ALTER TABLE " + tn + " DROP COLUMN IF EXISTS " + cn + ";"; StrAux.Add(str + "\r\n"); str = "ALTER TABLE " + tn + " ADD COLUMN " + cn + " BOOL;"; StrAux.Add(str + "\r\n"); }
                 cn = "mostrarT";
-                if (!ExistColumn(dbAccess, tn, cn)) { str = "ALTER TABLE " + tn + " DROP COLUMN " + cn + ";"; StrAux.Add(str + "\r\n"); str = "ALTER TABLE " + tn + " ADD COLUMN " + cn + " BOOL;"; StrAux.Add(str + "\r\n"); }
+                if (!ExistColumn(dbAccess, tn, cn)) { str = "ALTER TABLE " + tn + " DROP COLUMN IF EXISTS " + cn + ";"; StrAux.Add(str + "\r\n"); str = "ALTER TABLE " + tn + " ADD COLUMN " + cn + " BOOL;"; StrAux.Add(str + "\r\n"); }
                 cn = "mostrarW";
-                if (!ExistColumn(dbAccess, tn, cn)) { str = "ALTER TABLE " + tn + " DROP COLUMN " + cn + ";"; StrAux.Add(str + "\r\n"); str = "ALTER TABLE " + tn + " ADD COLUMN " + cn + " BOOL;"; StrAux.Add(str + "\r\n"); }
+                if (!ExistColumn(dbAccess, tn, cn)) { str = "ALTER TABLE " + tn + " DROP COLUMN IF EXISTS " + cn + ";"; StrAux.Add(str + "\r\n"); str = "ALTER TABLE " + tn + " ADD COLUMN " + cn + " BOOL;"; StrAux.Add(str + "\r\n"); }
                 cn = "mostrarHC";
-                if (!ExistColumn(dbAccess, tn, cn)) { str = "ALTER TABLE " + tn + " DROP COLUMN " + cn + ";"; StrAux.Add(str + "\r\n"); str = "ALTER TABLE " + tn + " ADD COLUMN " + cn + " BOOL;"; StrAux.Add(str + "\r\n"); }
+                if (!ExistColumn(dbAccess, tn, cn)) { str = "ALTER TABLE " + tn + " DROP COLUMN IF EXISTS " + cn + ";"; StrAux.Add(str + "\r\n"); str = "ALTER TABLE " + tn + " ADD COLUMN " + cn + " BOOL;"; StrAux.Add(str + "\r\n"); }
                 cn = "CoberturaExceptuar";
-                if (!ExistColumn(dbAccess, tn, cn)) { str = "ALTER TABLE " + tn + " DROP COLUMN " + cn + ";"; StrAux.Add(str + "\r\n"); str = "ALTER TABLE " + tn + " ADD COLUMN " + cn + " VARCHAR(100);"; StrAux.Add(str + "\r\n"); }
+                if (!ExistColumn(dbAccess, tn, cn)) { str = "ALTER TABLE " + tn + " DROP COLUMN IF EXISTS " + cn + ";"; StrAux.Add(str + "\r\n"); str = "ALTER TABLE " + tn + " ADD COLUMN " + cn + " VARCHAR(100);"; StrAux.Add(str + "\r\n"); }
                 cn = "tiempoEvento";
-                if (!ExistColumn(dbAccess, tn, cn)) { str = "ALTER TABLE " + tn + " DROP COLUMN " + cn + ";"; StrAux.Add(str + "\r\n"); str = "ALTER TABLE " + tn + " ADD COLUMN " + cn + " INT;"; StrAux.Add(str + "\r\n"); }
+                if (!ExistColumn(dbAccess, tn, cn)) { str = "ALTER TABLE " + tn + " DROP COLUMN IF EXISTS " + cn + ";"; StrAux.Add(str + "\r\n"); str = "ALTER TABLE " + tn + " ADD COLUMN " + cn + " INT;"; StrAux.Add(str + "\r\n"); }
                 cn = "coberturaEvento";
-                if (!ExistColumn(dbAccess, tn, cn)) { str = "ALTER TABLE " + tn + " DROP COLUMN " + cn + ";"; StrAux.Add(str + "\r\n"); str = "ALTER TABLE " + tn + " ADD COLUMN " + cn + " VARCHAR(100);"; StrAux.Add(str + "\r\n"); }
+                if (!ExistColumn(dbAccess, tn, cn)) { str = "ALTER TABLE " + tn + " DROP COLUMN IF EXISTS " + cn + ";"; StrAux.Add(str + "\r\n"); str = "ALTER TABLE " + tn + " ADD COLUMN " + cn + " VARCHAR(100);"; StrAux.Add(str + "\r\n"); }
                 cn = "prioridadEvento";
-                if (!ExistColumn(dbAccess, tn, cn)) { str = "ALTER TABLE " + tn + " DROP COLUMN " + cn + ";"; StrAux.Add(str + "\r\n"); str = "ALTER TABLE " + tn + " ADD COLUMN " + cn + " INT;"; StrAux.Add(str + "\r\n"); }
+                if (!ExistColumn(dbAccess, tn, cn)) { str = "ALTER TABLE " + tn + " DROP COLUMN IF EXISTS " + cn + ";"; StrAux.Add(str + "\r\n"); str = "ALTER TABLE " + tn + " ADD COLUMN " + cn + " INT;"; StrAux.Add(str + "\r\n"); }
                 cn = "adminExcepciones";
-                if (!ExistColumn(dbAccess, tn, cn)) { str = "ALTER TABLE " + tn + " DROP COLUMN " + cn + ";"; StrAux.Add(str + "\r\n"); str = "ALTER TABLE " + tn + " ADD COLUMN " + cn + " INT;"; StrAux.Add(str + "\r\n"); }
+                if (!ExistColumn(dbAccess, tn, cn)) { str = "ALTER TABLE " + tn + " DROP COLUMN IF EXISTS " + cn + ";"; StrAux.Add(str + "\r\n"); str = "ALTER TABLE " + tn + " ADD COLUMN " + cn + " INT;"; StrAux.Add(str + "\r\n"); }
                 cn = "exceptuar";
-                if (!ExistColumn(dbAccess, tn, cn)) { str = "ALTER TABLE " + tn + " DROP COLUMN " + cn + ";"; StrAux.Add(str + "\r\n"); str = "ALTER TABLE " + tn + " ADD COLUMN " + cn + " BOOL;"; StrAux.Add(str + "\r\n"); }
+                if (!ExistColumn(dbAccess, tn, cn)) { str = "ALTER TABLE " + tn + " DROP COLUMN IF EXISTS " + cn + ";"; StrAux.Add(str + "\r\n"); str = "ALTER TABLE " + tn + " ADD COLUMN " + cn + " BOOL;"; StrAux.Add(str + "\r\n"); }
                 cn = "exceptuarEvento";
-                if (!ExistColumn(dbAccess, tn, cn)) { str = "ALTER TABLE " + tn + " DROP COLUMN " + cn + ";"; StrAux.Add(str + "\r\n"); str = "ALTER TABLE " + tn + " ADD COLUMN " + cn + " BOOL;"; StrAux.Add(str + "\r\n"); }
+                if (!ExistColumn(dbAccess, tn, cn)) { str = "ALTER TABLE " + tn + " DROP COLUMN IF EXISTS " + cn + ";"; StrAux.Add(str + "\r\n"); str = "ALTER TABLE " + tn + " ADD COLUMN " + cn + " BOOL;"; StrAux.Add(str + "\r\n"); }
                 // When MAX(id) reads as 0, the table is treated as empty and rebuilt. Any ALTER
                 // statements above are kept and come before the inserts.
                 int MaxIDph2021 = dbAccess.GetFirstRow2("SELECT MAX(id) FROM " + tn).Int("MAX(id)");
