@@ -30,9 +30,9 @@ namespace Commons.Classes
             }
             else
             {
-                // Each absent column adds a DROP IF EXISTS and an ADD statement as a pair; a column already
-                // present adds nothing. The column type is BOOL, INT or VARCHAR(100) depending on
-                // the column.
+                // Each absent column adds a DROP IF EXISTS and an ADD statement as a pair; a column
+                // already present adds nothing. The column type is BOOL, INT or VARCHAR(100)
+                // depending on the column.
                 cn = "mostrarM";
                 if (!ExistColumn(dbAccess, tn, cn)) { str = "ALTER TABLE " + tn + " DROP COLUMN IF EXISTS " + cn + ";"; StrAux.Add(str + "\r\n"); str = "ALTER TABLE " + tn + " ADD COLUMN " + cn + " BOOL;"; StrAux.Add(str + "\r\n"); }
                 cn = "mostrarT";
